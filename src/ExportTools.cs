@@ -8,6 +8,7 @@ using iText.Kernel.Pdf;
 using iText.Layout;
 using iText.Layout.Element;
 using iText.Layout.Properties;
+using Table = iText.Layout.Element.Table;
 using Newtonsoft.Json.Linq;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
@@ -252,7 +253,7 @@ namespace JalveNor
             string[] valoresPropriedades = new string[propriedades.Length];
             for (int i = 0; i < propriedades.Length; i++)
             {
-                PropertyInfo property = obj.GetType().GetProperty(propriedades[i].Split(":")[0]);
+                PropertyInfo property = obj.GetType().GetProperty(propriedades[i].Split(':')[0]);
                 if (property != null)
                 {
                     var value = property.GetValue(obj);

@@ -5,6 +5,8 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 public class TipoTarifa : CALDEVIAEntity
 {
+    public static class CategoriasType { public const int Adulto = 0, Crianca = 1, Colo = 2; }
+
     public virtual Pacote Pacote { get; set; }
 
     public string Titulo { get; set; }

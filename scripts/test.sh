@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# Builds and runs the tests on a clean checkout: services on 127.0.0.1, Xvfb when there is no display,
+# pt-BR culture; ends with a line "N passed, N failed".
+set -u
+cd "$(dirname "$0")/.."
+bash scripts/services.sh || exit 1
+export LANG=pt_BR.UTF-8
+if [ -z "${DISPLAY:-}" ]; then
+  Xvfb :97 -screen 0 1280x800x24 >/dev/null 2>&1 &
+  XVFB=$!; export DISPLAY=:97; sleep 1
+fi
+LOG=$(mktemp)
+DOTNET_CLI_UI_LANGUAGE=en dotnet test tests/JalveNor.Tests/JalveNor.Tests.csproj -nologo "$@" 2>&1 | tee "$LOG"
+rc=${PIPESTATUS[0]}
+[ -n "${XVFB:-}" ] && kill "$XVFB" 2>/dev/null
+line=$(grep -E "(Passed|Failed)! +- +Failed: +[0-9]+, +Passed: +[0-9]+" "$LOG" | tail -1)
+failed=$(echo "$line" | sed -nE 's/.*Failed: +([0-9]+),.*/\1/p'); passed=$(echo "$line" | sed -nE 's/.*Passed: +([0-9]+),.*/\1/p')
+echo "${passed:-0} passed, ${failed:-0} failed"
+[ "$rc" -eq 0 ] && [ -n "$line" ] || exit 1

@@ -1,0 +1,18 @@
+-- Run by the program when it creates a new database (Utils.getContext): the data its jobs need to start.
+INSERT INTO Users (Nome, Email, Login, Password, Perfil, Ativo)
+VALUES ('Administrador', 'admin@caldevia.local', 'admin', MD5('caldevia'), 'Administrador', 1);
+
+-- Company data (report headers), mail, and the S3 keys of the report templates (src/templates, put in the bucket by scripts/services.sh).
+INSERT INTO Metadata (Meta, Data) VALUES
+('RAZAO_SOCIAL', 'CALDEVIA Turismo Ltda'), ('NOME_FANTASIA', 'CALDEVIA Turismo'), ('CNPJ', '00.000.000/0001-00'),
+('CADASTUR', '00.000000.00-0'), ('END_RUA', 'Rua Sergipe'), ('END_NRO', '1000'), ('END_COMPLEMENTO', 'sala 1'),
+('END_BAIRRO', 'Centro'), ('END_CIDADE', 'Londrina'), ('END_UF', 'PR'), ('END_CEP', '86010-000'),
+('TELEFONE', '(43) 3300-0000'), ('CELULAR', '(43) 99900-0000'), ('SITE', 'www.caldevia.local'),
+('EMAIL', 'contato@caldevia.local'), ('ARQ_LOGO_CABECALHO', ''),
+('SMTP_USER_NAME', 'CALDEVIA Turismo'), ('EMAIL_OPERACIONAL', 'operacional@caldevia.local'),
+('MODELO_LISTA', 'modelo_lista.html'), ('MODELO_REL_CREC', 'modelo_rel_crec.html'),
+('MODELO_GENERICO_ASSINADO', 'modelo_generico_assinado.html'), ('MODELO_MAPA', 'modelo_mapa.html'),
+('ETIQUETAS_POLTRONA', 'etiquetas_poltrona.html'), ('MODELO_VOUCHER', 'modelo_voucher.html'),
+('MODELO_PEDIDO', 'modelo_pedido.html'), ('MODELO_LGPD', 'modelo_lgpd.html'), ('MODELO_VALE', 'modelo_vale.docx'),
+('MODELO_PROTOCOLO_VENDA_CANCELAMENTO', 'modelo_protocolo_cancelamento.docx'),
+('ASSINADOR_MAIL_TEMPLATE', 'assinador_mail.html'), ('MODELOS_CONTRATO', 'Normal=modelo_contrato_normal.html');

@@ -1,0 +1,7 @@
+namespace JalveNor.views
+{
+    public interface ILista
+    {
+        void Refresh();
+    }
+}

@@ -1,0 +1,7 @@
+namespace JalveNor.views
+{
+    public interface ISelector
+    {
+        void Selecionar(object item);
+    }
+}

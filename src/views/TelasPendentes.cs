@@ -1,0 +1,26 @@
+// Placeholder: forms whose files have not joined the build yet. Each issue that joins one deletes its line here.
+namespace JalveNor.views
+{
+    public class ModeloOnibusList : Form { }
+    public class ModeloOnibusForm : Form { }
+    public class PacoteList : Form { }
+    public class PacoteForm : Form { }
+    public class PessoaJuridicaList : Form { }
+    public class ClienteList : Form { }
+    public class ClienteForm : Form { }
+    public class WebcamPhotoForm : Form { }
+    public class NovaVendaForm : Form { }
+    public class DespesaForm : Form { }
+    public class ComissaoList : Form { }
+    public class VendaList : Form { }
+    public class ValeList : Form { }
+    public class AssinaturaList : Form { }
+    public class ContaReceberList : Form { }
+    public class CortesiaList : Form { }
+    public class ComissaoOrganizacaoList : Form { }
+    public class PacoteCatalogoList : Form { }
+    public class ReservaList : Form { }
+    public class PlanilhaCustoList : Form { }
+    public class ComissaoRepresentadaList : Form { }
+    public class RepresentadaList : Form { }
+}

@@ -1,0 +1,24 @@
+// Forms that Telas names but the program has no job for: declared with no members.
+namespace JalveNor.views
+{
+    public class AniversariantesList : Form { }
+    public class UserList : Form { }
+    public class UserForm : Form { }
+    public class TrocaSenhaForm : Form { }
+    public class PessoaJuridicaForm : Form { }
+    public class EsperaList : Form { }
+    public class EsperaForm : Form { }
+    public class CategoriaList : Form { }
+    public class CategoriaForm : Form { }
+    public class NaturezaList : Form { }
+    public class NaturezaForm : Form { }
+    public class CentroDeCustoList : Form { }
+    public class CentroDeCustoForm : Form { }
+    public class ContaList : Form { }
+    public class ContaForm : Form { }
+    public class DespesaList : Form { }
+    public class AutorizacaoList : Form { }
+    public class AutorizacaoForm : Form { }
+    public class ClienteDormenteList : Form { }
+    public class GrupoDespesaList : Form { }
+}
