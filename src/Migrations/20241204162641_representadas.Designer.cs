@@ -8,6 +8,8 @@ namespace JalveNor.Migrations
     using JalveNor;
 
     /// <inheritdoc />
+    [DbContext(typeof(Context))]
+    [Migration("20241204162641_representadas")]
     public partial class representadas : Migration
     {
     }
