@@ -16,13 +16,13 @@ namespace JalveNor.Tests
     {
         private readonly Context db = TestDb.Context;
 
-        // Files the program opens go to the xdg-open stand-in (stubs/xdg-open), which records them in Pasta/xdg-open.log.
+        // Files the program opens go to the xdg-open stand-in (tests/xdg-open), which records them in Pasta/xdg-open.log.
         static RelatoriosTests()
         {
             var raiz = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(raiz, "stubs")))
                 raiz = Path.GetDirectoryName(raiz.TrimEnd('/'));
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(raiz, "stubs", "xdg-open") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(raiz, "tests", "xdg-open") + ":" + Environment.GetEnvironmentVariable("PATH"));
         }
 
         public static string Pasta => Environment.GetEnvironmentVariable("JALVENOR_DATA")
