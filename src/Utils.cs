@@ -124,5 +124,24 @@ namespace JalveNor
                 idade--;
             return idade;
         }
+
+        // "a;b;c" -> [a, b, c]; an empty or missing setting gives an empty list.
+        public static List<string> StringToLista(string texto, char separador = ';') =>
+            (texto ?? "").Split(separador).Select(t => t.Trim()).Where(t => t.Length > 0).ToList();
+
+        public static string NomeMes(int mes) => Brasil.DateTimeFormat.GetMonthName(mes);
+
+        public static bool IsInteger(string texto) => int.TryParse(texto, out _);
+
+        // First and last name when the whole name is longer than the limit, cut to it if still longer.
+        public static string NomeCurto(string nome, int limite)
+        {
+            nome = (nome ?? "").Trim();
+            if (nome.Length <= limite)
+                return nome;
+            var partes = nome.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            var curto = partes.Length > 1 ? partes[0] + " " + partes[partes.Length - 1] : nome;
+            return curto.Length <= limite ? curto : curto.Substring(0, limite);
+        }
     }
 }

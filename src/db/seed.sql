@@ -16,3 +16,10 @@ INSERT INTO Metadata (Meta, Data) VALUES
 ('MODELO_PEDIDO', 'modelo_pedido.html'), ('MODELO_LGPD', 'modelo_lgpd.html'), ('MODELO_VALE', 'modelo_vale.docx'),
 ('MODELO_PROTOCOLO_VENDA_CANCELAMENTO', 'modelo_protocolo_cancelamento.docx'),
 ('ASSINADOR_MAIL_TEMPLATE', 'assinador_mail.html'), ('MODELOS_CONTRATO', 'Normal=modelo_contrato_normal.html');
+
+-- Lists and limits the forms read (StringToLista: ';'-separated).
+INSERT INTO Metadata (Meta, Data) VALUES
+('STATUS_PACOTE', 'Ativo;Realizado;Suspenso;Transferido;Cancelado'),
+('FORMAS_PAGTO_NORMAL', 'Dinheiro;A receber;PIX/Depósito/Transferência;Boleto;Cartão de crédito;Cartão de débito'),
+('FORMAS_PAGTO_NEGATIVADO', 'Dinheiro;PIX/Depósito/Transferência'),
+('IDADE_CRIANCA', '12'), ('IDADE_CRIANCA_COLO', '6'), ('LIMIT_CLIENTELIST', '200'), ('HEAVYLIST_AUTOLOAD', 'true');
