@@ -18,6 +18,10 @@ namespace JalveNor
             cadastros.DropDownItems.Add("Tipos de destino", null, (s, e) => Telas.tipoDestinoList = Abrir(Telas.tipoDestinoList));
             cadastros.DropDownItems.Add("Operadoras", null, (s, e) => Telas.operadorasList = Abrir(Telas.operadorasList));
             menu.Items.Add(cadastros);
+            var pacotes = new ToolStripMenuItem("Pacotes");
+            menu.Items.Add(pacotes);
+            var vendas = new ToolStripMenuItem("Vendas");
+            menu.Items.Add(vendas);
             var financeiro = new ToolStripMenuItem("Financeiro");
             financeiro.DropDownItems.Add("Recibo avulso", null, (s, e) => Abrir<ReciboAvulsoForm>(null));
             financeiro.DropDownItems.Add("Receita diária", null, (s, e) => Abrir<ReceitaDiariaPrompt>(null));
