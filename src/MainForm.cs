@@ -19,6 +19,7 @@ namespace JalveNor
             cadastros.DropDownItems.Add("Operadoras", null, (s, e) => Telas.operadorasList = Abrir(Telas.operadorasList));
             menu.Items.Add(cadastros);
             var pacotes = new ToolStripMenuItem("Pacotes");
+            pacotes.DropDownItems.Add("Modelos de ônibus", null, (s, e) => Telas.modeloOnibusList = Abrir(Telas.modeloOnibusList));
             menu.Items.Add(pacotes);
             var vendas = new ToolStripMenuItem("Vendas");
             menu.Items.Add(vendas);

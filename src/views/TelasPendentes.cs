@@ -1,8 +1,6 @@
 // Placeholder: forms whose files have not joined the build yet. Each issue that joins one deletes its line here.
 namespace JalveNor.views
 {
-    public class ModeloOnibusList : Form { }
-    public class ModeloOnibusForm : Form { }
     public class PacoteList : Form { }
     public class PacoteForm : Form { }
     public class PessoaJuridicaList : Form { }
