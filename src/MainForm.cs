@@ -17,6 +17,7 @@ namespace JalveNor
             cadastros.DropDownItems.Add("Agentes", null, (s, e) => Telas.agenteList = Abrir(Telas.agenteList));
             cadastros.DropDownItems.Add("Tipos de destino", null, (s, e) => Telas.tipoDestinoList = Abrir(Telas.tipoDestinoList));
             cadastros.DropDownItems.Add("Operadoras", null, (s, e) => Telas.operadorasList = Abrir(Telas.operadorasList));
+            cadastros.DropDownItems.Add("Clientes", null, (s, e) => Telas.clienteList = Abrir(Telas.clienteList));
             menu.Items.Add(cadastros);
             var pacotes = new ToolStripMenuItem("Pacotes");
             menu.Items.Add(pacotes);

@@ -6,9 +6,6 @@ namespace JalveNor.views
     public class PacoteList : Form { }
     public class PacoteForm : Form { }
     public class PessoaJuridicaList : Form { }
-    public class ClienteList : Form { }
-    public class ClienteForm : Form { }
-    public class WebcamPhotoForm : Form { }
     public class NovaVendaForm : Form { }
     public class DespesaForm : Form { }
     public class ComissaoList : Form { }
