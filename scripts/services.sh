@@ -40,3 +40,9 @@ if ! answers 2525; then
   (python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:2525 >>"$DATA/smtp.log" 2>&1 &)
   for _ in $(seq 10); do answers 2525 && break; sleep 1; done
 fi
+
+# PDF-check stand-in (URL_PDFCHECK) on port 4571: answers OK only for an upload pdfinfo can open.
+if ! answers 4571; then
+  (python3 -u "$ROOT/stubs/pdfcheck/pdfcheck.py" 4571 >"$DATA/pdfcheck.log" 2>&1 &)
+  for _ in $(seq 10); do answers 4571 && break; sleep 1; done
+fi

@@ -22,6 +22,8 @@ namespace JalveNor
             var pacotes = new ToolStripMenuItem("Pacotes");
             menu.Items.Add(pacotes);
             var vendas = new ToolStripMenuItem("Vendas");
+            vendas.DropDownItems.Add("Vales", null, (s, e) => Telas.valeList = Abrir(Telas.valeList));
+            vendas.DropDownItems.Add("Assinaturas", null, (s, e) => Telas.assinaturaList = Abrir(Telas.assinaturaList));
             menu.Items.Add(vendas);
             var financeiro = new ToolStripMenuItem("Financeiro");
             financeiro.DropDownItems.Add("Recibo avulso", null, (s, e) => Abrir<ReciboAvulsoForm>(null));

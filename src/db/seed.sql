@@ -23,3 +23,7 @@ INSERT INTO Metadata (Meta, Data) VALUES
 ('FORMAS_PAGTO_NORMAL', 'Dinheiro;A receber;PIX/Depósito/Transferência;Boleto;Cartão de crédito;Cartão de débito'),
 ('FORMAS_PAGTO_NEGATIVADO', 'Dinheiro;PIX/Depósito/Transferência'),
 ('IDADE_CRIANCA', '12'), ('IDADE_CRIANCA_COLO', '6'), ('LIMIT_CLIENTELIST', '200'), ('HEAVYLIST_AUTOLOAD', 'true');
+
+-- Signatures: the PDF-check service (stubs/pdfcheck, started by scripts/services.sh) and the base of the signing link.
+INSERT INTO Metadata (Meta, Data) VALUES
+('URL_PDFCHECK', 'http://127.0.0.1:4571/'), ('URL_ASSINADOR', 'https://assinar.caldevia.local/assinar');

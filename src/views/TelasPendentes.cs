@@ -10,8 +10,6 @@ namespace JalveNor.views
     public class DespesaForm : Form { }
     public class ComissaoList : Form { }
     public class VendaList : Form { }
-    public class ValeList : Form { }
-    public class AssinaturaList : Form { }
     public class ContaReceberList : Form { }
     public class CortesiaList : Form { }
     public class ComissaoOrganizacaoList : Form { }
