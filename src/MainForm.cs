@@ -17,11 +17,14 @@ namespace JalveNor
             cadastros.DropDownItems.Add("Agentes", null, (s, e) => Telas.agenteList = Abrir(Telas.agenteList));
             cadastros.DropDownItems.Add("Tipos de destino", null, (s, e) => Telas.tipoDestinoList = Abrir(Telas.tipoDestinoList));
             cadastros.DropDownItems.Add("Operadoras", null, (s, e) => Telas.operadorasList = Abrir(Telas.operadorasList));
+            cadastros.DropDownItems.Add("Clientes", null, (s, e) => Telas.clienteList = Abrir(Telas.clienteList));
             menu.Items.Add(cadastros);
             var pacotes = new ToolStripMenuItem("Pacotes");
             pacotes.DropDownItems.Add("Modelos de ônibus", null, (s, e) => Telas.modeloOnibusList = Abrir(Telas.modeloOnibusList));
             menu.Items.Add(pacotes);
             var vendas = new ToolStripMenuItem("Vendas");
+            vendas.DropDownItems.Add("Vales", null, (s, e) => Telas.valeList = Abrir(Telas.valeList));
+            vendas.DropDownItems.Add("Assinaturas", null, (s, e) => Telas.assinaturaList = Abrir(Telas.assinaturaList));
             menu.Items.Add(vendas);
             var financeiro = new ToolStripMenuItem("Financeiro");
             financeiro.DropDownItems.Add("Recibo avulso", null, (s, e) => Abrir<ReciboAvulsoForm>(null));

@@ -4,15 +4,10 @@ namespace JalveNor.views
     public class PacoteList : Form { }
     public class PacoteForm : Form { }
     public class PessoaJuridicaList : Form { }
-    public class ClienteList : Form { }
-    public class ClienteForm : Form { }
-    public class WebcamPhotoForm : Form { }
     public class NovaVendaForm : Form { }
     public class DespesaForm : Form { }
     public class ComissaoList : Form { }
     public class VendaList : Form { }
-    public class ValeList : Form { }
-    public class AssinaturaList : Form { }
     public class ContaReceberList : Form { }
     public class CortesiaList : Form { }
     public class ComissaoOrganizacaoList : Form { }
