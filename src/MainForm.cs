@@ -29,6 +29,10 @@ namespace JalveNor
             financeiro.DropDownItems.Add("Alerta de contas", null, (s, e) => Telas.alertaContasList = Abrir(Telas.alertaContasList));
             financeiro.DropDownItems.Add("Balanço", null, (s, e) => Abrir<GraficoBalancoForm>(null));
             financeiro.DropDownItems.Add("Comissão por vendedor", null, (s, e) => Abrir<RelatorioComissaoVendedor>(null));
+            financeiro.DropDownItems.Add("Comissões", null, (s, e) => Telas.comissoesList = Abrir(Telas.comissoesList));
+            financeiro.DropDownItems.Add("Comissões de organização", null, (s, e) => Telas.comissaoOrganizacaoList = Abrir(Telas.comissaoOrganizacaoList));
+            financeiro.DropDownItems.Add("Comissões de representadas", null, (s, e) => Telas.comissaoRepresentadaList = Abrir(Telas.comissaoRepresentadaList));
+            financeiro.DropDownItems.Add("Representadas", null, (s, e) => Telas.representadaList = Abrir(Telas.representadaList));
             menu.Items.Add(financeiro);
             MainMenuStrip = menu;
             Controls.Add(menu);

@@ -3,7 +3,6 @@ namespace JalveNor.views
     using Microsoft.EntityFrameworkCore;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
-    using JalveNor.service;
     using System;
     using System.Collections.Generic;
     using System.Data;

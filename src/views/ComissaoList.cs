@@ -387,7 +387,7 @@ namespace JalveNor.views
                                     <div class='recibo'>
                                         <h1>RECIBO</h1>
                                         <p>Recebi de <strong>" + Utils.GetConfig("RAZAO_SOCIAL") + "</strong> a quantia de <strong>" + Utils.FormatarMoeda(com.Valor) + "</strong> (" + Utils.EscreverValorPorExtenso(com.Valor) + "), referente à Comissão da venda " + com.Id + "- " + com.VendaTitulo + ".</p>" +
-                                        "<p>Observações: " + (com.Obs.Length > 0 ? com.Obs : "Nada consta.") + "</p>" +
+                                        "<p>Observações: " + (com.Obs?.Length > 0 ? com.Obs : "Nada consta.") + "</p>" +
                                         "<p>" + Utils.GetConfig("END_CIDADE") + "-" + Utils.GetConfig("END_UF") + ", " + DateTime.Today.ToString("dd/MM/yyyy") + "</p>" +
                                         @"
                                         <div class='assinatura'>
@@ -515,7 +515,7 @@ namespace JalveNor.views
                 string evento = "Cancelada em " + DateTime.Now.ToString("dd/MM/yyyy HH:mm") + " por " + Utils.UsuarioLogado.Nome + " Justificativa: " + obs;
 
 
-                c.Obs = c.Obs + (c.Obs.Length > 0 ? ", " : "") + evento;
+                c.Obs = c.Obs + (c.Obs?.Length > 0 ? ", " : "") + evento;
                 c.Status = "Cancelada";
                 Utils.getContext().SaveChanges();
 
@@ -574,7 +574,7 @@ namespace JalveNor.views
                 string evento = "Reaberta em " + DateTime.Now.ToString("dd/MM/yyyy HH:mm") + " por " + Utils.UsuarioLogado.Nome + " Justificativa: " + obs;
 
 
-                c.Obs = c.Obs + (c.Obs.Length > 0 ? ", " : "") + evento;
+                c.Obs = c.Obs + (c.Obs?.Length > 0 ? ", " : "") + evento;
                 c.Status = "Pendente";
                 Utils.getContext().SaveChanges();
 

@@ -97,11 +97,11 @@ namespace JalveNor.views
                 }
                 if (cmbOrganizador.Text != "Todos")
                 {
-                    qc = qc.Where(c => c.Organizador == (User)cmbOrganizador.SelectedValue);
+                    qc = qc.Where(c => c.Organizador == (User)cmbOrganizador.SelectedItem);
                 }
                 if (cmbPacote.Text != "Todos")
                 {
-                    qc = qc.Where(c => c.Pacote == (Pacote)cmbPacote.SelectedValue);
+                    qc = qc.Where(c => c.Pacote == (Pacote)cmbPacote.SelectedItem);
                 }
 
                 items = qc.ToList();

@@ -1,4 +1,3 @@
-using PuppeteerSharp;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
