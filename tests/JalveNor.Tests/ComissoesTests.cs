@@ -56,6 +56,160 @@ namespace JalveNor.Tests
             Assert.Contains(texto, RelatoriosTests.TextoPdf(pdf));
         }
 
+        // Pays, refuses a receipt before that, cancels and reopens with a justification, and prints the receipt of the selected commission.
+        private static void PagarCancelarReabrir<T>(Form list, Func<T, bool> qual, Func<T, string> status, string recibo)
+        {
+            Ui.Run(() => { Selecionar(list, qual); Ui.Click(list, "btnRecibo"); }, Ui.Ok("A comissão precisa estar paga."));
+            Ui.Run(() => { Selecionar(list, qual); Ui.Click(list, "btnLiquidar"); }, Ui.Yes("Confirma o pagamento"));
+            Assert.Equal("Paga", status(Linhas<T>(list).Single(qual)));
+            var pdf = Aberto(() => { Selecionar(list, qual); Ui.Click(list, "btnRecibo"); });
+            Assert.Contains(recibo, RelatoriosTests.TextoPdf(pdf));
+            Ui.Run(() => { Selecionar(list, qual); Ui.Click(list, "btnCancelar"); }, Ui.Yes("Confirma o cancelamento"), Justificar(""), Ui.Ok("Prrencha a justificativa."));
+            Ui.Run(() => { Selecionar(list, qual); Ui.Click(list, "btnCancelar"); }, Ui.Yes("Confirma o cancelamento"), Justificar("erro"));
+            Assert.Equal("Cancelada", status(Linhas<T>(list).Single(qual)));
+            Ui.Run(() => { Selecionar(list, qual); Ui.Click(list, "btnReabrir"); }, Ui.Yes("Confirma a reabertura"), Justificar("revisto"));
+            Assert.Equal("Pendente", status(Linhas<T>(list).Single(qual)));
+        }
+
+        [Fact]
+        public void ComissoesDeOrganizacao_calculates_over_the_packages_sales_less_courtesies_saves_once_and_filters_by_organizer_and_package()
+        {
+            var ola = Usuario("Ola Organiza", "Operacional");
+            var otto = Usuario("Otto Organiza", "Operacional");
+            var serra = new Pacote { Titulo = "Serra Gaúcha", CriadoPor = ola };
+            var venda = NovaVenda("Caio Serra", serra, ola, 1000m, 200m, 300m);
+            venda.ContasReceber[1].Cortesia = true;
+            venda.ContasReceber[2].Paga = true;
+            NovaVenda("Provisória", serra, ola, 5000m).Provisoria = true;
+            var praia = new Pacote { Titulo = "Praia Otto", CriadoPor = otto };
+            db.ComissoesOrganizacao.Add(new ComissaoOrganizacao { Organizador = otto, Pacote = praia, Valor = 10m, Status = "Pendente", Data = DateTime.Now, Obs = "" });
+            db.SaveChanges();
+            var list = CadastrosTests.AbrirMenu("Financeiro", "Comissões de organização", () => Telas.comissaoOrganizacaoList);
+            Action<Form> gerar = f =>
+            {
+                var cmb = Ui.Get<ComboBox>(f, "cmbOrganizador");
+                cmb.SelectedItem = ola;
+                Ui.Get<ComboBox>(f, "cmbPacote").SelectedItem = serra;
+                Ui.Click(f, "btnSalvar");
+                Ui.Get<NumericUpDown>(f, "nstPercentual").Value = 10m;
+                Ui.Click(f, "btnCalcularComissao");
+            };
+            Ui.Run(() => Ui.Click(list, "btnAdd"), f =>
+            {
+                gerar(f);
+                Assert.Equal(80m, Ui.Get<NumericUpDown>(f, "nstValor").Value);
+                Ui.Click(f, "btnSalvar");
+            }, Ui.Ok("Primeiro faça o cálculo"), Ui.Ok("Salvo com sucesso!"));
+            var comissao = db.ComissoesOrganizacao.Single(c => c.Pacote.Id == serra.Id);
+            Assert.Equal(("Pendente", 10m, ola.Id), (comissao.Status, comissao.Percentual, comissao.Organizador.Id));
+            Assert.Contains("Valor de referência para o cálculo de comissão: " + Utils.FormatarMoeda(800m), comissao.Obs);
+            Ui.Run(() => Ui.Click(list, "btnAdd"), f => { gerar(f); f.Close(); }, Ui.Ok("Primeiro faça o cálculo"), Ui.Ok("já foi lançada anteriormente"));
+
+            Ui.Run(() =>
+            {
+                Ui.Get<DateTimePicker>(list, "dtpInicio").Value = DateTime.Today;
+                Ui.Get<DateTimePicker>(list, "dtpFim").Value = DateTime.Today.AddDays(1);
+                Ui.Get<ComboBox>(list, "cmbOrganizador").SelectedItem = ola;
+                Ui.Click(list, "btnFiltrar");
+            });
+            Assert.Equal(new[] { comissao.Id }, Linhas<ComissaoOrganizacao>(list).Select(c => c.Id));
+            Ui.Run(() =>
+            {
+                Ui.Get<ComboBox>(list, "cmbOrganizador").SelectedIndex = 0;
+                Ui.Get<ComboBox>(list, "cmbPacote").SelectedItem = praia;
+                Ui.Click(list, "btnFiltrar");
+            });
+            Assert.Equal(new[] { "Otto Organiza" }, Linhas<ComissaoOrganizacao>(list).Select(c => c.OrganizadorNome));
+            Ui.Run(() => { Ui.Get<ComboBox>(list, "cmbPacote").SelectedItem = serra; Ui.Click(list, "btnFiltrar"); });
+            PagarCancelarReabrir<ComissaoOrganizacao>(list, c => c.Id == comissao.Id, c => c.Status, "referente à Comissão de organização do pacote Serra Gaúcha");
+            Exportar(list, "COMISSÕES DE ORGANIZAÇÃO", "Serra Gaúcha");
+            Ui.Run(() => list.Close());
+        }
+
+        private Representada NovaRepresentada(string identificador, Operadora operadora, User vendedor, decimal valor, decimal rav, decimal over, int dia = 3)
+        {
+            var r = new Representada { Titulo = "Cruzeiro", Identificador = identificador, Cliente = new Cliente { Nome = "Cliente " + identificador, Ativo = true }, Operadora = operadora,
+                VendedorResponsavel = vendedor, DataVenda = new DateTime(2021, 3, dia), DataViagem = DateTime.Today.AddMonths(1), DataFimViagem = DateTime.Today.AddMonths(1).AddDays(5),
+                Valor = valor, Rav = rav, Over = over, Comissoes = new List<ComissaoRepresentada>(), Anexos = new List<Anexo>() };
+            db.Representadas.Add(r);
+            return r;
+        }
+
+        [Fact]
+        public void ComissoesDeRepresentadas_filters_by_type_and_operator_pays_cancels_reopens_and_exports()
+        {
+            var dia = new DateTime(DateTime.Today.Year + 4, 8, 8);
+            var vera = Usuario("Vera Representa", "Vendas");
+            var sol = new Operadora { Nome = "Operadora Lua", Ativo = true };
+            var r = NovaRepresentada("LUA-1", sol, vera, 5000m, 0m, 0m, 4);
+            var interna = new ComissaoRepresentada { VendaRepresentada = r, Vendedor = vera, Valor = 250m, Status = "Pendente", Data = dia, Obs = "" };
+            db.ComissoesRepresentadas.Add(interna);
+            db.ComissoesRepresentadas.Add(new ComissaoRepresentada { VendaRepresentada = r, Vendedor = Usuario("Edu Externo", "Vendas Externo"), Externa = true, Valor = 125m, Status = "Pendente", Data = dia, Obs = "" });
+            db.ComissoesRepresentadas.Add(new ComissaoRepresentada { VendaRepresentada = NovaRepresentada("OUTRA-1", new Operadora { Nome = "Outra" }, vera, 100m, 0m, 0m, 4), Vendedor = vera, Valor = 5m, Status = "Pendente", Data = dia, Obs = "" });
+            db.SaveChanges();
+            var list = CadastrosTests.AbrirMenu("Financeiro", "Comissões de representadas", () => Telas.comissaoRepresentadaList);
+            Ui.Run(() =>
+            {
+                Ui.Get<DateTimePicker>(list, "dtpInicio").Value = dia;
+                Ui.Get<DateTimePicker>(list, "dtpFim").Value = dia;
+                Ui.Get<ComboBox>(list, "cmbOperadora").SelectedItem = sol;
+                Ui.Click(list, "btnFiltrar");
+            });
+            Assert.Equal(new[] { 125m, 250m }, Linhas<ComissaoRepresentada>(list).Select(c => c.Valor).OrderBy(v => v));
+            Ui.Run(() => { Ui.Get<ComboBox>(list, "cmbInternaExterna").Text = "Internas"; Ui.Click(list, "btnFiltrar"); });
+            Assert.Equal(new[] { interna.Id }, Linhas<ComissaoRepresentada>(list).Select(c => c.Id));
+            PagarCancelarReabrir<ComissaoRepresentada>(list, c => c.Id == interna.Id, c => c.Status,
+                "referente à Comissão da venda representada " + interna.Id + "- Cruzeiro Cliente LUA-1");
+            Exportar(list, "COMISSÕES", "Interna");
+            Ui.Run(() => list.Close());
+        }
+
+        [Fact]
+        public void Representadas_filters_with_count_and_totals_and_manages_one_whose_commissions_follow_the_operator()
+        {
+            var vera = Usuario("Vera Rep", "Vendas");
+            var edu = db.Users.Add(Usuario("Edu Rep", "Vendas Externo")).Entity;
+            var sol = new Operadora { Nome = "Operadora Sol", ComissaoVendedorInterno = 5m, ComissaoVendedorExterno = 2.5m, Ativo = true };
+            var r = NovaRepresentada("SOL-1", sol, vera, 10000m, 500m, 200m);
+            r.Comissoes.Add(new ComissaoRepresentada { Vendedor = vera, Valor = 500m, Status = "Pendente", Data = DateTime.Today, Obs = "" });
+            NovaRepresentada("MAR-1", new Operadora { Nome = "Operadora Mar" }, Usuario("Rui Rep", "Vendas"), 3000m, 100m, 0m);
+            db.SaveChanges();
+            var list = CadastrosTests.AbrirMenu("Financeiro", "Representadas", () => Telas.representadaList);
+            void Filtrar(Action filtro) => Ui.Run(() =>
+            {
+                Ui.Get<DateTimePicker>(list, "dtpInicio").Value = r.DataVenda;
+                Ui.Get<DateTimePicker>(list, "dtpFim").Value = r.DataVenda;
+                filtro();
+                Ui.Click(list, "btnFiltrar");
+            });
+            Filtrar(() => { });
+            Assert.Equal(new[] { "2", Utils.FormatarMoeda(13000m), Utils.FormatarMoeda(600m), Utils.FormatarMoeda(200m) },
+                new[] { "txtContagem", "txtTotalValor", "txtTotalRav", "txtTotalOver" }.Select(t => Ui.Get<TextBox>(list, t).Text));
+            Filtrar(() => Ui.Get<ComboBox>(list, "cmbVendedor").SelectedItem = vera);
+            Assert.Equal(new[] { "SOL-1" }, Linhas<Representada>(list).Select(x => x.Identificador));
+            Filtrar(() => { Ui.Get<ComboBox>(list, "cmbVendedor").SelectedIndex = 0; Ui.Get<TextBox>(list, "txtClientePassageiro").Text = "MAR"; });
+            Assert.Equal(new[] { "MAR-1" }, Linhas<Representada>(list).Select(x => x.Identificador));
+            Filtrar(() => { Ui.Get<TextBox>(list, "txtClientePassageiro").Text = ""; Ui.Get<ComboBox>(list, "cmbOperadora").SelectedItem = sol; });
+
+            var arquivo = Path.Combine(Path.GetTempPath(), "voucher-" + Guid.NewGuid() + ".txt");
+            File.WriteAllText(arquivo, "voucher do cruzeiro");
+            Ui.Run(() => { Selecionar<Representada>(list, x => x.Id == r.Id); Ui.Click(list, "btnGerenciar"); }, f =>
+            {
+                Ui.Get<NumericUpDown>(f, "nstValor").Value = 12000m;
+                Ui.Get<CheckBox>(f, "chkRavPaga").Checked = true;
+                Ui.Get<ComboBox>(f, "cmbVendedorExterno").SelectedItem = edu;
+                Ui.Click(f, "btnAddAnexo");
+                Ui.Click(f, "btnSalvar");
+            }, RelatoriosTests.Salvar(arquivo), Ui.Ok("Salvo com sucesso!"));
+            Assert.Equal((12000m, true), (r.Valor, r.RavPaga));
+            Assert.Equal(new[] { (false, vera.Id, 600m, "Pendente"), (true, edu.Id, 300m, "Pendente") },
+                db.ComissoesRepresentadas.Where(c => c.VendaRepresentada.Id == r.Id).OrderBy(c => c.Externa).AsEnumerable().Select(c => (c.Externa, c.Vendedor.Id, c.Valor, c.Status)));
+            Assert.Equal("voucher do cruzeiro", System.Text.Encoding.UTF8.GetString(Utils.RetrieveFileAmazon(db.Anexos.Single(a => a.Key.EndsWith(Path.GetFileName(arquivo))).Key)));
+            Assert.Equal(Utils.FormatarMoeda(12000m), Ui.Get<TextBox>(list, "txtTotalValor").Text);
+            Exportar(list, "VENDAS REPRESENTADAS", "SOL-1");
+            Ui.Run(() => list.Close());
+        }
+
         [Fact]
         public void Comissoes_filters_and_totals_adds_a_justified_manual_one_pays_it_and_exports()
         {
