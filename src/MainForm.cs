@@ -20,6 +20,7 @@ namespace JalveNor
             menu.Items.Add(cadastros);
             var pacotes = new ToolStripMenuItem("Pacotes");
             pacotes.DropDownItems.Add("Modelos de ônibus", null, (s, e) => Telas.modeloOnibusList = Abrir(Telas.modeloOnibusList));
+            pacotes.DropDownItems.Add("Pacotes", null, (s, e) => Telas.pacoteList = Abrir(Telas.pacoteList));
             menu.Items.Add(pacotes);
             var vendas = new ToolStripMenuItem("Vendas");
             menu.Items.Add(vendas);

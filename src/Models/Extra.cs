@@ -32,7 +32,7 @@ namespace JalveNor.model
         { }
 
         public static List<string> Exibir =
-            new List<string>() { "Titulo:Título", "PrecoVistaMoeda:À vista", "PrecoPrazoMoeda:À prazo", "NroVagas:Vagas", "VagasRestantes:Restante" };
+            new List<string>() { "Titulo:Título", "PrecoMoeda:Preço", "NroVagas:Vagas", "VagasRestantes:Restante" };
 
     }
 }

@@ -23,3 +23,9 @@ INSERT INTO Metadata (Meta, Data) VALUES
 ('FORMAS_PAGTO_NORMAL', 'Dinheiro;A receber;PIX/Depósito/Transferência;Boleto;Cartão de crédito;Cartão de débito'),
 ('FORMAS_PAGTO_NEGATIVADO', 'Dinheiro;PIX/Depósito/Transferência'),
 ('IDADE_CRIANCA', '12'), ('IDADE_CRIANCA_COLO', '6'), ('LIMIT_CLIENTELIST', '200'), ('HEAVYLIST_AUTOLOAD', 'true');
+
+-- Expense categories, natures, cost centres and accounts (DespesaForm and its split read the active ones).
+INSERT INTO Categorias (Nome, Ativo) VALUES ('Transporte', 1), ('Hospedagem', 1), ('Alimentação', 1), ('Ingressos', 1), ('Administrativa', 1);
+INSERT INTO Naturezas (Nome, Ativo) VALUES ('Fixa', 1), ('Variável', 1);
+INSERT INTO CentrosDeCusto (Nome, Ativo) VALUES ('Pacotes', 1), ('Escritório', 1);
+INSERT INTO Contas (Nome, Ativo) VALUES ('Caixa', 1), ('Conta corrente', 1), ('PIX', 1), ('Cartão de crédito', 1);

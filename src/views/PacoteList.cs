@@ -279,16 +279,16 @@ namespace JalveNor.views
                     for (int i = 1; i <= poltronas.Max(a => a.Fileira); i++)
                     {
                         var row = poltronas.Where(a => a.Fileira == i).ToList();
-                        var PJE = row.Where(af => af.Lado.ToUpper() == "E" && af.Posicao.ToUpper() == "J").FirstOrDefault(new PoltronaModelo());
+                        var PJE = row.Where(af => af.Lado.ToUpper() == "E" && af.Posicao.ToUpper() == "J").FirstOrDefault() ?? new PoltronaModelo();
                         var nome1 = op.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == PJE && pop.Ocupada && pop.Passagem.Ativo && !pop.Passagem.Venda.Provisoria) ? op.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == PJE).First().Passagem.NomePassageiro : "";
 
-                        var PCE = row.Where(af => af.Lado.ToUpper() == "E" && af.Posicao.ToUpper() == "C").FirstOrDefault(new PoltronaModelo());
+                        var PCE = row.Where(af => af.Lado.ToUpper() == "E" && af.Posicao.ToUpper() == "C").FirstOrDefault() ?? new PoltronaModelo();
                         var nome2 = op.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == PCE && pop.Ocupada && pop.Passagem.Ativo && !pop.Passagem.Venda.Provisoria) ? op.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == PCE).First().Passagem.NomePassageiro : "";
 
-                        var PCD = row.Where(af => af.Lado.ToUpper() == "D" && af.Posicao.ToUpper() == "C").FirstOrDefault(new PoltronaModelo());
+                        var PCD = row.Where(af => af.Lado.ToUpper() == "D" && af.Posicao.ToUpper() == "C").FirstOrDefault() ?? new PoltronaModelo();
                         var nome3 = op.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == PCD && pop.Ocupada && pop.Passagem.Ativo && !pop.Passagem.Venda.Provisoria) ? op.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == PCD).First().Passagem.NomePassageiro : "";
 
-                        var PJD = row.Where(af => af.Lado.ToUpper() == "D" && af.Posicao.ToUpper() == "J").FirstOrDefault(new PoltronaModelo());
+                        var PJD = row.Where(af => af.Lado.ToUpper() == "D" && af.Posicao.ToUpper() == "J").FirstOrDefault() ?? new PoltronaModelo();
                         var nome4 = op.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == PJD && pop.Ocupada && pop.Passagem.Ativo && !pop.Passagem.Venda.Provisoria) ? op.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == PJD).First().Passagem.NomePassageiro : "";
 
                         miolo += "<tr>";
@@ -466,9 +466,9 @@ namespace JalveNor.views
                                     else
                                     {
                                         string nome = "Vazia";
-                                        if (p.Passagens.Where(p=>!p.IsCriancaDeColo).Where(p=>p.Poltrona != null).ToList().Exists(p => p.Poltrona.PoltronaModelo.Id == pol.Id && p.Ativo && !p.Venda.Provisoria))
+                                        if (p.Passagens.Where(p=>!p.IsCriancaDeColo).Where(p=>p.Poltrona != null).ToList().Exists(p => p.Poltrona.PoltronaModelo.Id == pol.Id && p.Poltrona.OnibusPacote == op && p.Ativo && !p.Venda.Provisoria))
                                         {
-                                            nome = p.Passagens.Where(p => !p.IsCriancaDeColo).Where(p => p.Poltrona != null).ToList().Where(p => p.Poltrona.PoltronaModelo.Id == pol.Id && p.Ativo && !p.Venda.Provisoria).FirstOrDefault().NomePassageiro;
+                                            nome = p.Passagens.Where(p => !p.IsCriancaDeColo).Where(p => p.Poltrona != null).ToList().Where(p => p.Poltrona.PoltronaModelo.Id == pol.Id && p.Poltrona.OnibusPacote == op && p.Ativo && !p.Venda.Provisoria).FirstOrDefault().NomePassageiro;
                                         }
 
                                         table += $"<td><strong>{pol.Numero}</strong><br>{Utils.NomeCurto(nome, 20)}</td>";

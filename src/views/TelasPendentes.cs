@@ -1,14 +1,10 @@
 // Placeholder: forms whose files have not joined the build yet. Each issue that joins one deletes its line here.
 namespace JalveNor.views
 {
-    public class PacoteList : Form { }
-    public class PacoteForm : Form { }
-    public class PessoaJuridicaList : Form { }
     public class ClienteList : Form { }
     public class ClienteForm : Form { }
     public class WebcamPhotoForm : Form { }
     public class NovaVendaForm : Form { }
-    public class DespesaForm : Form { }
     public class ComissaoList : Form { }
     public class VendaList : Form { }
     public class ValeList : Form { }

@@ -6,6 +6,8 @@ namespace JalveNor.views
     public class UserForm : Form { }
     public class TrocaSenhaForm : Form { }
     public class PessoaJuridicaForm : Form { }
+    // OnibusPacoteForm.btnEmpresa_Click sets these two, but no control starts that handler.
+    public class PessoaJuridicaList : Form { public bool SelectionMode { get; set; } public ISelector ReturnFunction; }
     public class EsperaList : Form { }
     public class EsperaForm : Form { }
     public class CategoriaList : Form { }

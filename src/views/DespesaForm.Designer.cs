@@ -1,0 +1,157 @@
+namespace JalveNor.views
+{
+    partial class DespesaForm
+    {
+        private void InitializeComponent()
+        {
+            label1 = new Label();
+            dtpData = new DateTimePicker();
+            label2 = new Label();
+            cmbCategoria = new ComboBox();
+            label3 = new Label();
+            cmbNatureza = new ComboBox();
+            rbPF = new RadioButton();
+            rbPJ = new RadioButton();
+            cmbCredor = new ComboBox();
+            label4 = new Label();
+            nstValor = new NumericUpDown();
+            cbxAtivo = new CheckBox();
+            groupBox1 = new GroupBox();
+            cmbCentroDeCusto = new ComboBox();
+            cmbConta = new ComboBox();
+            nstFatia = new NumericUpDown();
+            btnAddRateio = new Button();
+            btnRmvRateio = new Button();
+            dgvRateios = new DataGridView();
+            btnSalvar = new Button();
+            ((System.ComponentModel.ISupportInitialize)nstValor).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)nstFatia).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)dgvRateios).BeginInit();
+            groupBox1.SuspendLayout();
+            SuspendLayout();
+            label1.AutoSize = true;
+            label1.Location = new Point(12, 15);
+            label1.Text = "Data";
+            dtpData.Format = DateTimePickerFormat.Short;
+            dtpData.Location = new Point(90, 12);
+            dtpData.Name = "dtpData";
+            dtpData.Size = new Size(120, 23);
+            label2.AutoSize = true;
+            label2.Location = new Point(12, 44);
+            label2.Text = "Categoria";
+            cmbCategoria.DisplayMember = "Nome";
+            cmbCategoria.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbCategoria.Location = new Point(90, 41);
+            cmbCategoria.Name = "cmbCategoria";
+            cmbCategoria.Size = new Size(200, 23);
+            label3.AutoSize = true;
+            label3.Location = new Point(12, 73);
+            label3.Text = "Natureza";
+            cmbNatureza.DisplayMember = "Nome";
+            cmbNatureza.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbNatureza.Location = new Point(90, 70);
+            cmbNatureza.Name = "cmbNatureza";
+            cmbNatureza.Size = new Size(200, 23);
+            rbPF.AutoSize = true;
+            rbPF.Location = new Point(12, 101);
+            rbPF.Name = "rbPF";
+            rbPF.Text = "Cliente";
+            rbPF.CheckedChanged += rbPF_CheckedChanged;
+            rbPJ.AutoSize = true;
+            rbPJ.Location = new Point(80, 101);
+            rbPJ.Name = "rbPJ";
+            rbPJ.Text = "Empresa";
+            cmbCredor.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbCredor.Location = new Point(160, 99);
+            cmbCredor.Name = "cmbCredor";
+            cmbCredor.Size = new Size(260, 23);
+            label4.AutoSize = true;
+            label4.Location = new Point(12, 131);
+            label4.Text = "Valor";
+            nstValor.DecimalPlaces = 2;
+            nstValor.Maximum = 10000000;
+            nstValor.Location = new Point(90, 128);
+            nstValor.Name = "nstValor";
+            nstValor.Size = new Size(120, 23);
+            cbxAtivo.AutoSize = true;
+            cbxAtivo.Location = new Point(230, 130);
+            cbxAtivo.Name = "cbxAtivo";
+            cbxAtivo.Text = "Ativo";
+            cmbCentroDeCusto.DisplayMember = "Nome";
+            cmbCentroDeCusto.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbCentroDeCusto.Location = new Point(8, 22);
+            cmbCentroDeCusto.Name = "cmbCentroDeCusto";
+            cmbCentroDeCusto.Size = new Size(130, 23);
+            cmbConta.DisplayMember = "Nome";
+            cmbConta.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbConta.Location = new Point(144, 22);
+            cmbConta.Name = "cmbConta";
+            cmbConta.Size = new Size(130, 23);
+            nstFatia.DecimalPlaces = 2;
+            nstFatia.Maximum = 10000000;
+            nstFatia.Location = new Point(280, 22);
+            nstFatia.Name = "nstFatia";
+            nstFatia.Size = new Size(90, 23);
+            btnAddRateio.Image = Properties.Resources.add;
+            btnAddRateio.Location = new Point(376, 21);
+            btnAdd(btnAddRateio, "btnAddRateio");
+            btnAddRateio.Click += btnAddRateio_Click;
+            btnRmvRateio.Image = Properties.Resources.delete;
+            btnRmvRateio.Location = new Point(376, 51);
+            btnAdd(btnRmvRateio, "btnRmvRateio");
+            btnRmvRateio.Click += btnRmvRateio_Click;
+            dgvRateios.AllowUserToAddRows = false;
+            dgvRateios.ReadOnly = true;
+            dgvRateios.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dgvRateios.Location = new Point(8, 51);
+            dgvRateios.Name = "dgvRateios";
+            dgvRateios.Size = new Size(362, 110);
+            groupBox1.Controls.AddRange(new Control[] { cmbCentroDeCusto, cmbConta, nstFatia, btnAddRateio, btnRmvRateio, dgvRateios });
+            groupBox1.Location = new Point(12, 158);
+            groupBox1.Name = "groupBox1";
+            groupBox1.Size = new Size(408, 170);
+            groupBox1.Text = "Rateio";
+            btnSalvar.Image = Properties.Resources.accept;
+            btnSalvar.ImageAlign = ContentAlignment.MiddleLeft;
+            btnSalvar.Location = new Point(327, 336);
+            btnSalvar.Name = "btnSalvar";
+            btnSalvar.Size = new Size(93, 23);
+            btnSalvar.Text = "      Salvar";
+            btnSalvar.TextAlign = ContentAlignment.MiddleLeft;
+            btnSalvar.Click += btnSalvar_Click;
+            AutoScaleDimensions = new SizeF(7F, 15F);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new Size(432, 370);
+            Controls.AddRange(new Control[] { label1, dtpData, label2, cmbCategoria, label3, cmbNatureza, rbPF, rbPJ, cmbCredor, label4, nstValor, cbxAtivo, groupBox1, btnSalvar });
+            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            MaximizeBox = false;
+            Name = "DespesaForm";
+            ShowIcon = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Despesa";
+            ((System.ComponentModel.ISupportInitialize)nstValor).EndInit();
+            ((System.ComponentModel.ISupportInitialize)nstFatia).EndInit();
+            ((System.ComponentModel.ISupportInitialize)dgvRateios).EndInit();
+            groupBox1.ResumeLayout(false);
+            ResumeLayout(false);
+            PerformLayout();
+        }
+
+        private static void btnAdd(Button b, string nome)
+        {
+            b.Name = nome;
+            b.Size = new Size(26, 24);
+            b.UseVisualStyleBackColor = true;
+        }
+
+        private Label label1, label2, label3, label4;
+        private DateTimePicker dtpData;
+        private ComboBox cmbCategoria, cmbNatureza, cmbCredor, cmbCentroDeCusto, cmbConta;
+        private RadioButton rbPF, rbPJ;
+        private NumericUpDown nstValor, nstFatia;
+        private CheckBox cbxAtivo;
+        private GroupBox groupBox1;
+        private Button btnAddRateio, btnRmvRateio, btnSalvar;
+        private DataGridView dgvRateios;
+    }
+}
