@@ -35,6 +35,7 @@ namespace JalveNor
             financeiro.DropDownItems.Add("Comissões de organização", null, (s, e) => Telas.comissaoOrganizacaoList = Abrir(Telas.comissaoOrganizacaoList));
             financeiro.DropDownItems.Add("Comissões de representadas", null, (s, e) => Telas.comissaoRepresentadaList = Abrir(Telas.comissaoRepresentadaList));
             financeiro.DropDownItems.Add("Representadas", null, (s, e) => Telas.representadaList = Abrir(Telas.representadaList));
+            financeiro.DropDownItems.Add("Gerar comissão por meta", null, (s, e) => Abrir<GerarComissaoMetaForm>(null));
             menu.Items.Add(financeiro);
             MainMenuStrip = menu;
             Controls.Add(menu);

@@ -210,6 +210,48 @@ namespace JalveNor.Tests
             Ui.Run(() => list.Close());
         }
 
+        // Picks the package through PacoteList in selection mode and runs the analysis.
+        private static void Analisar(Form form, Pacote pacote) => Ui.Run(() => { Ui.Click(form, "btnSelecionarPacote"); Ui.Click(form, "btnSimular"); },
+            f => { Ui.SelectRow(Ui.Get<DataGridView>(f, "dgv"), p => ((Pacote)p).Id == pacote.Id); Ui.Click(f, "btnSelecionar"); });
+
+        [Fact]
+        public void GerarComissaoPorMeta_analyses_a_package_and_splits_the_goal_commission_among_each_sales_internal_sellers()
+        {
+            var vera = Usuario("Vera Alvo", "Vendas");
+            var rui = Usuario("Rui Alvo", "Vendas");
+            var pacote = new Pacote { Titulo = "Jalapão Meta", Status = "Ativo", MetaPoltronas = 2 };
+            var dividida = NovaVenda("Dani Meta", pacote, vera, 1000m, 200m);
+            dividida.ContasReceber[1].Cortesia = true;
+            var sozinha = NovaVenda("Enzo Meta", pacote, vera, 500m);
+            NovaVenda("Provisória Meta", pacote, rui, 9000m).Provisoria = true;
+            foreach (var (venda, vendedor, externa) in new[] { (dividida, vera, false), (dividida, rui, false), (sozinha, vera, false), (sozinha, Usuario("Ext Alvo", "Vendas Externo"), true) })
+                db.Comissoes.Add(new Comissao { Venda = venda, Vendedor = vendedor, Externa = externa, Valor = 10m, Status = "Paga", Data = DateTime.Today, Obs = "" });
+            foreach (var venda in new[] { dividida, sozinha })
+                db.Passagens.Add(new Passagem { Venda = venda, Pacote = pacote, Ativo = true, Poltrona = new PoltronaOnibusPacote() });
+            db.SaveChanges();
+            var form = CadastrosTests.AbrirMenu("Financeiro", "Gerar comissão por meta", () => Application.OpenForms.OfType<GerarComissaoMetaForm>().Last());
+            Ui.Run(() => Ui.Click(form, "btnSimular"), Ui.Ok("Primeiro selecione o pacote."));
+            Analisar(form, pacote);
+            Assert.Equal("Jalapão Meta", Ui.Get<TextBox>(form, "txtPacote").Text);
+            Assert.Contains("Porgentagem da meta alcançada: 100,00%", Ui.Get<TextBox>(form, "txtDados").Text);
+            Assert.Contains("Quantidade de comissões de venda pagas: 3", Ui.Get<TextBox>(form, "txtDados").Text);
+            Assert.EndsWith("META ALCANÇADA!\r\nPAGAMENTO DE COMISSÃO DE META HABILITADO.", Ui.Get<TextBox>(form, "txtDados").Text);
+
+            Ui.Run(() => { Ui.Get<NumericUpDown>(form, "nstPorcentagemComissao").Value = 4m; Ui.Click(form, "btnGerar"); },
+                Ui.Message("totalizando " + Utils.FormatarMoeda(60m) + ":\r\nVera Alvo " + Utils.FormatarMoeda(40m) + "\r\nRui Alvo " + Utils.FormatarMoeda(20m), "No", "Não", "&No", "&Não"));
+            Assert.False(db.Comissoes.Any(c => c.Meta && c.Venda.Pacote.Id == pacote.Id));
+            Ui.Run(() => Ui.Click(form, "btnGerar"), Ui.Yes("Confirma a geração"), Ui.Ok("Comissões geradas com sucesso!"));
+            var metas = db.Comissoes.Where(c => c.Meta && c.Venda.Pacote.Id == pacote.Id).AsEnumerable().Select(c => (c.Venda.Id, c.Vendedor.Nome, c.Valor, c.Status, c.Externa, c.Obs)).OrderBy(c => c.Item1).ThenByDescending(c => c.Item2).ToList();
+            Assert.Equal(new[] { (dividida.Id, "Vera Alvo", 20m, "Pendente", false, "Compartilhado entre: Vera Alvo, Rui Alvo"), (dividida.Id, "Rui Alvo", 20m, "Pendente", false, "Compartilhado entre: Vera Alvo, Rui Alvo"),
+                (sozinha.Id, "Vera Alvo", 20m, "Pendente", false, null) }, metas);
+
+            form = CadastrosTests.AbrirMenu("Financeiro", "Gerar comissão por meta", () => Application.OpenForms.OfType<GerarComissaoMetaForm>().Last());
+            Analisar(form, pacote);
+            Assert.EndsWith("COMISSÕES DE META JÁ PAGAS.", Ui.Get<TextBox>(form, "txtDados").Text);
+            Assert.False(Ui.Get<ToolStripButton>(form, "btnGerar").Enabled);
+            Ui.Run(() => form.Close());
+        }
+
         [Fact]
         public void Comissoes_filters_and_totals_adds_a_justified_manual_one_pays_it_and_exports()
         {
