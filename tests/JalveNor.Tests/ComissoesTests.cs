@@ -237,6 +237,7 @@ namespace JalveNor.Tests
             Assert.Contains("Quantidade de comissões de venda pagas: 3", Ui.Get<TextBox>(form, "txtDados").Text);
             Assert.EndsWith("META ALCANÇADA!\r\nPAGAMENTO DE COMISSÃO DE META HABILITADO.", Ui.Get<TextBox>(form, "txtDados").Text);
 
+            Ui.Run(() => Ui.Click(form, "btnGerar"), Ui.Ok("A porcentagem da comissão não pode ser zero."));
             Ui.Run(() => { Ui.Get<NumericUpDown>(form, "nstPorcentagemComissao").Value = 4m; Ui.Click(form, "btnGerar"); },
                 Ui.Message("totalizando " + Utils.FormatarMoeda(60m) + ":\r\nVera Alvo " + Utils.FormatarMoeda(40m) + "\r\nRui Alvo " + Utils.FormatarMoeda(20m), "No", "Não", "&No", "&Não"));
             Assert.False(db.Comissoes.Any(c => c.Meta && c.Venda.Pacote.Id == pacote.Id));
@@ -248,6 +249,78 @@ namespace JalveNor.Tests
             form = CadastrosTests.AbrirMenu("Financeiro", "Gerar comissão por meta", () => Application.OpenForms.OfType<GerarComissaoMetaForm>().Last());
             Analisar(form, pacote);
             Assert.EndsWith("COMISSÕES DE META JÁ PAGAS.", Ui.Get<TextBox>(form, "txtDados").Text);
+            Assert.False(Ui.Get<ToolStripButton>(form, "btnGerar").Enabled);
+            Ui.Run(() => form.Close());
+        }
+
+        [Fact]
+        public void GerenciarRepresentada_leaves_a_paid_commission_as_it_is_and_drops_the_pending_one_of_a_removed_external_seller()
+        {
+            var vera = Usuario("Vera Paga", "Vendas");
+            var edu = Usuario("Edu Sai", "Vendas Externo");
+            var r = NovaRepresentada("PAGA-1", new Operadora { Nome = "Operadora Paga", ComissaoVendedorInterno = 5m, ComissaoVendedorExterno = 2m, Ativo = true }, vera, 1000m, 0m, 0m, 5);
+            r.VendedorExterno = edu;
+            r.Comissoes.Add(new ComissaoRepresentada { Vendedor = vera, Valor = 50m, Status = "Paga", Data = DateTime.Today, Obs = "" });
+            r.Comissoes.Add(new ComissaoRepresentada { Vendedor = edu, Externa = true, Valor = 20m, Status = "Pendente", Data = DateTime.Today, Obs = "" });
+            db.SaveChanges();
+            var list = CadastrosTests.AbrirMenu("Financeiro", "Representadas", () => Telas.representadaList);
+            Ui.Run(() =>
+            {
+                Ui.Get<DateTimePicker>(list, "dtpInicio").Value = r.DataVenda;
+                Ui.Get<DateTimePicker>(list, "dtpFim").Value = r.DataVenda;
+                Ui.Click(list, "btnFiltrar");
+                Ui.Click(list, "btnGerenciar");
+            }, f =>
+            {
+                Ui.Get<NumericUpDown>(f, "nstValor").Value = 3000m;
+                Ui.Get<ComboBox>(f, "cmbVendedorExterno").SelectedIndex = 0;
+                Ui.Click(f, "btnSalvar");
+            }, Ui.Ok("Salvo com sucesso!"));
+            Assert.Null(r.VendedorExterno);
+            Assert.Equal(new[] { (false, 50m, "Paga") }, db.ComissoesRepresentadas.Where(c => c.VendaRepresentada.Id == r.Id).AsEnumerable().Select(c => (c.Externa, c.Valor, c.Status)));
+            Ui.Run(() => list.Close());
+        }
+
+        [Fact]
+        public void Comissoes_shows_a_seller_only_their_own_and_lets_them_change_nothing()
+        {
+            var dia = new DateTime(DateTime.Today.Year + 4, 6, 6);
+            var vera = Usuario("Vera Própria", "Vendas");
+            var venda = NovaVenda("Fábio Próprio", new Pacote { Titulo = "Lençóis" }, vera, 100m);
+            db.Comissoes.Add(new Comissao { Vendedor = vera, Venda = venda, Valor = 30m, Status = "Pendente", Data = dia, Obs = "" });
+            db.Comissoes.Add(new Comissao { Vendedor = Usuario("Rita Alheia", "Vendas"), Venda = venda, Valor = 40m, Status = "Pendente", Data = dia, Obs = "" });
+            db.SaveChanges();
+            var admin = Utils.UsuarioLogado;
+            Utils.UsuarioLogado = vera;
+            try
+            {
+                var list = CadastrosTests.AbrirMenu("Financeiro", "Comissões", () => Telas.comissoesList);
+                Ui.Run(() =>
+                {
+                    Ui.Get<DateTimePicker>(list, "dtpInicio").Value = dia;
+                    Ui.Get<DateTimePicker>(list, "dtpFim").Value = dia;
+                    Ui.Click(list, "btnFiltrar");
+                });
+                Assert.Equal(new[] { 30m }, Linhas<Comissao>(list).Select(c => c.Valor));
+                Assert.False(Ui.Get<ToolStrip>(list, "toolStrip").Enabled);
+                Assert.False(Ui.Get<ComboBox>(list, "cmbVendedor").Enabled);
+                Ui.Run(() => list.Close());
+            }
+            finally { Utils.UsuarioLogado = admin; }
+        }
+
+        [Fact]
+        public void GerarComissaoPorMeta_keeps_generation_off_below_the_goal()
+        {
+            var pacote = new Pacote { Titulo = "Abaixo da Meta", Status = "Ativo", MetaPoltronas = 4 };
+            var venda = NovaVenda("Gil Abaixo", pacote, Usuario("Vera Abaixo", "Vendas"), 100m);
+            db.Passagens.Add(new Passagem { Venda = venda, Pacote = pacote, Ativo = true, Poltrona = new PoltronaOnibusPacote() });
+            db.Passagens.Add(new Passagem { Venda = venda, Pacote = pacote, Ativo = true });
+            db.SaveChanges();
+            var form = CadastrosTests.AbrirMenu("Financeiro", "Gerar comissão por meta", () => Application.OpenForms.OfType<GerarComissaoMetaForm>().Last());
+            Analisar(form, pacote);
+            Assert.Contains("Total de Poltronas ocupadas: 1 poltronas\r\nPorgentagem da meta alcançada: 25,00%", Ui.Get<TextBox>(form, "txtDados").Text);
+            Assert.EndsWith("META NÃO ALCANÇADA.", Ui.Get<TextBox>(form, "txtDados").Text);
             Assert.False(Ui.Get<ToolStripButton>(form, "btnGerar").Enabled);
             Ui.Run(() => form.Close());
         }
