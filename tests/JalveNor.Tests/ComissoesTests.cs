@@ -242,7 +242,7 @@ namespace JalveNor.Tests
                 Ui.Message("totalizando " + Utils.FormatarMoeda(60m) + ":\r\nVera Alvo " + Utils.FormatarMoeda(40m) + "\r\nRui Alvo " + Utils.FormatarMoeda(20m), "No", "Não", "&No", "&Não"));
             Assert.False(db.Comissoes.Any(c => c.Meta && c.Venda.Pacote.Id == pacote.Id));
             Ui.Run(() => Ui.Click(form, "btnGerar"), Ui.Yes("Confirma a geração"), Ui.Ok("Comissões geradas com sucesso!"));
-            var metas = db.Comissoes.Where(c => c.Meta && c.Venda.Pacote.Id == pacote.Id).AsEnumerable().Select(c => (c.Venda.Id, c.Vendedor.Nome, c.Valor, c.Status, c.Externa, c.Obs)).OrderBy(c => c.Item1).ThenByDescending(c => c.Item2).ToList();
+            var metas = db.Comissoes.Where(c => c.Meta && c.Venda.Pacote.Id == pacote.Id).AsEnumerable().Select(c => (c.Venda.Id, c.Vendedor.Nome, c.Valor, c.Status, c.Externa, c.Obs)).OrderBy(c => c.Obs == null).ThenByDescending(c => c.Item2).ToList();
             Assert.Equal(new[] { (dividida.Id, "Vera Alvo", 20m, "Pendente", false, "Compartilhado entre: Vera Alvo, Rui Alvo"), (dividida.Id, "Rui Alvo", 20m, "Pendente", false, "Compartilhado entre: Vera Alvo, Rui Alvo"),
                 (sozinha.Id, "Vera Alvo", 20m, "Pendente", false, null) }, metas);
 
