@@ -21,6 +21,7 @@ namespace JalveNor
             menu.Items.Add(cadastros);
             var pacotes = new ToolStripMenuItem("Pacotes");
             pacotes.DropDownItems.Add("Modelos de ônibus", null, (s, e) => Telas.modeloOnibusList = Abrir(Telas.modeloOnibusList));
+            pacotes.DropDownItems.Add("Pacotes", null, (s, e) => Telas.pacoteList = Abrir(Telas.pacoteList));
             menu.Items.Add(pacotes);
             var vendas = new ToolStripMenuItem("Vendas");
             vendas.DropDownItems.Add("Vales", null, (s, e) => Telas.valeList = Abrir(Telas.valeList));
@@ -33,6 +34,11 @@ namespace JalveNor
             financeiro.DropDownItems.Add("Alerta de contas", null, (s, e) => Telas.alertaContasList = Abrir(Telas.alertaContasList));
             financeiro.DropDownItems.Add("Balanço", null, (s, e) => Abrir<GraficoBalancoForm>(null));
             financeiro.DropDownItems.Add("Comissão por vendedor", null, (s, e) => Abrir<RelatorioComissaoVendedor>(null));
+            financeiro.DropDownItems.Add("Comissões", null, (s, e) => Telas.comissoesList = Abrir(Telas.comissoesList));
+            financeiro.DropDownItems.Add("Comissões de organização", null, (s, e) => Telas.comissaoOrganizacaoList = Abrir(Telas.comissaoOrganizacaoList));
+            financeiro.DropDownItems.Add("Comissões de representadas", null, (s, e) => Telas.comissaoRepresentadaList = Abrir(Telas.comissaoRepresentadaList));
+            financeiro.DropDownItems.Add("Representadas", null, (s, e) => Telas.representadaList = Abrir(Telas.representadaList));
+            financeiro.DropDownItems.Add("Gerar comissão por meta", null, (s, e) => Abrir<GerarComissaoMetaForm>(null));
             menu.Items.Add(financeiro);
             MainMenuStrip = menu;
             Controls.Add(menu);

@@ -27,3 +27,9 @@ INSERT INTO Metadata (Meta, Data) VALUES
 -- Signatures: the PDF-check service (stubs/pdfcheck, started by scripts/services.sh) and the base of the signing link.
 INSERT INTO Metadata (Meta, Data) VALUES
 ('URL_PDFCHECK', 'http://127.0.0.1:4571/'), ('URL_ASSINADOR', 'https://assinar.caldevia.local/assinar');
+
+-- Expense categories, natures, cost centres and accounts (DespesaForm and its split read the active ones).
+INSERT INTO Categorias (Nome, Ativo) VALUES ('Transporte', 1), ('Hospedagem', 1), ('Alimentação', 1), ('Ingressos', 1), ('Administrativa', 1);
+INSERT INTO Naturezas (Nome, Ativo) VALUES ('Fixa', 1), ('Variável', 1);
+INSERT INTO CentrosDeCusto (Nome, Ativo) VALUES ('Pacotes', 1), ('Escritório', 1);
+INSERT INTO Contas (Nome, Ativo) VALUES ('Caixa', 1), ('Conta corrente', 1), ('PIX', 1), ('Cartão de crédito', 1);
