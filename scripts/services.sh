@@ -40,3 +40,9 @@ if ! answers 2525; then
   (python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:2525 >>"$DATA/smtp.log" 2>&1 &)
   for _ in $(seq 10); do answers 2525 && break; sleep 1; done
 fi
+
+# Banco do Brasil collection API stand-in on port 4572 (boleto registration and write-off, in memory).
+if ! answers 4572; then
+  (python3 -u "$ROOT/stubs/bb/cobranca_bb.py" 4572 >"$DATA/bb.log" 2>&1 &)
+  for _ in $(seq 10); do answers 4572 && break; sleep 1; done
+fi

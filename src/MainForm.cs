@@ -23,6 +23,7 @@ namespace JalveNor
             var vendas = new ToolStripMenuItem("Vendas");
             menu.Items.Add(vendas);
             var financeiro = new ToolStripMenuItem("Financeiro");
+            financeiro.DropDownItems.Add("Contas a receber", null, (s, e) => Telas.contaReceberList = Abrir(Telas.contaReceberList));
             financeiro.DropDownItems.Add("Recibo avulso", null, (s, e) => Abrir<ReciboAvulsoForm>(null));
             financeiro.DropDownItems.Add("Receita diária", null, (s, e) => Abrir<ReceitaDiariaPrompt>(null));
             financeiro.DropDownItems.Add("Recebíveis", null, (s, e) => Abrir<RecebiveisList>(null));

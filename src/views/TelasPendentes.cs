@@ -15,7 +15,6 @@ namespace JalveNor.views
     public class VendaList : Form { }
     public class ValeList : Form { }
     public class AssinaturaList : Form { }
-    public class ContaReceberList : Form { }
     public class CortesiaList : Form { }
     public class ComissaoOrganizacaoList : Form { }
     public class PacoteCatalogoList : Form { }

@@ -889,7 +889,7 @@ namespace JalveNor.views {
                 res += $"Cliente: {conta.NomeCliente}\r\n";
                 res += $"Vendedor responsável: {conta.NomeVendedor}\r\n";
                 if (conta.Venda.Comissoes != null && conta.Venda.Comissoes.Count > 1) {
-                    res += $"Outros vendedores: {string.Join(", ", conta.Venda.Comissoes.Select(c => c.Status.ToUpper() != "CANCELADA"))}\r\n";
+                    res += $"Outros vendedores: {string.Join(", ", conta.Venda.Comissoes.Where(c => c.Status.ToUpper() != "CANCELADA").Select(c => c.VendedorNome))}\r\n";
                 }
                 res += $"Pacote: {conta.TituloPacote}\r\n";
                 res += $"Valor Cobrado: {conta.ValorCobradoDinheiro}\r\n";

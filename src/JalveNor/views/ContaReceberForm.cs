@@ -1,0 +1,97 @@
+using JalveNor.model;
+
+namespace JalveNor.views
+{
+    // A receivable of a sale: new (added to the sale typed by its code) or, through ContaReceberEditarForm, edited in place.
+    public partial class ContaReceberForm : Form
+    {
+        protected ContaReceber entidade;
+        private ILista lista;
+
+        public ContaReceberForm(ContaReceber ent, ILista lst = null)
+        {
+            InitializeComponent();
+            entidade = ent;
+            lista = lst;
+            cmbFormaPagto.Items.AddRange(Utils.StringToLista(Utils.GetConfig("FORMAS_PAGTO_NORMAL"), ';').ToArray());
+            if (entidade.FormaPagamento != null && !cmbFormaPagto.Items.Contains(entidade.FormaPagamento))
+                cmbFormaPagto.Items.Add(entidade.FormaPagamento);
+            cmbFormaPagto.SelectedItem = entidade.FormaPagamento;
+            txtVenda.Text = entidade.Venda?.Cod;
+            nstValor.Value = entidade.ValorCobrado;
+            if (entidade.DataVencimento != DateTime.MinValue)
+                dtpVencimento.Value = entidade.DataVencimento;
+            txtReferencia.Text = entidade.Referencia;
+            txtObs.Text = entidade.Obs;
+            Utils.ApplyToAllTextBoxes(this);
+        }
+
+        private bool Validar()
+        {
+            if (entidade.Venda == null)
+            {
+                var cod = txtVenda.Text.Trim();
+                entidade.Venda = Utils.getContext().Vendas.Where(v => v.Ativo).ToList().FirstOrDefault(v => v.Cod == cod);
+                if (entidade.Venda == null)
+                {
+                    Utils.Alert("Venda não encontrada.");
+                    return false;
+                }
+            }
+            if (nstValor.Value <= 0)
+            {
+                Utils.Alert("Preencha o valor.");
+                return false;
+            }
+            if (cmbFormaPagto.SelectedIndex < 0)
+            {
+                Utils.Alert("Selecione a forma de pagamento.");
+                return false;
+            }
+            return true;
+        }
+
+        private void MontarEntidade()
+        {
+            entidade.ValorCobrado = nstValor.Value;
+            entidade.DataVencimento = dtpVencimento.Value.Date;
+            entidade.FormaPagamento = cmbFormaPagto.Text;
+            entidade.Referencia = txtReferencia.Text;
+            entidade.Obs = txtObs.Text;
+        }
+
+        private void btnSalvar_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!Validar()) return;
+                MontarEntidade();
+
+                Cursor.Current = Cursors.WaitCursor;
+                if (entidade.Id == 0)
+                {
+                    entidade.Guid = Guid.NewGuid();
+                    entidade.DataLancamento = DateTime.Now;
+                    Utils.getContext().ContasReceber.Add(entidade);
+                }
+                Utils.getContext().SaveChanges();
+                Cursor.Current = Cursors.Default;
+
+                Utils.Info("Salvo com sucesso!");
+                if (lista != null)
+                    lista.Refresh();
+                Close();
+            }
+            catch (Exception ex)
+            {
+                Cursor.Current = Cursors.Default;
+                Utils.Erro("Falha ao executar operação.\r" + ex.Message);
+            }
+        }
+
+        private void ContaReceberForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            Utils.RevertContext();
+        }
+    }
+}
