@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore.Diagnostics;
 using JalveNor.model;
 using Microsoft.EntityFrameworkCore;
 using System.Configuration;
@@ -64,7 +65,9 @@ namespace JalveNor
         {
             if (!optionsBuilder.IsConfigured)
                 optionsBuilder.UseLazyLoadingProxies()
-                    .UseMySql(Utils.Decrypt(ConfigurationManager.ConnectionStrings["default"].ConnectionString));
+                    .UseMySql(Utils.Decrypt(ConfigurationManager.ConnectionStrings["default"].ConnectionString))
+                    // a grid may paint a row once more after its entity was deleted: its navigations then read as they are
+                    .ConfigureWarnings(w => w.Ignore(CoreEventId.DetachedLazyLoadingWarning));
         }
 
         protected override void OnModelCreating(ModelBuilder modelBuilder)

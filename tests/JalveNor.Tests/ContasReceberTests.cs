@@ -11,6 +11,8 @@ namespace JalveNor.Tests
     public class ContasReceberTests
     {
         private readonly Context db = TestDb.Context;
+        // The data is made in a context of its own, so the program reads it from the database as it does in use (lazy-loading proxies).
+        private readonly Context novo = new Context();
         private const int Convenio = 3128557;
 
         // Files the program opens go to the tests' xdg-open recorder (set up by RelatoriosTests).
@@ -18,17 +20,20 @@ namespace JalveNor.Tests
 
         private Venda NovaVenda(string cliente)
         {
-            var venda = new Venda { Cliente = new Cliente { Nome = cliente }, Pacote = new Pacote { Titulo = "Gramado" }, VendedorResponsavel = Utils.UsuarioLogado, DataVenda = DateTime.Today, Ativo = true };
-            db.Vendas.Add(venda);
+            var venda = new Venda { Cliente = new Cliente { Nome = cliente }, Pacote = new Pacote { Titulo = "Gramado" }, VendedorResponsavel = novo.Users.Find(Utils.UsuarioLogado.Id), DataVenda = DateTime.Today, Ativo = true };
+            novo.Vendas.Add(venda);
             return venda;
         }
 
         private ContaReceber Conta(Venda venda, string forma, decimal valor, int dias, bool paga = false)
         {
             var c = new ContaReceber { Venda = venda, FormaPagamento = forma, ValorCobrado = valor, DataVencimento = DateTime.Today.AddDays(dias), DataLancamento = DateTime.Today, Paga = paga, ValorRecebido = paga ? valor : 0, DataPagamento = paga ? DateTime.Today : DateTime.MinValue };
-            db.ContasReceber.Add(c);
+            novo.ContasReceber.Add(c);
             return c;
         }
+
+        // The receivable as the program holds it.
+        private ContaReceber Lida(ContaReceber c) => db.ContasReceber.Find(c.Id);
 
         // Registers a boleto at the bank (the stand-in, as the collection system does) and returns its id there.
         private static string Registrar()
@@ -72,12 +77,12 @@ namespace JalveNor.Tests
             venda.Comissoes = new List<Comissao> {
                 new Comissao { Vendedor = new User { Nome = "Ivo Vendas", Login = "ivo", Perfil = "Vendas", Ativo = true }, Status = "Aberta", Data = DateTime.Today },
                 new Comissao { Vendedor = new User { Nome = "Kleber Saiu", Login = "kleber", Perfil = "Vendas", Ativo = true }, Status = "Cancelada", Data = DateTime.Today },
-                new Comissao { Vendedor = Utils.UsuarioLogado, Status = "Paga", Data = DateTime.Today } };
+                new Comissao { Vendedor = venda.VendedorResponsavel, Status = "Paga", Data = DateTime.Today } };
             Conta(venda, "Dinheiro", 100m, -5, paga: true);
             var boleto = Conta(venda, "Boleto", 200m, 10);
             Conta(venda, "PIX/Depósito/Transferência", 300m, -3);
             Conta(venda, "Boleto", 400m, 5).Cancelada = true;
-            db.SaveChanges();
+            novo.SaveChanges();
 
             var list = Abrir("Helena Receber");
             Assert.Equal(new[] { 100m, 200m, 300m }, Linhas(list).Select(c => c.ValorCobrado).OrderBy(v => v));
@@ -130,31 +135,29 @@ namespace JalveNor.Tests
             boleto.Boleto = new Boleto { IdBoletoBB = Registrar(), NumeroConvenio = Convenio };
             var desconhecido = Conta(venda, "Boleto", 310m, 2);
             desconhecido.Boleto = new Boleto { IdBoletoBB = "00031285579999999999", NumeroConvenio = Convenio };
-            db.SaveChanges();
+            novo.SaveChanges();
             var list = Abrir("Laura Baixa");
 
             Acao(list, dinheiro, "marcarComoRecebidaToolStripMenuItem", Ui.Yes("Confirma a baixa"), Digitar("240,50"));
-            Assert.Equal((true, 240.50m, DateTime.Today), (dinheiro.Paga, dinheiro.ValorRecebido, dinheiro.DataPagamento.Date));
+            var lida = Lida(dinheiro);
+            Assert.Equal((true, 240.50m, DateTime.Today), (lida.Paga, lida.ValorRecebido, lida.DataPagamento.Date));
             Acao(list, dinheiro, "marcarComoRecebidaToolStripMenuItem", Ui.Ok("Conta já recebida."));
 
             Acao(list, boleto, "marcarComoRecebidaToolStripMenuItem", Ui.Yes("Confirma a baixa"), Digitar(""));
-            Assert.Equal((true, 300m), (boleto.Paga, boleto.ValorRecebido));
-            Assert.False(boleto.Boleto.Ativo);
+            Assert.Equal((true, 300m, false), (Lida(boleto).Paga, Lida(boleto).ValorRecebido, Lida(boleto).Boleto.Ativo));
 
             Acao(list, desconhecido, "marcarComoRecebidaToolStripMenuItem", Ui.Yes("Confirma a baixa"), Digitar("310"),
                 Ui.Ok("O banco recusou a baixa do boleto: Título não encontrado"));
-            db.Entry(desconhecido).Reload();
-            Assert.False(desconhecido.Paga);
+            Assert.False(Lida(desconhecido).Paga);
 
             Acao(list, dinheiro, "reabrirToolStripMenuItem", Ui.Yes("Confirma a reabertura"), Digitar(""), Ui.Ok("Preencha a justificativa."));
-            Assert.True(dinheiro.Paga);
+            Assert.True(lida.Paga);
             Acao(list, dinheiro, "reabrirToolStripMenuItem", Ui.Yes("Confirma a reabertura"), Digitar("cheque devolvido"));
-            db.Entry(dinheiro).Reload();
-            Assert.Equal((false, 0m, DateTime.MinValue), (dinheiro.Paga, dinheiro.ValorRecebido, dinheiro.DataPagamento));
-            Assert.Contains("Justificativa: cheque devolvido", dinheiro.Obs);
+            Assert.Equal((false, 0m, DateTime.MinValue), (lida.Paga, lida.ValorRecebido, lida.DataPagamento));
+            Assert.Contains("Justificativa: cheque devolvido", lida.Obs);
             Acao(list, boleto, "reabrirToolStripMenuItem", Ui.Yes("Confirma a reabertura"), Digitar("engano"));
             Acao(list, boleto, "marcarComoRecebidaToolStripMenuItem", Ui.Yes("Confirma a baixa"), Digitar(""), Ui.Ok("título já baixado"));
-            Assert.False(boleto.Paga);
+            Assert.False(Lida(boleto).Paga);
             Ui.Run(() => list.Close());
         }
 
@@ -164,7 +167,7 @@ namespace JalveNor.Tests
             var venda = NovaVenda("Mario Parcial");
             var conta = Conta(venda, "A receber", 300m, 3);
             var boleto = Conta(venda, "Boleto", 90m, 3);
-            db.SaveChanges();
+            novo.SaveChanges();
             var list = Abrir("Mario Parcial");
 
             Action<Form> Pagar(decimal valor) => f => { Ui.Get<NumericUpDown>(f, "nstValor").Value = valor; Ui.Click(f, "btnAdicionar"); };
@@ -172,14 +175,15 @@ namespace JalveNor.Tests
             {
                 Pagar(0m)(f);
                 Pagar(100m)(f);
-                Assert.Equal((false, 100m, true), (conta.Paga, conta.ValorRecebido, conta.Parcializada));
+                var lida = Lida(conta);
+                Assert.Equal((false, 100m, true), (lida.Paga, lida.ValorRecebido, lida.Parcializada));
                 Pagar(200m)(f);
                 Assert.False(Ui.Get<ToolStrip>(f, "toolStrip1").Enabled);
                 f.Close();
             }, Ui.Ok("Preencha o valor."));
-            db.Entry(conta).Reload();
-            Assert.Equal((true, 300m, true, DateTime.Today), (conta.Paga, conta.ValorRecebido, conta.Parcializada, conta.DataPagamento.Date));
-            Assert.Equal(new[] { 100m, 200m }, conta.Subpagamentos.Select(s => s.Valor).OrderBy(v => v));
+            var paga = Lida(conta);
+            Assert.Equal((true, 300m, true, DateTime.Today), (paga.Paga, paga.ValorRecebido, paga.Parcializada, paga.DataPagamento.Date));
+            Assert.Equal(new[] { 100m, 200m }, paga.Subpagamentos.Select(s => s.Valor).OrderBy(v => v));
             Assert.Equal("Paga", Linhas(list).Single(c => c.Id == conta.Id).Situacao);
             Acao(list, conta, "verParciaisToolStripMenuItem", f => { Assert.False(Ui.Get<ToolStrip>(f, "toolStrip1").Enabled); f.Close(); });
 
@@ -194,16 +198,15 @@ namespace JalveNor.Tests
             var cancelar = Conta(venda, "Dinheiro", 80m, 1);
             var apagar = Conta(venda, "Dinheiro", 90m, 1);
             var paga = Conta(venda, "Dinheiro", 70m, 1, paga: true);
-            db.SaveChanges();
+            novo.SaveChanges();
             var list = Abrir("Nina Cancela");
 
             Acao(list, paga, "btnCancelar", Ui.Ok("Conta já paga não pode ser cancelada."));
             Acao(list, cancelar, "btnCancelar", Ui.Yes("Confirma o cancelamento"), Digitar(""), Ui.Ok("Preencha a justificativa."));
-            Assert.False(cancelar.Cancelada);
+            Assert.False(Lida(cancelar).Cancelada);
             Acao(list, cancelar, "btnCancelar", Ui.Yes("Confirma o cancelamento"), Digitar("desistência"));
-            db.Entry(cancelar).Reload();
-            Assert.True(cancelar.Cancelada);
-            Assert.Contains("Justificativa: desistência", cancelar.Obs);
+            Assert.True(Lida(cancelar).Cancelada);
+            Assert.Contains("Justificativa: desistência", Lida(cancelar).Obs);
             Assert.DoesNotContain(Linhas(list), c => c.Id == cancelar.Id);
 
             Acao(list, apagar, "btnApagar", Ui.Yes("Você tem certeza que deseja apagar essa conta?"));
@@ -219,13 +222,13 @@ namespace JalveNor.Tests
             var paga = Conta(venda, "PIX/Depósito/Transferência", 1250.5m, 0, paga: true);
             var boleto = Conta(venda, "Boleto", 99.9m, 1);
             boleto.Boleto = new Boleto { HtmlBoleto = "<html><body><p>Linha digitável 00190.00009 03128.557009</p></body></html>" };
-            db.SaveChanges();
+            novo.SaveChanges();
             var list = Abrir("Otávio Recibo");
 
             Acao(list, boleto, "btnRecibo", Ui.Ok("A conta precisa estar paga."));
             Acao(list, paga, "btnRecibo", Ui.Yes("Recibo não gerado"));
             Assert.Contains("Recebemos de Otávio Recibo a importância de R$ 1.250,50 (mil duzentos e cinquenta reais e cinquenta centavos) referente a venda "
-                + venda.Cod + " - Gramado, pagamento realizado em PIX/Depósito/Transferência.", RelatoriosTests.TextoPdf(paga.Recibo.LocalFile));
+                + venda.Cod + " - Gramado, pagamento realizado em PIX/Depósito/Transferência.", RelatoriosTests.TextoPdf(Lida(paga).Recibo.LocalFile));
             using (var outro = new Context())
                 Assert.Equal("Recibo_" + paga.Id + ".pdf", outro.ContasReceber.Single(c => c.Id == paga.Id).Recibo.Key);
 

@@ -17,6 +17,8 @@ namespace JalveNor.views
             if (entidade.FormaPagamento != null && !cmbFormaPagto.Items.Contains(entidade.FormaPagamento))
                 cmbFormaPagto.Items.Add(entidade.FormaPagamento);
             cmbFormaPagto.SelectedItem = entidade.FormaPagamento;
+            if (cmbFormaPagto.SelectedIndex < 0)
+                cmbFormaPagto.SelectedIndex = 0;
             txtVenda.Text = entidade.Venda?.Cod;
             nstValor.Value = entidade.ValorCobrado;
             if (entidade.DataVencimento != DateTime.MinValue)
@@ -43,11 +45,6 @@ namespace JalveNor.views
                 Utils.Alert("Preencha o valor.");
                 return false;
             }
-            if (cmbFormaPagto.SelectedIndex < 0)
-            {
-                Utils.Alert("Selecione a forma de pagamento.");
-                return false;
-            }
             return true;
         }
 
@@ -68,13 +65,16 @@ namespace JalveNor.views
                 MontarEntidade();
 
                 Cursor.Current = Cursors.WaitCursor;
-                if (entidade.Id == 0)
+                bool nova = entidade.Id == 0;
+                if (nova)
                 {
                     entidade.Guid = Guid.NewGuid();
                     entidade.DataLancamento = DateTime.Now;
                     Utils.getContext().ContasReceber.Add(entidade);
                 }
                 Utils.getContext().SaveChanges();
+                if (nova)
+                    Utils.Recarregar(entidade);
                 Cursor.Current = Cursors.Default;
 
                 Utils.Info("Salvo com sucesso!");

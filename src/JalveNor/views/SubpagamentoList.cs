@@ -50,7 +50,11 @@ namespace JalveNor.views
                     Utils.Alert("Preencha o valor.");
                     return;
                 }
-                conta.Subpagamentos.Add(new Subpagamento { Valor = nstValor.Value, Obs = txtObs.Text, ContaReceber = conta, Guid = Guid.NewGuid() });
+                var sub = new Subpagamento { Valor = nstValor.Value, Obs = txtObs.Text, ContaReceber = conta, Guid = Guid.NewGuid() };
+                conta.Subpagamentos.Add(sub);
+                Utils.getContext().SaveChanges();
+                Utils.Recarregar(sub);
+                conta.Subpagamentos.Remove(sub);
                 Salvar();
                 nstValor.Value = 0;
                 txtObs.Text = "";
