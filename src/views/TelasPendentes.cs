@@ -3,7 +3,6 @@ namespace JalveNor.views
 {
     public class NovaVendaForm : Form { }
     public class VendaList : Form { }
-    public class ContaReceberList : Form { }
     public class CortesiaList : Form { }
     public class PacoteCatalogoList : Form { }
     public class ReservaList : Form { }
