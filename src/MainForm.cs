@@ -19,6 +19,8 @@ namespace JalveNor
             cadastros.DropDownItems.Add("Operadoras", null, (s, e) => Telas.operadorasList = Abrir(Telas.operadorasList));
             menu.Items.Add(cadastros);
             var pacotes = new ToolStripMenuItem("Pacotes");
+            pacotes.DropDownItems.Add("Catálogo", null, (s, e) => Telas.pacoteCatalogoList = Abrir(Telas.pacoteCatalogoList));
+            pacotes.DropDownItems.Add("Planilhas de custo", null, (s, e) => Telas.planilhaCustoList = Abrir(Telas.planilhaCustoList));
             menu.Items.Add(pacotes);
             var vendas = new ToolStripMenuItem("Vendas");
             menu.Items.Add(vendas);
@@ -29,6 +31,7 @@ namespace JalveNor
             financeiro.DropDownItems.Add("Alerta de contas", null, (s, e) => Telas.alertaContasList = Abrir(Telas.alertaContasList));
             financeiro.DropDownItems.Add("Balanço", null, (s, e) => Abrir<GraficoBalancoForm>(null));
             financeiro.DropDownItems.Add("Comissão por vendedor", null, (s, e) => Abrir<RelatorioComissaoVendedor>(null));
+            financeiro.DropDownItems.Add("Cortesias", null, (s, e) => Telas.cortesiaList = Abrir(Telas.cortesiaList));
             menu.Items.Add(financeiro);
             MainMenuStrip = menu;
             Controls.Add(menu);

@@ -16,11 +16,8 @@ namespace JalveNor.views
     public class ValeList : Form { }
     public class AssinaturaList : Form { }
     public class ContaReceberList : Form { }
-    public class CortesiaList : Form { }
     public class ComissaoOrganizacaoList : Form { }
-    public class PacoteCatalogoList : Form { }
     public class ReservaList : Form { }
-    public class PlanilhaCustoList : Form { }
     public class ComissaoRepresentadaList : Form { }
     public class RepresentadaList : Form { }
 }

@@ -127,7 +127,7 @@ public partial class CortesiaList : Form, ILista
             s += "Cliente: " + c.NomeCliente + "\r\n";
             s += "Vendedor responsável: " + c.NomeVendedor + "\r\n";
             if (c.Venda.Comissoes != null && c.Venda.Comissoes.Count > 1)
-                s += "Outros vendedores: " + string.Join(", ", c.Venda.Comissoes.Select(c => c.Status.ToUpper() != "CANCELADA")) + "\r\n";
+                s += "Outros vendedores: " + string.Join(", ", c.Venda.Comissoes.Where(c => c.Status.ToUpper() != "CANCELADA").Select(c => c.VendedorNome)) + "\r\n";
             s += "Pacote: " + c.TituloPacote + "\r\n";
             s += "Valor da Cortesia: " + c.ValorCobradoDinheiro + "\r\n";
             s += "Data de Lançamento: " + c.DataLancamento.ToString("dd/MM/yyyy") + "\r\n";
