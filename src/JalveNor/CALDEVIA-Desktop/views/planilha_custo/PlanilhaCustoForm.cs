@@ -1,6 +1,7 @@
 using JalveNor.model;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace JalveNor.views
@@ -10,6 +11,7 @@ namespace JalveNor.views
     {
         private PlanilhaCusto entidade;
         private ILista lista;
+        private Action restaurar;
 
         public PlanilhaCustoForm(PlanilhaCusto ent, ILista lst)
         {
@@ -40,6 +42,8 @@ namespace JalveNor.views
 
         private void Vincular(DataGridView dgv, System.Collections.IList itens, List<string> exibir)
         {
+            var originais = itens.Cast<object>().ToList();
+            restaurar += () => { itens.Clear(); originais.ForEach(o => itens.Add(o)); };
             dgv.DataSource = new BindingSource { DataSource = itens };
             Telas.OrganizarColunas(dgv, exibir);
             dgv.CellValueChanged += MostrarValores;
@@ -117,6 +121,7 @@ namespace JalveNor.views
                     entidade.AlteradoEm = DateTime.Now;
                 }
                 Utils.getContext().SaveChanges();
+                restaurar = null;
                 Cursor.Current = Cursors.Default;
 
                 Utils.Info("Salvo com sucesso!");
@@ -132,6 +137,8 @@ namespace JalveNor.views
 
         private void PlanilhaCustoForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Not saved: the lines go back to what they were, then the context drops the pending changes.
+            restaurar?.Invoke();
             Utils.RevertContext();
         }
     }
