@@ -46,6 +46,7 @@ public static class DataGridViewExtensions
                     return column;
                 });
 
+            if (grid.DataSource == data) grid.DataSource = null;  // Mono adds the columns again when the same list is bound again
             grid.Columns.Clear();
             grid.Columns.AddRange(columns.ToArray());
         }

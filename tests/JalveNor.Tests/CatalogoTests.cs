@@ -115,6 +115,7 @@ namespace JalveNor.Tests
                 Chamar(f, "dgvAcomodacoes_CellContentClick");
                 Ui.SelectRow(Ui.Get<DataGridView>(f, "dgvQuartos"), q => true);
                 Chamar(f, "dgvQuartos_CellContentClick");
+                Assert.Equal(new[] { "Tipo", "Número" }, Ui.Get<DataGridView>(f, "dgvQuartos").Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
                 Assert.Equal(new[] { "João Serra" }, Linhas<QuartoPax>(Ui.Get<DataGridView>(f, "dgvHospedes")).Select(h => h.NomeHospede));
                 Assert.Equal(new[] { "João Serra" }, Linhas<Passagem>(Ui.Get<DataGridView>(f, "dgvPassageiros")).Select(p => p.NomePassageiro));
                 Assert.Equal(new[] { "Maria Serra" }, Linhas<Passagem>(Ui.Get<DataGridView>(f, "dgvPrevenda")).Select(p => p.NomePassageiro));

@@ -13,6 +13,9 @@ namespace JalveNor.views
         public PacoteCatalogoList()
         {
             InitializeComponent();
+            // Mono sizes a ToolStripTextBox by its text box's preferred width (none when empty): keep the designed widths.
+            txtTitulo.TextBox.MinimumSize = new System.Drawing.Size(200, 0);
+            txtInicio.TextBox.MinimumSize = txtFim.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
 
             //Configuração de estilo a ser aplicado nas textbox deste Form.
             Utils.ApplyToAllTextBoxes(this);

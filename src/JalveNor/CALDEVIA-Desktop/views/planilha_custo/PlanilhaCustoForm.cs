@@ -44,8 +44,12 @@ namespace JalveNor.views
         {
             var originais = itens.Cast<object>().ToList();
             restaurar += () => { itens.Clear(); originais.ForEach(o => itens.Add(o)); };
+            // The columns of the given fields ("Field:Header"); the computed ones are read only.
+            var tipo = itens.GetType().GetGenericArguments()[0];
+            dgv.AutoGenerateColumns = false;
+            foreach (var campo in exibir.Select(c => c.Split(':')))
+                dgv.Columns.Add(new DataGridViewTextBoxColumn { Name = campo[0], DataPropertyName = campo[0], HeaderText = campo.Last(), ReadOnly = !tipo.GetProperty(campo[0]).CanWrite });
             dgv.DataSource = new BindingSource { DataSource = itens };
-            Telas.OrganizarColunas(dgv, exibir);
             dgv.CellValueChanged += MostrarValores;
         }
 
