@@ -22,6 +22,8 @@ namespace JalveNor
             var pacotes = new ToolStripMenuItem("Pacotes");
             pacotes.DropDownItems.Add("Modelos de ônibus", null, (s, e) => Telas.modeloOnibusList = Abrir(Telas.modeloOnibusList));
             pacotes.DropDownItems.Add("Pacotes", null, (s, e) => Telas.pacoteList = Abrir(Telas.pacoteList));
+            pacotes.DropDownItems.Add("Catálogo", null, (s, e) => Telas.pacoteCatalogoList = Abrir(Telas.pacoteCatalogoList));
+            pacotes.DropDownItems.Add("Planilhas de custo", null, (s, e) => Telas.planilhaCustoList = Abrir(Telas.planilhaCustoList));
             menu.Items.Add(pacotes);
             var vendas = new ToolStripMenuItem("Vendas");
             vendas.DropDownItems.Add("Vales", null, (s, e) => Telas.valeList = Abrir(Telas.valeList));
@@ -40,6 +42,7 @@ namespace JalveNor
             financeiro.DropDownItems.Add("Comissões de representadas", null, (s, e) => Telas.comissaoRepresentadaList = Abrir(Telas.comissaoRepresentadaList));
             financeiro.DropDownItems.Add("Representadas", null, (s, e) => Telas.representadaList = Abrir(Telas.representadaList));
             financeiro.DropDownItems.Add("Gerar comissão por meta", null, (s, e) => Abrir<GerarComissaoMetaForm>(null));
+            financeiro.DropDownItems.Add("Cortesias", null, (s, e) => Telas.cortesiaList = Abrir(Telas.cortesiaList));
             menu.Items.Add(financeiro);
             MainMenuStrip = menu;
             Controls.Add(menu);

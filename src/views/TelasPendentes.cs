@@ -3,8 +3,5 @@ namespace JalveNor.views
 {
     public class NovaVendaForm : Form { }
     public class VendaList : Form { }
-    public class CortesiaList : Form { }
-    public class PacoteCatalogoList : Form { }
     public class ReservaList : Form { }
-    public class PlanilhaCustoList : Form { }
 }
