@@ -21,6 +21,9 @@ namespace JalveNor
             var pacotes = new ToolStripMenuItem("Pacotes");
             menu.Items.Add(pacotes);
             var vendas = new ToolStripMenuItem("Vendas");
+            vendas.DropDownItems.Add("Nova venda", null, (s, e) => Telas.novaVendaForm = Abrir(Telas.novaVendaForm));
+            vendas.DropDownItems.Add("Reservas", null, (s, e) => Telas.reservaList = Abrir(Telas.reservaList));
+            vendas.DropDownItems.Add("Vendas", null, (s, e) => Telas.vendaList = Abrir(Telas.vendaList));
             menu.Items.Add(vendas);
             var financeiro = new ToolStripMenuItem("Financeiro");
             financeiro.DropDownItems.Add("Recibo avulso", null, (s, e) => Abrir<ReciboAvulsoForm>(null));

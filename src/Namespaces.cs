@@ -8,3 +8,4 @@ namespace JalveNor.util { }
 namespace JalveNor.model.helders { }
 namespace JalveNor.classes { }
 namespace JalveNor.Utilitarios { }
+namespace JalveNor.tools { }

@@ -571,6 +571,7 @@ namespace JalveNor.views
                 Cursor.Current = Cursors.WaitCursor;
 
                 entidade.Passagens.Where(p => p.Id == pass.Id).First();
+                Utils.GetContext().SaveChanges();
                 OrganizarPassageiros();
                 Utils.Info("Poltrona alterada com sucesso.");
             }

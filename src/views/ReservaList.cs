@@ -84,12 +84,12 @@ namespace JalveNor.views
 
                 if (cmbVendedor.Text != "Todos")
                 {
-                    query = query.Where(v => v.Comissoes.Any(c => c.Vendedor == (User)cmbVendedor.SelectedValue));
+                    query = query.Where(v => v.VendedorResponsavel == (User)cmbVendedor.SelectedItem);
                 }
 
                 if (cmbPacote.Text != "Todos")
                 {
-                    query = query.Where(v => v.Pacote == (Pacote)cmbPacote.SelectedValue);
+                    query = query.Where(v => v.Pacote == (Pacote)cmbPacote.SelectedItem);
                 }
 
                 if (txtClientePassageiro.TextLength > 0)

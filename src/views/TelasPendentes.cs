@@ -9,17 +9,14 @@ namespace JalveNor.views
     public class ClienteList : Form { }
     public class ClienteForm : Form { }
     public class WebcamPhotoForm : Form { }
-    public class NovaVendaForm : Form { }
     public class DespesaForm : Form { }
     public class ComissaoList : Form { }
-    public class VendaList : Form { }
-    public class ValeList : Form { }
+    public class ValeList : Form { public bool SelectionMode { set { } } public ISelector ReturnFunction; }
     public class AssinaturaList : Form { }
     public class ContaReceberList : Form { }
     public class CortesiaList : Form { }
     public class ComissaoOrganizacaoList : Form { }
     public class PacoteCatalogoList : Form { }
-    public class ReservaList : Form { }
     public class PlanilhaCustoList : Form { }
     public class ComissaoRepresentadaList : Form { }
     public class RepresentadaList : Form { }

@@ -57,7 +57,7 @@ namespace JalveNor.views
             }
             Quarto q = (Quarto)cmbQuarto.SelectedItem;
             if (entidade.Passagem.TipoTarifa.Categoria != 2 && ((q.Hospedes.Count() + 1) > q.QuantidadeMaxima)) {
-                if (Utils.Confirm("O quarto está lotado.\r\nDeseja adicionar assim mesmo?")) {
+                if (!Utils.Confirm("O quarto está lotado.\r\nDeseja adicionar assim mesmo?")) {
                     return false;
                 }
             }
