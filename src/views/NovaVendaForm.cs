@@ -48,10 +48,18 @@ namespace JalveNor.views
         private void SelecionarCliente(bool paraPassageiro)
         {
             selecionandoPassageiro = paraPassageiro;
+            Telas.clienteList = new ClienteList();
+            Telas.clienteList.SelectionMode = true;
+            Telas.clienteList.ReturnFunction = this;
+            Telas.clienteList.ShowDialog();
         }
 
         private void btnPacote_Click(object sender, EventArgs e)
         {
+            Telas.pacoteCatalogoList = new PacoteCatalogoList();
+            Telas.pacoteCatalogoList.SelectionMode = true;
+            Telas.pacoteCatalogoList.ReturnFunction = this;
+            Telas.pacoteCatalogoList.ShowDialog();
         }
 
         // Free seats of the chosen bus (neither taken nor chosen in this sale).

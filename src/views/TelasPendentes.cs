@@ -11,10 +11,7 @@ namespace JalveNor.views
     public class ValeList : Form { public bool SelectionMode { set { } } public ISelector ReturnFunction; }
     public class AssinaturaList : Form { }
     public class ContaReceberList : Form { }
-    public class CortesiaList : Form { }
     public class ComissaoOrganizacaoList : Form { }
-    public class PacoteCatalogoList : Form { }
-    public class PlanilhaCustoList : Form { }
     public class ComissaoRepresentadaList : Form { }
     public class RepresentadaList : Form { }
 }
