@@ -23,3 +23,6 @@ INSERT INTO Metadata (Meta, Data) VALUES
 ('FORMAS_PAGTO_NORMAL', 'Dinheiro;A receber;PIX/Depósito/Transferência;Boleto;Cartão de crédito;Cartão de débito'),
 ('FORMAS_PAGTO_NEGATIVADO', 'Dinheiro;PIX/Depósito/Transferência'),
 ('IDADE_CRIANCA', '12'), ('IDADE_CRIANCA_COLO', '6'), ('LIMIT_CLIENTELIST', '200'), ('HEAVYLIST_AUTOLOAD', 'true');
+
+-- Sales (issue 12): the form of payment GerenciarReservaForm treats as a courtesy (needs an authorisation).
+UPDATE Metadata SET Data = CONCAT(Data, ';Vale/Desconto/Promoção') WHERE Meta = 'FORMAS_PAGTO_NORMAL';

@@ -34,6 +34,7 @@ namespace JalveNor.views
             {
                 toolStrip.Enabled = entidade.Ativo;
             }
+            foreach (Control c in new Control[] { cmbVendedorExterno, lstVendedorComissao, btnAddVendedor, btnRmvVendedor, rbtVista, rbtPrazo, cmbFormaPagto, nstParcelas, nstValorPagto, btnGerarParcelamento, btnVale, dgvPagamentos, btnEditPagto, btnRmvPagto }) { c.Enabled = toolStrip.Enabled; }
             Utils.ApplyToAllTextBoxes(this);
         }
         private void DesmontarEntidade()
