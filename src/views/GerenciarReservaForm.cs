@@ -862,6 +862,7 @@ namespace JalveNor.views
 
                 if (cr.Vale != null) { cr.Vale.Usado = false; }
                 entidade.ContasReceber.Remove(cr);
+                if (Utils.GetContext().Entry(cr).State != EntityState.Detached) { Utils.GetContext().Remove(cr); }
                 dgvPagamentos.Bind(entidade.ContasReceber);
                 Telas.OrganizarColunas(dgvPagamentos, ContaReceber.ExibirVenda);
                 CalcularValorPagar();

@@ -219,7 +219,7 @@ namespace JalveNor.Tests
                 Ui.Click(f, "btnAddVendedor");
                 Ui.Click(f, "btnConfirmar");
             },
-                ClicarPoltrona(2), Ui.Ok("Esta poltrona está ocupada"), ClicarPoltrona(5), Ui.Ok("Poltrona alterada"),
+                f => { ClicarPoltrona(2)(f); ClicarPoltrona(5)(f); }, Ui.Ok("Esta poltrona está ocupada"), Ui.Ok("Poltrona alterada"),
                 EscolherQuarto(Quarto(pacote, "102")), Ui.Ok("Quarto alterado"),
                 f => { Ui.Get<ComboBox>(f, "cmbFormaPagto").SelectedItem = "Boleto"; Ui.Get<NumericUpDown>(f, "nstValor").Value = 1500; Ui.Click(f, "btnSalvar"); },
                 Ui.Ok("Defina ao menos um vendedor"),
