@@ -27,6 +27,8 @@ namespace JalveNor
             vendas.DropDownItems.Add("Nova venda", null, (s, e) => Telas.novaVendaForm = Abrir(Telas.novaVendaForm));
             vendas.DropDownItems.Add("Reservas", null, (s, e) => Telas.reservaList = Abrir(Telas.reservaList));
             vendas.DropDownItems.Add("Vendas", null, (s, e) => Telas.vendaList = Abrir(Telas.vendaList));
+            vendas.DropDownItems.Add("Vales", null, (s, e) => Telas.valeList = Abrir(Telas.valeList));
+            vendas.DropDownItems.Add("Assinaturas", null, (s, e) => Telas.assinaturaList = Abrir(Telas.assinaturaList));
             menu.Items.Add(vendas);
             var financeiro = new ToolStripMenuItem("Financeiro");
             financeiro.DropDownItems.Add("Recibo avulso", null, (s, e) => Abrir<ReciboAvulsoForm>(null));

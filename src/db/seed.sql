@@ -24,5 +24,9 @@ INSERT INTO Metadata (Meta, Data) VALUES
 ('FORMAS_PAGTO_NEGATIVADO', 'Dinheiro;PIX/Depósito/Transferência'),
 ('IDADE_CRIANCA', '12'), ('IDADE_CRIANCA_COLO', '6'), ('LIMIT_CLIENTELIST', '200'), ('HEAVYLIST_AUTOLOAD', 'true');
 
+-- Signatures: the PDF-check service (stubs/pdfcheck, started by scripts/services.sh) and the base of the signing link.
+INSERT INTO Metadata (Meta, Data) VALUES
+('URL_PDFCHECK', 'http://127.0.0.1:4571/'), ('URL_ASSINADOR', 'https://assinar.caldevia.local/assinar');
+
 -- Sales (issue 12): the form of payment GerenciarReservaForm treats as a courtesy (needs an authorisation).
 UPDATE Metadata SET Data = CONCAT(Data, ';Vale/Desconto/Promoção') WHERE Meta = 'FORMAS_PAGTO_NORMAL';

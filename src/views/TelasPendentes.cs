@@ -8,8 +8,6 @@ namespace JalveNor.views
     public class PessoaJuridicaList : Form { }
     public class DespesaForm : Form { }
     public class ComissaoList : Form { }
-    public class ValeList : Form { public bool SelectionMode { set { } } public ISelector ReturnFunction; }
-    public class AssinaturaList : Form { }
     public class ContaReceberList : Form { }
     public class ComissaoOrganizacaoList : Form { }
     public class ComissaoRepresentadaList : Form { }
