@@ -194,10 +194,13 @@ namespace JalveNor.Tests
         }
 
         [Fact]
-        public void Reserva_changes_seat_and_room_takes_payments_and_a_vendor_and_confirms_into_a_sale()
+        public void Reserva_changes_seat_and_room_takes_payments_a_vale_and_a_vendor_and_confirms_into_a_sale()
         {
             var pacote = NovoPacote("Gramado Confirmar");
             var reserva = NovaVenda(pacote, true, 1, "101", NovoCliente("Elisa Confirma"), NovoCliente("Fabio Confirma"));
+            var vale = new Vale { Cliente = reserva.Cliente, Valor = 300, Data = DateTime.Now, Ativo = true };
+            db.Vales.Add(vale);
+            db.SaveChanges();
             var list = Lista("Reservas", () => Telas.reservaList);
             Ui.Run(() => { Ui.SelectRow(Ui.Get<DataGridView>(list, "dgv"), v => v == reserva); Ui.Click(list, "btnGerenciar"); }, f =>
             {
@@ -209,7 +212,8 @@ namespace JalveNor.Tests
                 AbrirPagamento(f);
                 Pagar(f, "Dinheiro", 500);
                 Pagar(f, "PIX/Depósito/Transferência", 1000);
-                Pagar(f, "Dinheiro", 500);
+                Ui.Click(f, "btnVale");
+                Pagar(f, "Dinheiro", 200);
                 var pagamentos = Ui.Get<DataGridView>(f, "dgvPagamentos");
                 Ui.SelectRow(pagamentos, c => ((ContaReceber)c).FormaPagamento == "PIX/Depósito/Transferência");
                 Ui.Click(f, "btnRmvPagto");
@@ -221,6 +225,7 @@ namespace JalveNor.Tests
             },
                 f => { ClicarPoltrona(2)(f); ClicarPoltrona(5)(f); }, Ui.Ok("Esta poltrona está ocupada"), Ui.Ok("Poltrona alterada"),
                 EscolherQuarto(Quarto(pacote, "102")), Ui.Ok("Quarto alterado"),
+                f => { Ui.SelectRow(Ui.Get<DataGridView>(f, "dgv"), v => v == vale); Ui.Click(f, "btnSelecionar"); },
                 f => { Ui.Get<ComboBox>(f, "cmbFormaPagto").SelectedItem = "Boleto"; Ui.Get<NumericUpDown>(f, "nstValor").Value = 1500; Ui.Click(f, "btnSalvar"); },
                 Ui.Ok("Defina ao menos um vendedor"),
                 f => { Ui.Get<ComboBox>(f, "cmbVendedor").SelectedItem = vendedor; Ui.Click(f, "btnConfirmar"); },
@@ -233,9 +238,10 @@ namespace JalveNor.Tests
                 var venda = outro.Vendas.Single(v => v.Id == reserva.Id);
                 Assert.False(venda.Provisoria);
                 Assert.Equal(new[] { "Elisa Confirma 5 101", "Fabio Confirma 2 102" }, venda.Passagens.OrderBy(p => p.NomePassageiro).Select(p => p.NomePassageiro + " " + p.NumeroPoltrona + " " + p.Quartos.Single().Quarto.Numero));
-                Assert.Equal(new[] { "Boleto 1500", "Dinheiro 500" }, venda.ContasReceber.Select(c => c.FormaPagamento + " " + c.ValorCobrado.ToString("0")).OrderBy(s => s));
+                Assert.Equal(new[] { "Boleto 1500", "Dinheiro 200", "Vale/Desconto/Promoção 300" }, venda.ContasReceber.Select(c => c.FormaPagamento + " " + c.ValorCobrado.ToString("0")).OrderBy(s => s));
                 var comissao = venda.Comissoes.Single();
-                Assert.Equal(("Vera Vendas", 200m), (comissao.Vendedor.Nome, comissao.Valor));
+                Assert.Equal(("Vera Vendas", 170m), (comissao.Vendedor.Nome, comissao.Valor));
+                Assert.True(outro.Vales.Single(v => v.Id == vale.Id).Usado);
                 Assert.Contains("Elisa Confirma", RelatoriosTests.TextoPdf(Utils.SaveLocalFile(Utils.RetrieveFileAmazon(venda.Contrato.Key), "contrato_teste.pdf")));
                 Assert.Contains("1.500,00", RelatoriosTests.TextoPdf(Utils.SaveLocalFile(Utils.RetrieveFileAmazon(venda.Carne.Key), "carne_teste.pdf")));
                 Assert.Empty(outro.ContasReceber.Where(c => c.Venda == null && c.FormaPagamento == "PIX/Depósito/Transferência"));
