@@ -198,7 +198,7 @@ namespace JalveNor.Tests
         {
             var pacote = NovoPacote("Gramado Confirmar");
             var reserva = NovaVenda(pacote, true, 1, "101", NovoCliente("Elisa Confirma"), NovoCliente("Fabio Confirma"));
-            var vale = new Vale { Cliente = reserva.Cliente, Valor = 300, Data = DateTime.Now, Ativo = true };
+            var vale = new Vale { Cliente = reserva.Cliente, Valor = 300, Data = DateTime.Now, Ativo = true, UserGerador = vendedor };
             db.Vales.Add(vale);
             db.SaveChanges();
             var list = Lista("Reservas", () => Telas.reservaList);
