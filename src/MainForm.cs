@@ -26,6 +26,9 @@ namespace JalveNor
             pacotes.DropDownItems.Add("Planilhas de custo", null, (s, e) => Telas.planilhaCustoList = Abrir(Telas.planilhaCustoList));
             menu.Items.Add(pacotes);
             var vendas = new ToolStripMenuItem("Vendas");
+            vendas.DropDownItems.Add("Nova venda", null, (s, e) => Telas.novaVendaForm = Abrir(Telas.novaVendaForm));
+            vendas.DropDownItems.Add("Reservas", null, (s, e) => Telas.reservaList = Abrir(Telas.reservaList));
+            vendas.DropDownItems.Add("Vendas", null, (s, e) => Telas.vendaList = Abrir(Telas.vendaList));
             vendas.DropDownItems.Add("Vales", null, (s, e) => Telas.valeList = Abrir(Telas.valeList));
             vendas.DropDownItems.Add("Assinaturas", null, (s, e) => Telas.assinaturaList = Abrir(Telas.assinaturaList));
             menu.Items.Add(vendas);

@@ -17,10 +17,11 @@ INSERT INTO Metadata (Meta, Data) VALUES
 ('MODELO_PROTOCOLO_VENDA_CANCELAMENTO', 'modelo_protocolo_cancelamento.docx'),
 ('ASSINADOR_MAIL_TEMPLATE', 'assinador_mail.html'), ('MODELOS_CONTRATO', 'Normal=modelo_contrato_normal.html');
 
--- Lists and limits the forms read (StringToLista: ';'-separated).
+-- Lists and limits the forms read (StringToLista: ';'-separated). GerenciarReservaForm treats a form of payment
+-- with "Vale" as a courtesy, which needs an authorisation.
 INSERT INTO Metadata (Meta, Data) VALUES
 ('STATUS_PACOTE', 'Ativo;Realizado;Suspenso;Transferido;Cancelado'),
-('FORMAS_PAGTO_NORMAL', 'Dinheiro;A receber;PIX/Depósito/Transferência;Boleto;Cartão de crédito;Cartão de débito'),
+('FORMAS_PAGTO_NORMAL', 'Dinheiro;A receber;PIX/Depósito/Transferência;Boleto;Cartão de crédito;Cartão de débito;Vale/Desconto/Promoção'),
 ('FORMAS_PAGTO_NEGATIVADO', 'Dinheiro;PIX/Depósito/Transferência'),
 ('IDADE_CRIANCA', '12'), ('IDADE_CRIANCA_COLO', '6'), ('LIMIT_CLIENTELIST', '200'), ('HEAVYLIST_AUTOLOAD', 'true');
 

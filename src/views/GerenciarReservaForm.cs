@@ -34,6 +34,7 @@ namespace JalveNor.views
             {
                 toolStrip.Enabled = entidade.Ativo;
             }
+            foreach (Control c in new Control[] { cmbVendedorExterno, lstVendedorComissao, btnAddVendedor, btnRmvVendedor, rbtVista, rbtPrazo, cmbFormaPagto, nstParcelas, nstValorPagto, btnGerarParcelamento, btnVale, dgvPagamentos, btnEditPagto, btnRmvPagto }) { c.Enabled = toolStrip.Enabled; }
             Utils.ApplyToAllTextBoxes(this);
         }
         private void DesmontarEntidade()
@@ -571,6 +572,7 @@ namespace JalveNor.views
                 Cursor.Current = Cursors.WaitCursor;
 
                 entidade.Passagens.Where(p => p.Id == pass.Id).First();
+                Utils.GetContext().SaveChanges();
                 OrganizarPassageiros();
                 Utils.Info("Poltrona alterada com sucesso.");
             }
@@ -860,6 +862,7 @@ namespace JalveNor.views
 
                 if (cr.Vale != null) { cr.Vale.Usado = false; }
                 entidade.ContasReceber.Remove(cr);
+                if (Utils.GetContext().Entry(cr).State != EntityState.Detached) { Utils.GetContext().Remove(cr); }
                 dgvPagamentos.Bind(entidade.ContasReceber);
                 Telas.OrganizarColunas(dgvPagamentos, ContaReceber.ExibirVenda);
                 CalcularValorPagar();
