@@ -46,12 +46,23 @@ public static class DataGridViewExtensions
                     return column;
                 });
 
-            if (grid.DataSource == data) grid.DataSource = null;  // Mono adds the columns again when the same list is bound again
+            grid.DataSource = null;  // the rows bound before go first: Mono would read them again while the columns change
             grid.Columns.Clear();
             grid.Columns.AddRange(columns.ToArray());
         }
 
         // Assing Source
-        grid.DataSource = data;
+        grid.DataSource = data == null ? null : new TypedList<T>(data);
+    }
+
+    // Mono reads a plain list's row properties from its first item's type: with a lazy-loading proxy first and a
+    // new entity after it, painting fails. This list gives the properties of T to every row.
+    private class TypedList<T> : List<T>, ITypedList
+    {
+        public TypedList(IEnumerable<T> itens) : base(itens) { }
+
+        public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) => TypeDescriptor.GetProperties(typeof(T));
+
+        public string GetListName(PropertyDescriptor[] listAccessors) => typeof(T).Name;
     }
 }

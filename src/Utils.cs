@@ -143,12 +143,5 @@ namespace JalveNor
             var curto = partes.Length > 1 ? partes[0] + " " + partes[partes.Length - 1] : nome;
             return curto.Length <= limite ? curto : curto.Substring(0, limite);
         }
-
-        // A new entity, once saved, read back as the lazy-loading proxy the queries give: Mono's grids fail on a list mixing both types.
-        public static T Recarregar<T>(T entidade) where T : CALDEVIAEntity
-        {
-            getContext().Entry(entidade).State = EntityState.Detached;
-            return getContext().Set<T>().Find(entidade.Id);
-        }
     }
 }

@@ -58,7 +58,7 @@ namespace JalveNor.Tests
             var modelo = new ModeloOnibus { Titulo = "LD 44", Capacidade = 4, Fotos = new List<Anexo> { new Anexo { Key = chave + "-onibus.png" } } };
             var poltronas = new[] { "CO", "SL", "CO", "WC" }.Select((t, i) => new PoltronaModelo { Numero = i + 1, Fileira = 1 + i / 2, Lado = "E", Posicao = i % 2 == 0 ? "J" : "C", Tipo = t }).ToList();
             modelo.PoltronasModelo = poltronas;
-            Passagem Passagem(string nome, bool provisoria) => new Passagem { Pacote = pacote, Passageiro = Pax(nome), TipoTarifa = pacote.TiposTarifa[0], Ativo = true, Venda = new Venda { Pacote = pacote, Cliente = Pax(nome), Ativo = true, Provisoria = provisoria, DataVenda = DateTime.Today } };
+            Passagem Passagem(string nome, bool provisoria) => new Passagem { Pacote = pacote, Passageiro = Pax(nome), TipoTarifa = pacote.TiposTarifa[0], Ativo = true, Venda = new Venda { Pacote = pacote, Cliente = Pax(nome), VendedorResponsavel = Utils.UsuarioLogado, Ativo = true, Provisoria = provisoria, Comissoes = new List<Comissao>(), ContasReceber = new List<ContaReceber>(), DataVenda = DateTime.Today } };
             var vendida = Passagem("João Serra", false);
             var reservada = Passagem("Maria Serra", true);
             pacote.OnibusPacote = new List<OnibusPacote> { new OnibusPacote { ModeloOnibus = modelo, Identificacao = "Carro 1", PoltronasOnibusPacote = new List<PoltronaOnibusPacote> {
@@ -260,7 +260,7 @@ namespace JalveNor.Tests
         {
             User Vendedor(string nome) => new User { Nome = nome, Login = nome, Ativo = true };
             Venda Venda(string cliente, Pacote pacote, bool ativa = true) =>
-                new Venda { Cliente = Pax(cliente), Pacote = pacote, VendedorResponsavel = Utils.UsuarioLogado, DataVenda = DateTime.Today, Ativo = ativa, Comissoes = new List<Comissao>() };
+                new Venda { Cliente = Pax(cliente), Pacote = pacote, VendedorResponsavel = Utils.UsuarioLogado, DataVenda = DateTime.Today, Ativo = ativa, Comissoes = new List<Comissao>(), Passagens = new List<Passagem>(), ContasReceber = new List<ContaReceber>() };
             ContaReceber Conta(Venda v, bool cortesia, DateTime dia) =>
                 new ContaReceber { Venda = v, Cortesia = cortesia, ValorCobrado = 150, DataVencimento = dia, DataLancamento = dia, Referencia = "Aniversário", Obs = "Cliente fiel" };
             var ontem = DateTime.Today.AddDays(-1);

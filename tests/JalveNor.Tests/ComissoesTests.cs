@@ -16,7 +16,7 @@ namespace JalveNor.Tests
 
         private Venda NovaVenda(string cliente, Pacote pacote, User vendedor, params decimal[] contas)
         {
-            var venda = new Venda { Cliente = new Cliente { Nome = cliente }, Pacote = pacote, VendedorResponsavel = vendedor, DataVenda = DateTime.Today, Ativo = true,
+            var venda = new Venda { Cliente = new Cliente { Nome = cliente }, Pacote = pacote, VendedorResponsavel = vendedor, DataVenda = DateTime.Today, Ativo = true, Passagens = new List<Passagem>(), Comissoes = new List<Comissao>(),
                 ContasReceber = contas.Select(v => new ContaReceber { ValorCobrado = v, DataVencimento = DateTime.Today, DataLancamento = DateTime.Today }).ToList() };
             db.Vendas.Add(venda);
             return venda;
@@ -227,7 +227,7 @@ namespace JalveNor.Tests
             foreach (var (venda, vendedor, externa) in new[] { (dividida, vera, false), (dividida, rui, false), (sozinha, vera, false), (sozinha, Usuario("Ext Alvo", "Vendas Externo"), true) })
                 db.Comissoes.Add(new Comissao { Venda = venda, Vendedor = vendedor, Externa = externa, Valor = 10m, Status = "Paga", Data = DateTime.Today, Obs = "" });
             foreach (var venda in new[] { dividida, sozinha })
-                db.Passagens.Add(new Passagem { Venda = venda, Pacote = pacote, Ativo = true, Poltrona = new PoltronaOnibusPacote() });
+                db.Passagens.Add(new Passagem { Venda = venda, Passageiro = venda.Cliente, Pacote = pacote, Ativo = true, Poltrona = new PoltronaOnibusPacote() });
             db.SaveChanges();
             var form = CadastrosTests.AbrirMenu("Financeiro", "Gerar comissão por meta", () => Application.OpenForms.OfType<GerarComissaoMetaForm>().Last());
             Ui.Run(() => Ui.Click(form, "btnSimular"), Ui.Ok("Primeiro selecione o pacote."));
@@ -314,8 +314,8 @@ namespace JalveNor.Tests
         {
             var pacote = new Pacote { Titulo = "Abaixo da Meta", Status = "Ativo", MetaPoltronas = 4 };
             var venda = NovaVenda("Gil Abaixo", pacote, Usuario("Vera Abaixo", "Vendas"), 100m);
-            db.Passagens.Add(new Passagem { Venda = venda, Pacote = pacote, Ativo = true, Poltrona = new PoltronaOnibusPacote() });
-            db.Passagens.Add(new Passagem { Venda = venda, Pacote = pacote, Ativo = true });
+            db.Passagens.Add(new Passagem { Venda = venda, Passageiro = venda.Cliente, Pacote = pacote, Ativo = true, Poltrona = new PoltronaOnibusPacote() });
+            db.Passagens.Add(new Passagem { Venda = venda, Passageiro = venda.Cliente, Pacote = pacote, Ativo = true });
             db.SaveChanges();
             var form = CadastrosTests.AbrirMenu("Financeiro", "Gerar comissão por meta", () => Application.OpenForms.OfType<GerarComissaoMetaForm>().Last());
             Analisar(form, pacote);

@@ -58,7 +58,8 @@ namespace JalveNor.Tests
                 Pacote = new Pacote { Titulo = "Foz do Iguaçu", DataPartida = DateTime.Today, DataRetorno = DateTime.Today },
                 VendedorResponsavel = vendedor ?? Utils.UsuarioLogado,
                 DataVenda = data ?? DateTime.Today,
-                Ativo = ativa
+                Ativo = ativa,
+                Passagens = new List<Passagem>(), Comissoes = new List<Comissao>(), ContasReceber = new List<ContaReceber>()
             };
             db.Vendas.Add(venda);
             return venda;

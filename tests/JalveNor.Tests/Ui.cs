@@ -55,9 +55,13 @@ namespace JalveNor.Tests
                         host.BeginInvoke((Action)(() => { try { handler(f); } catch (Exception ex) { erro ??= ex; f.Close(); } }));
                     }
                 };
+                // An exception a window throws while painting fails this test only, instead of ending the UI thread.
+                ThreadExceptionEventHandler falha = (s, e) => erro ??= e.Exception;
+                Application.ThreadException += falha;
                 timer.Start();
-                try { body(); } catch (Exception ex) { erro ??= ex; }
-                finally { timer.Stop(); timer.Dispose(); }
+                // Paints the body leaves queued (grids read the shared context) run before the test reads the context again.
+                try { body(); Application.DoEvents(); } catch (Exception ex) { erro ??= ex; }
+                finally { timer.Stop(); timer.Dispose(); Application.ThreadException -= falha; }
             }));
             if (erro != null) throw new Exception(erro.Message, erro);
             Assert.True(pendentes.Count == 0, pendentes.Count + " expected window(s) did not open");

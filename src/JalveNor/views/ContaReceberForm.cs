@@ -73,8 +73,6 @@ namespace JalveNor.views
                     Utils.getContext().ContasReceber.Add(entidade);
                 }
                 Utils.getContext().SaveChanges();
-                if (nova)
-                    Utils.Recarregar(entidade);
                 Cursor.Current = Cursors.Default;
 
                 Utils.Info("Salvo com sucesso!");

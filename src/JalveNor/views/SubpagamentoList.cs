@@ -52,9 +52,6 @@ namespace JalveNor.views
                 }
                 var sub = new Subpagamento { Valor = nstValor.Value, Obs = txtObs.Text, ContaReceber = conta, Guid = Guid.NewGuid() };
                 conta.Subpagamentos.Add(sub);
-                Utils.getContext().SaveChanges();
-                Utils.Recarregar(sub);
-                conta.Subpagamentos.Remove(sub);
                 Salvar();
                 nstValor.Value = 0;
                 txtObs.Text = "";
