@@ -88,12 +88,13 @@ namespace JalveNor.views
                 onibusDestino.PoltronasOnibusPacote = new List<PoltronaOnibusPacote>();
             }
 
-            if (onibusDestino.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == novaPoltronaModelo).Count() > 0)
+            if (onibusDestino.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == novaPoltronaModelo && pop.Ocupada).Count() > 0)
             {
                 Utils.Alert("A poltrona " + novoNumero + " está ocupada no ônibus destino");
                 return;
             }
 
+            onibusDestino.PoltronasOnibusPacote.RemoveAll(pop => pop.PoltronaModelo == novaPoltronaModelo);
             poltrona.PoltronaModelo = novaPoltronaModelo;
 
             onibusDestino.PoltronasOnibusPacote.Add(poltrona);

@@ -594,6 +594,7 @@ namespace JalveNor.views
 
         private void OrganizaMenus()
         {
+            btnMigrarOnibus.Enabled = entidade.Id > 0;
         }
 
         public void AddAcomodacao(model.Acomodacao acom)

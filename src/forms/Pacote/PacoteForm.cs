@@ -598,7 +598,7 @@ namespace JalveNor.views
 
         private void ExibirTarifas()
         {
-            dgvTarifas.Bind(entidade.TiposTarifa);
+            dgvTarifas.Bind(entidade.TiposTarifa?.ToList());
             Telas.OrganizarColunas(dgvTarifas, TipoTarifa.Exibir);
         }
 

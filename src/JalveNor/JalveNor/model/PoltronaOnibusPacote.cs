@@ -9,7 +9,7 @@ namespace JalveNor.model
         public string DadosExibir {
             get
             {
-                return this.PoltronaModelo.Numero + " " + this.Passagem.NomePassageiro;
+                return this.PoltronaModelo.Numero + " " + this.Passagem?.NomePassageiro;
             }
         }
     }
