@@ -448,7 +448,7 @@ namespace JalveNor.Tests
             Assert.Equal("Ônibus fretado Efetivada Viação Sul", prev.Descricao + " " + prev.Status + " " + prev.FornecedorNome);
             var desp = db.Despesas.Single(d => d.Pacote.Id == p.Id);
             Assert.Equal("3000 Viação Sul Escritório Caixa", desp.ValorTotal.ToString("0") + " " + desp.credorNome + " " + desp.Rateios.Single().CentroDeCustoNome + " " + desp.Rateios.Single().ContaNome);
-            var mensagens = File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".jalvenor", "smtp.log")).Split(new[] { "MESSAGE FOLLOWS" }, StringSplitOptions.None)
+            var mensagens = File.ReadAllText(Path.Combine(pasta, "smtp.log")).Split(new[] { "MESSAGE FOLLOWS" }, StringSplitOptions.None)
                 .Where(m => m.Contains("To: operacional@caldevia.local") && m.Contains("Subject: =?utf-8?Q?Revis=C3=A3o") && m.Contains("base64")).Select(m => m.Split(new[] { "b''" }, StringSplitOptions.None)[1]);
             Assert.Contains(mensagens, m => Encoding.UTF8.GetString(Convert.FromBase64String(string.Concat(Regex.Matches(m, "b'([A-Za-z0-9+/=]*)'").Cast<Match>().Select(x => x.Groups[1].Value))))
                 == "Favor revisar a previsão de despesa do pacote  Previsão Chapada no sistema.<br>Valor: R$ 900,00.<br>Descrição: Guia");
