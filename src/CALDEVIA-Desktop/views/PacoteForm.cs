@@ -402,7 +402,7 @@ namespace JalveNor.views
 
         public void CarregarDespesas()
         {
-            dgvDespesa.Bind(entidade.Despesas?.ToList());
+            dgvDespesa.Bind(entidade.Despesas);
             Telas.OrganizarColunas(dgvDespesa, Despesa.ExibirPacote);
             if (entidade.Despesas != null && entidade.Despesas.Count() > 0)
             {

@@ -598,7 +598,7 @@ namespace JalveNor.views
 
         private void ExibirTarifas()
         {
-            dgvTarifas.Bind(entidade.TiposTarifa?.ToList());
+            dgvTarifas.Bind(entidade.TiposTarifa);
             Telas.OrganizarColunas(dgvTarifas, TipoTarifa.Exibir);
         }
 
