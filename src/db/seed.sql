@@ -1,6 +1,11 @@
 -- Run by the program when it creates a new database (Utils.getContext): the data its jobs need to start.
 INSERT INTO Users (Nome, Email, Login, Password, Perfil, Ativo)
-VALUES ('Administrador', 'admin@caldevia.local', 'admin', MD5('caldevia'), 'Administrador', 1);
+VALUES ('Administrador', 'admin@caldevia.local', 'admin', MD5('caldevia'), 'Administrador', 1),
+-- one user for each other profile the forms compare Perfil with (sellers, external sellers, organisers, finance)
+('Vendedor Interno', 'vendas@caldevia.local', 'vendas', MD5('caldevia'), 'Vendas', 1),
+('Vendedor Externo', 'externo@caldevia.local', 'externo', MD5('caldevia'), 'Vendas Externo', 1),
+('Operacional', 'operacional@caldevia.local', 'operacional', MD5('caldevia'), 'Operacional', 1),
+('Financeiro', 'financeiro@caldevia.local', 'financeiro', MD5('caldevia'), 'Financeiro', 1);
 
 -- Company data (report headers), mail, and the S3 keys of the report templates (src/templates, put in the bucket by scripts/services.sh).
 INSERT INTO Metadata (Meta, Data) VALUES

@@ -12,7 +12,9 @@ namespace JalveNor.model
         public virtual TipoTarifa TipoTarifa { get; set; }
         public decimal ValorTarifaVista { get; set; }
         public decimal ValorTarifaPrazo { get; set; }
-        public bool Ativo { get; set; }
+        // Stored as set by the sale; reads false once the sale is cancelled (as QuartoPax.Ativo), so its seat is free.
+        private bool ativo;
+        public bool Ativo { get => ativo && Venda.Ativo; set => ativo = value; }
 
         public string NomePassageiro => Passageiro.Nome;
         public string DocumentoPrincipalPassageiro => Passageiro.DocumentoPrincipal;

@@ -89,7 +89,7 @@ namespace JalveNor.views
             try
             {
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                IQueryable<ComissaoOrganizacao> qc = Utils.getContext().ComissoesOrganizacao.Where(c => c.Data >= dtpInicio.Value && c.Data <= dtpFim.Value);
+                IQueryable<ComissaoOrganizacao> qc = Utils.getContext().ComissoesOrganizacao.Where(c => c.Data.Date >= dtpInicio.Value.Date && c.Data.Date <= dtpFim.Value.Date);
 
                 if (cmbStatus.Text != "Todos")
                 {

@@ -698,10 +698,18 @@ namespace JalveNor.views
                     }
                     contaReceberVale.Referencia = "Autorização cod: " + contaReceberVale.AutorizacaoCortesia.Codigo;
                     contaReceberVale.Cortesia = true;
+                    contaReceberVale.Venda = entidade;
+                    contaReceberVale.DataLancamento = contaReceberVale.DataVencimento = contaReceberVale.DataPagamento = DateTime.Now;
+                    contaReceberVale.Paga = true;
+                    contaReceberVale.FormaPagamento = cmbFormaPagto.Text;
+                    contaReceberVale.ValorCobrado = contaReceberVale.ValorRecebido = nstValorPagto.Value;
+                    contaReceberVale.Guid = Guid.NewGuid();
 
                     entidade.ContasReceber.Add(contaReceberVale);
                     dgvPagamentos.Bind(entidade.ContasReceber);
                     Telas.OrganizarColunas(dgvPagamentos, ContaReceber.ExibirVenda);
+                    CalcularValorPagar();
+                    GerarResumoPagto();
                 }
                 else
                 {

@@ -154,7 +154,24 @@ namespace JalveNor.views
 
         private void btnPedido_Click(object sender, EventArgs e) => Documento(HelperVenda.GerarPedidoVenda, a => entidade.PedidoVenda = a);
 
-        private void btnProtocolo_Click(object sender, EventArgs e) => Documento(HelperVenda.GerarProtocoloCancelamento, a => entidade.ProtocoloCancelamento = a);
+        // Cancels the sale the protocol documents: what was received becomes a vale for the client, the rest is cancelled.
+        private void btnProtocolo_Click(object sender, EventArgs e)
+        {
+            if (!Utils.Confirm("Deseja realmente cancelar esta venda?")) return;
+            decimal recebido = entidade.ContasReceber.Where(cr => cr.Cancelada == false && cr.Paga == true).Sum(cr => cr.ValorRecebido);
+            if (recebido > 0 && entidade.ValeCancelamento == null)
+            {
+                // the protocol names the vale's number: it is saved first (and kept if the protocol then fails)
+                entidade.ValeCancelamento = new Vale { Cliente = entidade.Cliente, Valor = recebido, Data = DateTime.Now, UserGerador = Utils.UsuarioLogado, Ativo = true, Guid = Guid.NewGuid() };
+                Utils.GetContext().SaveChanges();
+            }
+            Documento(HelperVenda.GerarProtocoloCancelamento, a =>
+            {
+                entidade.ProtocoloCancelamento = a;
+                entidade.ContasReceber.Where(cr => cr.Cancelada == false && cr.Paga == false).ToList().ForEach(cr => cr.Cancelada = true);
+                entidade.Ativo = false;
+            });
+        }
 
         private void GerenciarVendaForm_FormClosing(object sender, FormClosingEventArgs e)
         {

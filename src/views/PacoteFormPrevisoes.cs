@@ -8,7 +8,11 @@ namespace JalveNor.views {
 
 		private void CarregarPreviaDespesas() {
 			if (entidade.PrevisaoDespesas == null) { entidade.PrevisaoDespesas = []; }
+			// Mono enters the tab again when the focus goes from the grid to a button: keep the selected forecast current
+			var atual = dgvPrevDesp.CurrentRow?.DataBoundItem;
 			dgvPrevDesp.DataSource = entidade.PrevisaoDespesas.ToList();
+			var linha = dgvPrevDesp.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.DataBoundItem == atual);
+			if (linha != null) { dgvPrevDesp.CurrentCell = linha.Cells.Cast<DataGridViewCell>().First(c => c.Visible); }
 			txtTotalPrevDesp.Text = entidade.PrevisaoDespesas.Sum(pd=> pd.Valor).ToString("C2");
 		}
 

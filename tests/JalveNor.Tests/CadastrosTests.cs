@@ -10,11 +10,13 @@ namespace JalveNor.Tests
         private static MainForm main;
 
         // Tries each password in turn in the login dialog.
-        private static Action<Form> Login(params string[] senhas) => f =>
+        private static Action<Form> Login(params string[] senhas) => Entrar("admin", senhas);
+
+        private static Action<Form> Entrar(string login, params string[] senhas) => f =>
         {
             foreach (var senha in senhas)
             {
-                f.Controls.OfType<TextBox>().First(t => t.Name == "txtLogin").Text = "admin";
+                f.Controls.OfType<TextBox>().First(t => t.Name == "txtLogin").Text = login;
                 f.Controls.OfType<TextBox>().First(t => t.Name == "txtSenha").Text = senha;
                 f.Controls.OfType<Button>().First(b => b.Name == "btnAcessar").PerformClick();
             }
@@ -49,6 +51,27 @@ namespace JalveNor.Tests
                 Login("errada", "caldevia"), Ui.Ok("Acesso negado!"));
             Assert.Equal("admin", Utils.UsuarioLogado.Login);
             Ui.Run(() => { Assert.True(form.Visible); form.Close(); });
+        }
+
+        [Fact]
+        public void Seeded_users_of_each_profile_log_in_and_are_offered_as_seller_and_organiser()
+        {
+            var perfis = new[] { ("vendas", "Vendas"), ("externo", "Vendas Externo"), ("operacional", "Operacional"), ("financeiro", "Financeiro") };
+            foreach (var (login, perfil) in perfis)
+            {
+                MainForm form = null;
+                Ui.Run(() => { form = new MainForm(); form.Show(); }, Entrar(login, "caldevia"));
+                Assert.Equal(perfil, Utils.UsuarioLogado.Perfil);
+                Ui.Run(() => form.Close());
+            }
+            Utils.UsuarioLogado = db.Users.First(u => u.Login == "admin");
+            var list = AbrirMenu("Financeiro", "Comissões de organização", () => Telas.comissaoOrganizacaoList);
+            Ui.Run(() => Ui.Click(list, "btnAdd"), f =>
+            {
+                Assert.Contains("Operacional", Ui.Get<ComboBox>(f, "cmbOrganizador").Items.Cast<User>().Select(u => u.Nome));
+                f.Close();
+            });
+            Ui.Run(() => list.Close());
         }
 
         [Fact]

@@ -90,7 +90,7 @@ namespace JalveNor.Tests
                 Assert.Contains("Rodoviária", Ui.Get<TextBox>(f, "txtLocaisEmbarque").Text);
                 Assert.Equal(new[] { "Adulto", "Criança" }, Linhas<TipoTarifa>(Ui.Get<DataGridView>(f, "dgvTarifas")).Select(t => t.Titulo));
                 Ui.Click(f, "btnProgramacao");
-                Assert.Equal("%PDF-1.4 roteiro", File.ReadAllText(Aberto("-roteiro.pdf")));
+                Assert.Equal("%PDF-1.4 roteiro", File.ReadAllText(Aberto(Path.GetFileName(chave) + "-roteiro.pdf")));
 
                 var tab = Ui.Get<TabControl>(f, "tabControl");
                 tab.SelectedTab = Ui.Get<TabPage>(f, "tabBus");
@@ -108,7 +108,7 @@ namespace JalveNor.Tests
                 Assert.NotNull(Ui.Get<PictureBox>(f, "picFoto1").Image);
                 Assert.Null(Ui.Get<PictureBox>(f, "picFoto2").Image);
                 Chamar(f, "picFoto1_Click");
-                Assert.Equal(foto.ToArray(), File.ReadAllBytes(Aberto("-onibus.png")));
+                Assert.Equal(foto.ToArray(), File.ReadAllBytes(Aberto(Path.GetFileName(chave) + "-onibus.png")));
 
                 tab.SelectedTab = Ui.Get<TabPage>(f, "tabHospedagem");
                 Ui.SelectRow(Ui.Get<DataGridView>(f, "dgvAcomodacoes"), a => true);

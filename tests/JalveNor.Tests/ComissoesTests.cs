@@ -105,10 +105,9 @@ namespace JalveNor.Tests
             Assert.Contains("Valor de referência para o cálculo de comissão: " + Utils.FormatarMoeda(800m), comissao.Obs);
             Ui.Run(() => Ui.Click(list, "btnAdd"), f => { gerar(f); f.Close(); }, Ui.Ok("Primeiro faça o cálculo"), Ui.Ok("já foi lançada anteriormente"));
 
+            // the list's dates as it opened (before the commission was saved): today's commissions are listed
             Ui.Run(() =>
             {
-                Ui.Get<DateTimePicker>(list, "dtpInicio").Value = DateTime.Today;
-                Ui.Get<DateTimePicker>(list, "dtpFim").Value = DateTime.Today.AddDays(1);
                 Ui.Get<ComboBox>(list, "cmbOrganizador").SelectedItem = ola;
                 Ui.Click(list, "btnFiltrar");
             });

@@ -319,6 +319,14 @@ namespace JalveNor.Tests
             Assert.Equal("101 Duplo", hotel.Quartos.Select(q => q.Numero + " " + q.Tipo).Single());
             Assert.Equal("Passeio de trem 150", p.Extras.Select(e => e.Titulo + " " + e.Preco.ToString("0")).Single());
 
+            // The package and room made in this run are the plain objects the context gives back: its reports still open, empty.
+            Filtrar(list, p.Titulo, "Todos");
+            string Emitir(string item) { Ui.Run(() => { Ui.SelectRow(list.dgv, x => x == p); Ui.Click(list, item); }); return Relatorio(); }
+            Assert.Contains("Hotel Serra 101", Emitir("relaçãoDeQuartosToolStripMenuItem"));
+            Assert.Contains("Carro 1 1 2 3 4 Vazia Vazia Vazia Vazia", Emitir("mapaDePoltronasToolStripMenuItem1"));
+            Assert.Contains("Nome completo", Emitir("listaDePassageirosToolStripMenuItem"));
+            Assert.Contains("Poltrona Nome Vendedor", Emitir("listaParaGuiaToolStripMenuItem"));
+
             Editar(p, f =>
             {
                 Em(f, "tabFinanceiro");
@@ -454,6 +462,25 @@ namespace JalveNor.Tests
                 == "Favor revisar a previsão de despesa do pacote  Previsão Chapada no sistema.<br>Valor: R$ 900,00.<br>Descrição: Guia");
             Assert.Contains("PREVISÃO DE DESPESAS DO PACOTE Previsão Chapada", RelatoriosTests.TextoPdf(Aberto(pdf)));
             Assert.Equal("Ônibus fretado", Planilha(Aberto(xls)).GetRow(1).Cells.Single(c => c.CellType == CellType.String && c.StringCellValue.StartsWith("Ônibus")).StringCellValue);
+        }
+
+        [Fact]
+        public void PrevisaoDespesas_acts_on_the_selected_forecast_when_the_focus_moves_from_the_grid_to_a_button()
+        {
+            var p = Pacote(" Previsão Foco", DateTime.Today.AddDays(45));
+            p.PrevisaoDespesas.AddRange(new[] { "Hotel diarias", "Fretamento onibus" }.Select(d => new PrevisaoDespesa { Pacote = p, Descricao = d, Valor = 1000, Status = "Pendente" }));
+            db.SaveChanges();
+            Editar(p, Aba("tabPrevisaoDespesas", f =>
+            {
+                var dgv = Ui.Get<DataGridView>(f, "dgvPrevDesp");
+                dgv.Focus();
+                Ui.SelectRow(dgv, x => ((PrevisaoDespesa)x).Descricao == "Fretamento onibus");
+                var autorizar = Ui.Get<Button>(f, "btnAutorizarPrevDesp");
+                autorizar.Focus();
+                autorizar.PerformClick();
+                Assert.Equal(new[] { "Hotel diarias Pendente", "Fretamento onibus Aprovada" }, p.PrevisaoDespesas.Select(d => d.Descricao + " " + d.Status));
+                Fechar(f);
+            }), Ui.Yes("Autorizar esta despesa?"), Ui.Yes("alterações não salvas"));
         }
 
         [Fact]

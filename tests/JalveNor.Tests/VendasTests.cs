@@ -191,6 +191,25 @@ namespace JalveNor.Tests
                 f => Ui.Click(f, "btnCancelar"), Ui.Yes("realmente deseja cancelar"), Ui.Yes("Poltronas a liberar: 1."), Ui.Ok("Reserva cancelada."));
             Assert.False(reserva.Ativo);
             Ui.Run(() => Assert.Equal("Cancelada", dgv.Rows.Cast<DataGridViewRow>().Single(r => r.DataBoundItem == reserva).Cells["StatusReserva"].Value));
+
+            // Its seat is free again: Nova venda offers it and sells it to another client.
+            var outra = NovoCliente("Heitor Filtro");
+            db.Clientes.Add(outra);
+            db.SaveChanges();
+            var nova = Lista("Nova venda", () => Telas.novaVendaForm);
+            Ui.Run(() => Ui.Click(nova, "btnCliente"), Selecionar<Cliente>(c => c == outra, "Heitor Filtro"));
+            Ui.Run(() => Ui.Click(nova, "btnPacote"), Selecionar<Pacote>(p => p == pacote));
+            Ui.Run(() => Ui.Click(nova, "btnPassageiro"), Selecionar<Cliente>(c => c == outra, "Heitor Filtro"));
+            Ui.Run(() =>
+            {
+                Ui.Get<ComboBox>(nova, "cmbTarifa").SelectedItem = pacote.TiposTarifa[0];
+                Ui.Get<ComboBox>(nova, "cmbPoltrona").SelectedItem = Poltrona(pacote, 1);
+                Ui.Get<ComboBox>(nova, "cmbQuarto").SelectedItem = Quarto(pacote, "101");
+                Ui.Click(nova, "btnAddPassageiro");
+                Ui.Click(nova, "btnSalvar");
+            }, Ui.Ok("registrada com sucesso"));
+            using (var c = new Context())
+                Assert.Equal("Heitor Filtro", c.Passagens.Single(p => p.Pacote.Id == pacote.Id && p.Venda.Ativo).Poltrona.Passagem.NomePassageiro);
         }
 
         [Fact]
@@ -249,7 +268,7 @@ namespace JalveNor.Tests
         }
 
         [Fact]
-        public void Vendas_filters_and_GerenciarVenda_keeps_seat_and_room_and_opens_voucher_pedido_and_protocol()
+        public void Vendas_filters_and_GerenciarVenda_keeps_seat_and_room_and_opens_voucher_and_pedido()
         {
             var pacote = NovoPacote("Gramado Vendas");
             var venda = NovaVenda(pacote, false, 1, "101", NovoCliente("Gil Venda"));
@@ -276,7 +295,6 @@ namespace JalveNor.Tests
                 Ui.Click(f, "btnAlterarQuarto");
                 Ui.Click(f, "btnVoucher");
                 Ui.Click(f, "btnPedido");
-                Ui.Click(f, "btnProtocolo");
                 f.Close();
             }, ClicarPoltrona(6), Ui.Ok("Poltrona alterada"), EscolherQuarto(Quarto(pacote, "102")), Ui.Ok("Quarto alterado"));
 
@@ -287,10 +305,79 @@ namespace JalveNor.Tests
                 Assert.Equal("102", salva.Passagens.Single().Quartos.Single().Quarto.Numero);
                 Assert.Contains("Gil Venda", RelatoriosTests.TextoPdf(Aberto(salva.Voucher.Key)));
                 Assert.Contains("Gramado Vendas", RelatoriosTests.TextoPdf(Aberto(salva.PedidoVenda.Key)));
-                var protocolo = new XWPFDocument(new MemoryStream(Utils.RetrieveFileAmazon(salva.ProtocoloCancelamento.Key)));
-                Assert.Contains("Gil Venda", string.Join(" ", protocolo.Paragraphs.Select(p => p.Text).Concat(protocolo.Tables.SelectMany(t => t.Rows).SelectMany(r => r.GetTableCells()).Select(c => c.GetText()))));
-                Aberto(".docx");
             }
+        }
+
+        [Fact]
+        public void GerenciarVenda_cancels_the_sale_with_its_protocol_a_vale_for_what_was_received_and_the_unpaid_cancelled()
+        {
+            var pacote = NovoPacote("Gramado Cancelar");
+            var venda = NovaVenda(pacote, false, 1, "101", NovoCliente("Lia Cancela"));
+            venda.ContasReceber.Add(new ContaReceber { Venda = venda, FormaPagamento = "PIX/Depósito/Transferência", ValorCobrado = 400, ValorRecebido = 400, Paga = true, DataLancamento = DateTime.Now, DataVencimento = DateTime.Today, DataPagamento = DateTime.Now });
+            db.SaveChanges();
+            var list = Lista("Vendas", () => Telas.vendaList);
+            var dgv = Ui.Get<DataGridView>(list, "dgv");
+            Ui.Run(() => { Ui.SelectRow(dgv, v => v == venda); Ui.Click(list, "btnGerenciar"); }, f =>
+            {
+                Ui.Click(f, "btnProtocolo");
+                Assert.True(venda.Ativo);
+                Ui.Click(f, "btnProtocolo");
+                f.Close();
+            }, Ui.Message("cancelar esta venda", "No", "Não", "&No", "&Não"), Ui.Yes("cancelar esta venda"));
+
+            using (var outro = new Context())
+            {
+                var salva = outro.Vendas.Single(v => v.Id == venda.Id);
+                Assert.False(salva.Ativo);
+                var vale = salva.ValeCancelamento;
+                Assert.Equal((400m, "Lia Cancela", "admin", "Disponível"), (vale.Valor, vale.NomeCliente, vale.UserGerador.Login, vale.Status));
+                Assert.Equal(new[] { "Dinheiro True", "PIX/Depósito/Transferência False" }, salva.ContasReceber.OrderBy(c => c.FormaPagamento).Select(c => c.FormaPagamento + " " + c.Cancelada));
+                var protocolo = new XWPFDocument(new MemoryStream(File.ReadAllBytes(Aberto("protocolo_cancelamento_preenchido.docx"))));
+                Assert.Contains($"Um total de R$ 1.000,00 a receber foram cancelados. Foi gerado o vale número {vale.Id} referente a R$ 400,00 já recebidos.",
+                    string.Join(" ", protocolo.Paragraphs.Select(p => p.Text).Concat(protocolo.Tables.SelectMany(t => t.Rows).SelectMany(r => r.GetTableCells()).Select(c => c.GetText()))));
+            }
+            Ui.Run(() =>
+            {
+                Ui.Get<ComboBox>(list, "cmbStatus").SelectedItem = "Cancelada";
+                Ui.Click(list, "btnFiltrar");
+                Assert.Contains(venda, dgv.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem));
+            });
+        }
+
+        [Fact]
+        public void Reserva_courtesy_authorised_with_a_password_counts_towards_the_total_confirms_and_is_listed_in_Cortesias()
+        {
+            var pacote = NovoPacote("Gramado Cortesia");
+            var reserva = NovaVenda(pacote, true, 1, "101", NovoCliente("Olga Cortesia"));
+            var list = Lista("Reservas", () => Telas.reservaList);
+            string pendente = null;
+            Ui.Run(() => { Ui.SelectRow(Ui.Get<DataGridView>(list, "dgv"), v => v == reserva); Ui.Click(list, "btnGerenciar"); }, f =>
+            {
+                AbrirPagamento(f);
+                Pagar(f, "Vale/Desconto/Promoção", 350);
+                pendente = Ui.Get<TextBox>(f, "txtValorPagar").Text;
+                Pagar(f, "Dinheiro", 650);
+                Ui.Click(f, "btnAddVendedor");
+                Ui.Click(f, "btnConfirmar");
+            },
+                f => f.Controls.OfType<Button>().First(b => b.Text == "Autorizar com senha").PerformClick(),
+                f => { Ui.Get<TextBox>(f, "txtLogin").Text = "admin"; Ui.Get<TextBox>(f, "txtSenha").Text = "caldevia"; Ui.Click(f, "btnAcessar"); },
+                f => { Ui.Get<ComboBox>(f, "cmbVendedor").SelectedItem = vendedor; Ui.Click(f, "btnConfirmar"); },
+                Ui.Yes("Concluir a venda?"), Ui.Ok("Venda registrada com sucesso!"));
+            Ui.Run(() => Aberto<GerenciarVendaForm>().Close());
+            Assert.Equal(Utils.FormatarMoeda(650), pendente);
+
+            Ui.Run(() => Telas.cortesiaList?.Close());
+            var cortesias = CadastrosTests.AbrirMenu("Financeiro", "Cortesias", () => Telas.cortesiaList);
+            Ui.Run(() =>
+            {
+                Ui.Get<DateTimePicker>(cortesias, "dtpInicio").Value = Ui.Get<DateTimePicker>(cortesias, "dtpFim").Value = DateTime.Today;
+                Ui.Get<TextBox>(cortesias, "txtCliente").Text = "Olga Cortesia";
+                Ui.Click(cortesias, "btnFiltrar");
+                var cortesia = (ContaReceber)Ui.Get<DataGridView>(cortesias, "dgv").Rows.Cast<DataGridViewRow>().Single().DataBoundItem;
+                Assert.Equal((350m, "Vale/Desconto/Promoção", "admin"), (cortesia.ValorCobrado, cortesia.FormaPagamento, cortesia.AutorizacaoCortesia.Gerador.Login));
+                cortesias.Close();
+            });
         }
 
         [Fact]

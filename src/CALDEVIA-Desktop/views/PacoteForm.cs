@@ -114,7 +114,7 @@ namespace JalveNor.views
                 return;
             }
 
-            Quarto quarto = new Quarto();
+            Quarto quarto = new Quarto { Hospedes = new List<QuartoPax>() };
             quarto.TipoQuarto = selecionado;
             quarto.Acomodacao = acomodacao;
             quarto.Numero = nroQuarto;
