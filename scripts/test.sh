@@ -5,12 +5,18 @@ set -u
 cd "$(dirname "$0")/.."
 bash scripts/services.sh || exit 1
 export LANG=pt_BR.UTF-8
+# The Mono test host may crash in native code as it ends (a crash report appears beside the tests); Mono then runs gdb
+# to print native backtraces, which can keep the host waiting long after the last test.
+export MONO_DEBUG=no-gdb-backtrace
 if [ -z "${DISPLAY:-}" ]; then
   Xvfb :97 -screen 0 1280x800x24 >/dev/null 2>&1 &
   XVFB=$!; export DISPLAY=:97; sleep 1
 fi
 LOG=$(mktemp)
-DOTNET_CLI_UI_LANGUAGE=en dotnet test tests/JalveNor.Tests/JalveNor.Tests.csproj -nologo "$@" 2>&1 | tee "$LOG"
+# A test host idle for 5 minutes (no test starts or ends: a test never takes that long) is stopped, and the run then
+# fails as aborted instead of waiting for it (once seen: idle for 25 minutes after the last test).
+DOTNET_CLI_UI_LANGUAGE=en dotnet test tests/JalveNor.Tests/JalveNor.Tests.csproj -nologo \
+  --blame-hang-timeout 5m --blame-hang-dump-type none "$@" 2>&1 | tee "$LOG"
 rc=${PIPESTATUS[0]}
 [ -n "${XVFB:-}" ] && kill "$XVFB" 2>/dev/null
 line=$(grep -E "(Passed|Failed)! +- +Failed: +[0-9]+, +Passed: +[0-9]+" "$LOG" | tail -1)

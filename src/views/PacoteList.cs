@@ -59,7 +59,7 @@ namespace JalveNor.views
         {
             try
             {
-                Telas.pacoteForm = new PacoteForm(new Pacote { Passagens = new List<Passagem>() }, this);
+                Telas.pacoteForm = new PacoteForm(new Pacote { Passagens = new List<Passagem>(), Acomodacoes = new List<Acomodacao>() }, this);
                 Telas.pacoteForm.ShowDialog();
             }
             catch (Exception ex)
