@@ -17,11 +17,6 @@ namespace JalveNor.Tests
             {
                 host = new Form { ShowInTaskbar = false, Opacity = 0 };
                 host.Load += (s, e) => ready.Set();
-                // When the run ends (xunit unloads the test domain, or the process exits) this loop ends first: idle, it waits
-                // in a native poll for X events, where Mono cannot abort it, and the test host then stayed alive.
-                EventHandler fim = (s, e) => host.BeginInvoke((Action)Application.ExitThread);
-                AppDomain.CurrentDomain.DomainUnload += fim;
-                AppDomain.CurrentDomain.ProcessExit += fim;
                 Application.Run(host);
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
