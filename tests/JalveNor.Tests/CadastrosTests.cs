@@ -54,7 +54,7 @@ namespace JalveNor.Tests
         }
 
         [Fact]
-        public void Seeded_users_of_each_profile_log_in_and_are_offered_as_seller_and_organiser()
+        public void Seeded_users_of_each_profile_log_in_and_the_Operacional_one_is_offered_as_organiser()
         {
             var perfis = new[] { ("vendas", "Vendas"), ("externo", "Vendas Externo"), ("operacional", "Operacional"), ("financeiro", "Financeiro") };
             foreach (var (login, perfil) in perfis)

@@ -238,7 +238,7 @@ namespace JalveNor.Tests
 
             Ui.Run(() => Ui.Click(form, "btnGerar"), Ui.Ok("A porcentagem da comissão não pode ser zero."));
             Ui.Run(() => { Ui.Get<NumericUpDown>(form, "nstPorcentagemComissao").Value = 4m; Ui.Click(form, "btnGerar"); },
-                Ui.Message("totalizando " + Utils.FormatarMoeda(60m) + ":\r\nVera Alvo " + Utils.FormatarMoeda(40m) + "\r\nRui Alvo " + Utils.FormatarMoeda(20m), "No", "Não", "&No", "&Não"));
+                Ui.No("totalizando " + Utils.FormatarMoeda(60m) + ":\r\nVera Alvo " + Utils.FormatarMoeda(40m) + "\r\nRui Alvo " + Utils.FormatarMoeda(20m)));
             Assert.False(db.Comissoes.Any(c => c.Meta && c.Venda.Pacote.Id == pacote.Id));
             Ui.Run(() => Ui.Click(form, "btnGerar"), Ui.Yes("Confirma a geração"), Ui.Ok("Comissões geradas com sucesso!"));
             var metas = db.Comissoes.Where(c => c.Meta && c.Venda.Pacote.Id == pacote.Id).AsEnumerable().Select(c => (c.Venda.Id, c.Vendedor.Nome, c.Valor, c.Status, c.Externa, c.Obs)).OrderBy(c => c.Obs == null).ThenByDescending(c => c.Item2).ToList();

@@ -101,6 +101,7 @@ namespace JalveNor.Tests
 
         public static Action<Form> Ok(string contains) => Message(contains, "OK");
         public static Action<Form> Yes(string contains) => Message(contains, "Yes", "Sim", "&Yes", "&Sim");
+        public static Action<Form> No(string contains) => Message(contains, "No", "Não", "&No", "&Não");
 
         public static void SelectRow(DataGridView dgv, Func<object, bool> which)
         {

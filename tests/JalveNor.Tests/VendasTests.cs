@@ -323,7 +323,7 @@ namespace JalveNor.Tests
                 Assert.True(venda.Ativo);
                 Ui.Click(f, "btnProtocolo");
                 f.Close();
-            }, Ui.Message("cancelar esta venda", "No", "Não", "&No", "&Não"), Ui.Yes("cancelar esta venda"));
+            }, Ui.No("cancelar esta venda"), Ui.Yes("cancelar esta venda"));
 
             using (var outro = new Context())
             {
@@ -399,7 +399,7 @@ namespace JalveNor.Tests
                 pagamentos = reserva.ContasReceber.Count;
                 f.Close();
             },
-                f => { EscolherQuarto(Quarto(pacote, "101"))(f); f.Close(); }, Ui.Message("O quarto está lotado", "No", "Não", "&No", "&Não"),
+                f => { EscolherQuarto(Quarto(pacote, "101"))(f); f.Close(); }, Ui.No("O quarto está lotado"),
                 EscolherQuarto(Quarto(pacote, "101")), Ui.Yes("O quarto está lotado"), Ui.Ok("Quarto alterado"),
                 f => f.Controls.OfType<Button>().First(b => b.Text == "Digitar código").PerformClick(),
                 f => { f.Controls.OfType<TextBox>().First().Text = "NAOEXISTE"; f.Controls.OfType<Button>().First().PerformClick(); },
