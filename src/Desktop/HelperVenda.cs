@@ -72,11 +72,8 @@ namespace JalveNor
                         pq = pq + $@"<tr><td>{p.NomePassageiro}</td><td>{q.Quarto.Acomodacao.Titulo}</td><td>{tipo}</td><td>{q.Quarto.Acomodacao.DataEntrada.ToString("dd/MM/yyyy")}</td><td>{q.Quarto.Acomodacao.DataSaida.ToString("dd/MM/yyyy")}</td></tr>";
                     }
                 }
-                else
-                {
-                    pq = pq + "<tr><td colspan='5'>Não há hospedagem prevista para esta viagem.</td></tr>";
-                }
             }
+            if (pq == "") pq = "<tr><td colspan='5'>Não há hospedagem prevista para esta viagem.</td></tr>";
             html = html.Replace("[ACOMODACOES]", pq);
             string extra = "";
             foreach (VendaExtra ve in entidade.ExtrasVenda)
@@ -255,7 +252,7 @@ namespace JalveNor
                 pax = pax + $@"<tr><td>{p.NomePassageiro}</td><td>{p.DocumentoPrincipalPassageiro}</td><td>{p.TipoTarifa.CategoriaTexto}</td><td>{p.Tarifa}</td><td>{p.NumeroPoltrona}</td></tr>";
             }
             html = html.Replace("[LINHASPAX]", pax);
-            if (entidade.ExtrasVenda != null)
+            if (entidade.ExtrasVenda != null && entidade.ExtrasVenda.Count > 0)
             {
                 string ex = "Extras: ";
                 foreach (VendaExtra ve in entidade.ExtrasVenda)
@@ -325,7 +322,7 @@ namespace JalveNor
             }
             html = html.Replace("[LINHASPAGAMENTOS]", pag);
             html = html.Replace("[VALORTOTAL]", Utils.FormatarMoeda(entidade.PrecoTotal));
-            if (entidade.ExtrasVenda != null)
+            if (entidade.ExtrasVenda != null && entidade.ExtrasVenda.Count > 0)
             {
                 string ex = "Extras: ";
                 foreach (VendaExtra ve in entidade.ExtrasVenda)

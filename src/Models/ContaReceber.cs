@@ -105,7 +105,7 @@ namespace JalveNor.model
         {
             get
             {
-                return this.Venda.VendedorResponsavel.Nome;
+                return this.Venda?.VendedorResponsavel?.Nome;
             }
         }
 
@@ -113,7 +113,7 @@ namespace JalveNor.model
         {
             get
             {
-                return this.Venda.Pacote.Titulo;
+                return this.Venda?.Pacote.Titulo;
             }
         }
         public virtual Anexo Recibo { get; set; }

@@ -62,7 +62,7 @@ namespace JalveNor.model
 
         public string TelefoneCliente => Cliente.Telefone;
 
-        public string NomeVendedor => VendedorResponsavel.Nome;
+        public string NomeVendedor => VendedorResponsavel?.Nome;
 
         // Extra information fields
         public int QuantidadePassageiros
@@ -168,7 +168,7 @@ namespace JalveNor.model
         public string DescontosMoeda => Utils.FormatarMoeda((from cr in ContasReceber where cr.Cortesia select cr.ValorCobrado).Sum());
         public string ValorPagoMoeda => (from cr in ContasReceber where cr.Paga select cr.ValorRecebido).Sum().ToString("C2");
         public string RecebidoMoeda => (from cr in ContasReceber where cr.Paga && !cr.Cortesia select cr.ValorRecebido).Sum().ToString("C2");
-        public string ValorPendenteMoeda => (from cr in ContasReceber where !cr.Paga select cr.ValorCobrado).Sum().ToString("C2");
+        public string ValorPendenteMoeda => (from cr in ContasReceber where !cr.Paga && !cr.Cancelada && !cr.Cortesia select cr.ValorCobrado).Sum().ToString("C2");
 
         public string Status
         {

@@ -19,7 +19,7 @@ namespace JalveNor.tools
             var resposta = http.PostAsync(url, corpo).Result;
             var texto = resposta.Content.ReadAsStringAsync().Result;
             if (!resposta.IsSuccessStatusCode)
-                throw new Exception("O banco recusou a baixa do boleto: " + JObject.Parse(texto).SelectToken("erros[0].mensagem"));
+                throw new Exception("O banco recusou a baixa do boleto: " + (texto.TrimStart().StartsWith("{") ? JObject.Parse(texto).SelectToken("erros[0].mensagem")?.ToString() : (int)resposta.StatusCode + " " + texto));
             boleto.Ativo = false;
         }
     }

@@ -155,6 +155,8 @@ namespace JalveNor.views
                     .Sum(cr => cr.ValorCobrado);
                 /* Retirar a % de comissão se tiver vendedor Externo */
                 if (entidade.Comissoes == null) { entidade.Comissoes = new List<Comissao>(); }
+                /* Descartar as comissões de uma tentativa anterior que não foi salva */
+                foreach (Comissao c in entidade.Comissoes.Where(x => x.Id == 0).ToList()) { entidade.Comissoes.Remove(c); Utils.getContext().Entry(c).State = EntityState.Detached; }
                 if (cmbVendedorExterno.Text != "Nenhum")
                 {
                     decimal pcExt = entidade.Pacote.ComissaoVendaExternaPorcentagem;
@@ -518,8 +520,9 @@ namespace JalveNor.views
                 Utils.Alert("Não é possível designar quarto para criança de colo.\r\nEla acompanha o quarto dos pais/responsáveis.");
                 return;
             }
-            Passagem pass = (Passagem)acomodacoes.Rows[cela.RowIndex]["Passageiro"];
-            TrocarQuartoPaxForm tqp = new TrocarQuartoPaxForm(acomodacoes.Rows[cela.RowIndex][cela.ColumnIndex] as QuartoPax, null, this);
+            int linha = ((DataTable)dgvAcom.DataSource).Rows.IndexOf(((DataRowView)cela.OwningRow.DataBoundItem).Row);
+            Passagem pass = (Passagem)acomodacoes.Rows[linha]["Passageiro"];
+            TrocarQuartoPaxForm tqp = new TrocarQuartoPaxForm(acomodacoes.Rows[linha][cela.ColumnIndex] as QuartoPax, null, this);
             tqp.ShowDialog();
         }
 
@@ -862,12 +865,6 @@ namespace JalveNor.views
                     Utils.Alert("Selecione um item.");
                     return;
                 }
-                if (cr.Vale != null)
-                {
-                    Utils.Alert("Não é possível editar um pagamento feito com vale.\r\nRemova e adicione novamente.");
-                    return;
-                }
-
                 if (cr.Vale != null) { cr.Vale.Usado = false; }
                 entidade.ContasReceber.Remove(cr);
                 if (Utils.GetContext().Entry(cr).State != EntityState.Detached) { Utils.GetContext().Remove(cr); }

@@ -88,7 +88,8 @@ namespace JalveNor.views
             {
                 return;
             }
-            if (!(acomodacoes.Rows[cela.RowIndex][cela.ColumnIndex] is QuartoPax qp))
+            int linha = ((DataTable)dgvAcom.DataSource).Rows.IndexOf(((DataRowView)cela.OwningRow.DataBoundItem).Row);
+            if (!(acomodacoes.Rows[linha][cela.ColumnIndex] is QuartoPax qp))
             {
                 Utils.Alert("Não há quarto designado para este passageiro nesta hospedagem.");
                 return;

@@ -214,7 +214,7 @@ namespace JalveNor.views
                     Utils.Alert("Selecione um item na lista.");
                     return;
                 }
-                this.ReturnFunction.Selecionar(dgv.CurrentRow.DataBoundItem);
+                this.ReturnFunction.Selecionar(item);
                 this.Close();
             }
             catch (Exception ex)

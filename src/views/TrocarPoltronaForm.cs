@@ -16,6 +16,7 @@ namespace JalveNor.views
         private GerenciarReservaForm gerenciarReservaParent;
 
         private System.ComponentModel.IContainer components = null;
+        private ToolTip toolTip = new ToolTip();
 
         private Label label2;
         private DateTimePicker dtpSaida;
@@ -60,6 +61,7 @@ namespace JalveNor.views
                 Cursor.Current = Cursors.WaitCursor;
                 OnibusPacote onibus = (OnibusPacote)cmbOnibus.SelectedItem;
                 List<PoltronaModelo> poltronasModelo = onibus.ModeloOnibus.PoltronasModelo;
+                foreach (Control c in pnlOnibus.Controls.Cast<Control>().ToList()) { c.Font.Dispose(); c.Dispose(); }
                 pnlOnibus.Controls.Clear();
                 foreach (PoltronaModelo pol in poltronasModelo) {
                     Button btn = new Button();
@@ -76,16 +78,14 @@ namespace JalveNor.views
                         }
                         btn.MouseHover += new System.EventHandler((sender, e) =>
                         {
-                            System.Windows.Forms.ToolTip pToolTip = new System.Windows.Forms.ToolTip();
-                            pToolTip.SetToolTip(btn, popOcupada.Passagem.NomePassageiro);
+                            toolTip.SetToolTip(btn, popOcupada.Passagem.NomePassageiro);
                         });
                     }
                     else {
                         btn.BackColor = System.Drawing.Color.LightGreen;
                         btn.MouseHover += new System.EventHandler((sender, e) =>
                         {
-                            System.Windows.Forms.ToolTip pToolTip = new System.Windows.Forms.ToolTip();
-                            pToolTip.SetToolTip(btn, "Livre");
+                            toolTip.SetToolTip(btn, "Livre");
                         });
                     }
                     if (pol.Tipo == "CO") {
@@ -177,6 +177,7 @@ namespace JalveNor.views
             {
                 components.Dispose();
             }
+            if (disposing) { toolTip.Dispose(); }
             base.Dispose(disposing);
         }
         private void InitializeComponent()

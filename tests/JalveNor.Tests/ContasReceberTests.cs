@@ -82,6 +82,7 @@ namespace JalveNor.Tests
             var boleto = Conta(venda, "Boleto", 200m, 10);
             Conta(venda, "PIX/Depósito/Transferência", 300m, -3);
             Conta(venda, "Boleto", 400m, 5).Cancelada = true;
+            var outra = NovaVenda("Helena Outra");
             novo.SaveChanges();
 
             var list = Abrir("Helena Receber");
@@ -96,12 +97,14 @@ namespace JalveNor.Tests
             {
                 Ui.Get<TextBox>(f, "txtVenda").Text = "999";
                 Ui.Click(f, "btnSalvar");
+                Ui.Get<TextBox>(f, "txtVenda").Text = outra.Cod;
+                Ui.Click(f, "btnSalvar");
                 Ui.Get<TextBox>(f, "txtVenda").Text = venda.Cod;
                 Ui.Get<NumericUpDown>(f, "nstValor").Value = 150m;
                 Ui.Get<ComboBox>(f, "cmbFormaPagto").SelectedItem = "A receber";
                 Ui.Get<TextBox>(f, "txtReferencia").Text = "Entrada";
                 Ui.Click(f, "btnSalvar");
-            }, Ui.Ok("Venda não encontrada."), Ui.Ok("Salvo com sucesso!"));
+            }, Ui.Ok("Venda não encontrada."), Ui.Ok("Preencha o valor."), Ui.Ok("Salvo com sucesso!"));
             var nova = Linhas(list).Single(c => c.Referencia == "Entrada");
             Assert.Equal(new object[] { venda.Id, 150m, "A receber", false }, new object[] { nova.Venda.Id, nova.ValorCobrado, nova.FormaPagamento, nova.Paga });
 
@@ -115,6 +118,12 @@ namespace JalveNor.Tests
             db.Entry(nova).Reload();
             Assert.Equal((175m, "Dinheiro"), (nova.ValorCobrado, nova.FormaPagamento));
             Acao(list, boleto, "btnEditar", Ui.Ok("Não é possível editar um boleto que ainda não foi pago."));
+            var avulsa = new ContaReceber { FormaPagamento = "Boleto", ValorCobrado = 50m, DataVencimento = DateTime.Today, DataLancamento = DateTime.Today, Cancelada = true, Boleto = new Boleto() };
+            novo.ContasReceber.Add(avulsa);
+            novo.SaveChanges();
+            var semVenda = Abrir("", "Cancelada");
+            Ui.Run(() => Assert.Equal(new object[] { "", null, null }, new[] { "NomeCliente", "NomeVendedor", "TituloPacote" }.Select(c => semVenda.dgv.Rows.Cast<DataGridViewRow>().Single(r => ((ContaReceber)r.DataBoundItem).Id == avulsa.Id).Cells[c].Value)));
+            list = Abrir("Helena Receber");
 
             Acao(list, boleto, "brnDetalhes", f =>
             {
@@ -131,6 +140,7 @@ namespace JalveNor.Tests
         {
             var venda = NovaVenda("Laura Baixa");
             var dinheiro = Conta(venda, "Dinheiro", 250m, 0);
+            dinheiro.Obs = "Combinado na loja. ";
             var boleto = Conta(venda, "Boleto", 300m, 1);
             boleto.Boleto = new Boleto { IdBoletoBB = Registrar(), NumeroConvenio = Convenio };
             var desconhecido = Conta(venda, "Boleto", 310m, 2);
@@ -141,6 +151,7 @@ namespace JalveNor.Tests
             Acao(list, dinheiro, "marcarComoRecebidaToolStripMenuItem", Ui.Yes("Confirma a baixa"), Digitar("240,50"));
             var lida = Lida(dinheiro);
             Assert.Equal((true, 240.50m, DateTime.Today), (lida.Paga, lida.ValorRecebido, lida.DataPagamento.Date));
+            Assert.StartsWith("Combinado na loja. Liquidada por Administrador", lida.Obs);
             Acao(list, dinheiro, "marcarComoRecebidaToolStripMenuItem", Ui.Ok("Conta já recebida."));
 
             Acao(list, boleto, "marcarComoRecebidaToolStripMenuItem", Ui.Yes("Confirma a baixa"), Digitar(""));

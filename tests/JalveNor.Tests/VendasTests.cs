@@ -112,6 +112,12 @@ namespace JalveNor.Tests
             Ui.Click(f, "btnGerarParcelamento");
         }
 
+        private static void Sql(string sql)
+        {
+            using var c = new Context();
+            Microsoft.EntityFrameworkCore.RelationalDatabaseFacadeExtensions.ExecuteSqlRaw(c.Database, sql);
+        }
+
         private static string Aberto(string final)
         {
             var log = Path.Combine(RelatoriosTests.Pasta, "xdg-open.log");
@@ -171,6 +177,10 @@ namespace JalveNor.Tests
             var pacote = NovoPacote("Gramado Filtros");
             var outro = NovoPacote("Gramado Outro");
             var reserva = NovaVenda(pacote, true, 1, "101", NovoCliente("Diego Filtro"));
+            var semVendedor = NovaVenda(pacote, true, 3, "102", NovoCliente("Gustavo Filtro"));
+            semVendedor.VendedorResponsavel = null;
+            semVendedor.Ativo = false;
+            db.SaveChanges();
             var list = Lista("Reservas", () => Telas.reservaList);
             var dgv = Ui.Get<DataGridView>(list, "dgv");
             List<Venda> Filtrar(User u, Pacote p)
@@ -187,6 +197,8 @@ namespace JalveNor.Tests
             }
             Assert.Empty(Filtrar(vendedor, outro));
             Assert.Equal(new[] { reserva }, Filtrar(vendedor, pacote));
+            Assert.Equal(new[] { reserva, semVendedor }, Filtrar((User)Ui.Get<ComboBox>(list, "cmbVendedor").Items[0], pacote).OrderBy(v => v.Id));
+            Ui.Run(() => Assert.Null(dgv.Rows.Cast<DataGridViewRow>().Single(r => r.DataBoundItem == semVendedor).Cells["NomeVendedor"].Value));
             Ui.Run(() => { Ui.SelectRow(dgv, v => v == reserva); Ui.Click(list, "btnGerenciar"); },
                 f => Ui.Click(f, "btnCancelar"), Ui.Yes("realmente deseja cancelar"), Ui.Yes("Poltronas a liberar: 1."), Ui.Ok("Reserva cancelada."));
             Assert.False(reserva.Ativo);
@@ -226,14 +238,19 @@ namespace JalveNor.Tests
                 Ui.SelectRow(Ui.Get<DataGridView>(f, "dgvPassageiros"), p => ((Passagem)p).NomePassageiro == "Elisa Confirma");
                 Ui.Click(f, "btnAlterarAssento");
                 var acom = Ui.Get<DataGridView>(f, "dgvAcom");
-                acom.CurrentCell = acom.Rows[1].Cells[1];
+                acom.Sort(acom.Columns[0], System.ComponentModel.ListSortDirection.Descending);
+                acom.CurrentCell = acom.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Fabio Confirma").Cells[1];
                 Ui.Click(f, "btnAlterarQuarto");
                 AbrirPagamento(f);
                 Pagar(f, "Dinheiro", 500);
                 Pagar(f, "PIX/Depósito/Transferência", 1000);
                 Ui.Click(f, "btnVale");
-                Pagar(f, "Dinheiro", 200);
                 var pagamentos = Ui.Get<DataGridView>(f, "dgvPagamentos");
+                Ui.SelectRow(pagamentos, c => ((ContaReceber)c).Vale == vale);
+                Ui.Click(f, "btnRmvPagto");
+                Assert.False(vale.Usado);
+                Ui.Click(f, "btnVale");
+                Pagar(f, "Dinheiro", 200);
                 Ui.SelectRow(pagamentos, c => ((ContaReceber)c).FormaPagamento == "PIX/Depósito/Transferência");
                 Ui.Click(f, "btnRmvPagto");
                 Ui.SelectRow(pagamentos, c => ((ContaReceber)c).ValorCobrado == 500);
@@ -244,6 +261,7 @@ namespace JalveNor.Tests
             },
                 f => { ClicarPoltrona(2)(f); ClicarPoltrona(5)(f); }, Ui.Ok("Esta poltrona está ocupada"), Ui.Ok("Poltrona alterada"),
                 EscolherQuarto(Quarto(pacote, "102")), Ui.Ok("Quarto alterado"),
+                f => { Ui.SelectRow(Ui.Get<DataGridView>(f, "dgv"), v => v == vale); Ui.Click(f, "btnSelecionar"); },
                 f => { Ui.SelectRow(Ui.Get<DataGridView>(f, "dgv"), v => v == vale); Ui.Click(f, "btnSelecionar"); },
                 f => { Ui.Get<ComboBox>(f, "cmbFormaPagto").SelectedItem = "Boleto"; Ui.Get<NumericUpDown>(f, "nstValor").Value = 1500; Ui.Click(f, "btnSalvar"); },
                 Ui.Ok("Defina ao menos um vendedor"),
@@ -271,7 +289,9 @@ namespace JalveNor.Tests
         public void Vendas_filters_and_GerenciarVenda_keeps_seat_and_room_and_opens_voucher_and_pedido()
         {
             var pacote = NovoPacote("Gramado Vendas");
-            var venda = NovaVenda(pacote, false, 1, "101", NovoCliente("Gil Venda"));
+            var venda = NovaVenda(pacote, false, 1, "101", NovoCliente("Gil Venda"), NovoCliente("Ari Venda"));
+            db.QuartosPax.Add(new QuartoPax { Quarto = Quarto(pacote, "102") });
+            db.SaveChanges();
             var list = Lista("Vendas", () => Telas.vendaList);
             var dgv = Ui.Get<DataGridView>(list, "dgv");
             Ui.Run(() =>
@@ -288,21 +308,26 @@ namespace JalveNor.Tests
             });
             Ui.Run(() => { Ui.SelectRow(dgv, v => v == venda); Ui.Click(list, "btnGerenciar"); }, f =>
             {
-                Ui.SelectRow(Ui.Get<DataGridView>(f, "dgvPassageiros"), p => true);
+                Ui.SelectRow(Ui.Get<DataGridView>(f, "dgvPassageiros"), p => ((Passagem)p).NomePassageiro == "Gil Venda");
                 Ui.Click(f, "btnAlterarAssento");
                 var acom = Ui.Get<DataGridView>(f, "dgvAcom");
-                acom.CurrentCell = acom.Rows[0].Cells[1];
+                acom.Sort(acom.Columns[0], System.ComponentModel.ListSortDirection.Ascending);
+                acom.CurrentCell = acom.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Gil Venda").Cells[1];
                 Ui.Click(f, "btnAlterarQuarto");
                 Ui.Click(f, "btnVoucher");
                 Ui.Click(f, "btnPedido");
                 f.Close();
-            }, ClicarPoltrona(6), Ui.Ok("Poltrona alterada"), EscolherQuarto(Quarto(pacote, "102")), Ui.Ok("Quarto alterado"));
+            }, ClicarPoltrona(6), Ui.Ok("Poltrona alterada"), f =>
+            {
+                var cmb = Ui.Get<ComboBox>(f, "cmbQuarto");
+                Assert.Equal("102 (0/2)", cmb.GetItemText(Quarto(pacote, "102")));
+                EscolherQuarto(Quarto(pacote, "102"))(f);
+            }, Ui.Ok("Quarto alterado"));
 
             using (var outro = new Context())
             {
                 var salva = outro.Vendas.Single(v => v.Id == venda.Id);
-                Assert.Equal(6, salva.Passagens.Single().NumeroPoltrona);
-                Assert.Equal("102", salva.Passagens.Single().Quartos.Single().Quarto.Numero);
+                Assert.Equal(new[] { "Ari Venda 2 101", "Gil Venda 6 102" }, salva.Passagens.OrderBy(p => p.NomePassageiro).Select(p => p.NomePassageiro + " " + p.NumeroPoltrona + " " + p.Quartos.Single().Quarto.Numero));
                 Assert.Contains("Gil Venda", RelatoriosTests.TextoPdf(Aberto(salva.Voucher.Key)));
                 Assert.Contains("Gramado Vendas", RelatoriosTests.TextoPdf(Aberto(salva.PedidoVenda.Key)));
             }
@@ -340,7 +365,7 @@ namespace JalveNor.Tests
             {
                 Ui.Get<ComboBox>(list, "cmbStatus").SelectedItem = "Cancelada";
                 Ui.Click(list, "btnFiltrar");
-                Assert.Contains(venda, dgv.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem));
+                Assert.Equal(0m.ToString("C2"), dgv.Rows.Cast<DataGridViewRow>().Single(r => r.DataBoundItem == venda).Cells["ValorPendenteMoeda"].Value);
             });
         }
 
@@ -358,14 +383,20 @@ namespace JalveNor.Tests
                 pendente = Ui.Get<TextBox>(f, "txtValorPagar").Text;
                 Pagar(f, "Dinheiro", 650);
                 Ui.Click(f, "btnAddVendedor");
+                // the first save fails (the commissions are refused once): confirming again saves one commission
+                Sql("CREATE TRIGGER recusar_comissao BEFORE INSERT ON Comissoes FOR EACH ROW SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'recusada'");
+                Ui.Click(f, "btnConfirmar");
                 Ui.Click(f, "btnConfirmar");
             },
                 f => f.Controls.OfType<Button>().First(b => b.Text == "Autorizar com senha").PerformClick(),
                 f => { Ui.Get<TextBox>(f, "txtLogin").Text = "admin"; Ui.Get<TextBox>(f, "txtSenha").Text = "caldevia"; Ui.Click(f, "btnAcessar"); },
                 f => { Ui.Get<ComboBox>(f, "cmbVendedor").SelectedItem = vendedor; Ui.Click(f, "btnConfirmar"); },
+                Ui.Yes("Concluir a venda?"), f => { Sql("DROP TRIGGER recusar_comissao"); Ui.Ok("Falha ao concluir a venda")(f); },
                 Ui.Yes("Concluir a venda?"), Ui.Ok("Venda registrada com sucesso!"));
             Ui.Run(() => Aberto<GerenciarVendaForm>().Close());
             Assert.Equal(Utils.FormatarMoeda(650), pendente);
+            using (var outro = new Context())
+                Assert.Equal("Vera Vendas", outro.Vendas.Single(v => v.Id == reserva.Id).Comissoes.Single().Vendedor.Nome);
 
             Ui.Run(() => Telas.cortesiaList?.Close());
             var cortesias = CadastrosTests.AbrirMenu("Financeiro", "Cortesias", () => Telas.cortesiaList);

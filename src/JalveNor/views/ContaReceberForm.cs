@@ -30,7 +30,7 @@ namespace JalveNor.views
 
         private bool Validar()
         {
-            if (entidade.Venda == null)
+            if (entidade.Id == 0)
             {
                 var cod = txtVenda.Text.Trim();
                 entidade.Venda = Utils.getContext().Vendas.Where(v => v.Ativo).ToList().FirstOrDefault(v => v.Cod == cod);

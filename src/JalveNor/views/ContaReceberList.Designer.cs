@@ -708,7 +708,7 @@ namespace JalveNor.views {
                 conta.Paga = true;
                 conta.ValorRecebido = valorRecebido;
                 conta.DataPagamento = DateTime.Now;
-                conta.Obs = $"Liquidada por {Utils.UsuarioLogado!.Nome} em {DateTime.Now.ToString("dd/MM/yyyy HH:mm")} ";
+                conta.Obs += $"Liquidada por {Utils.UsuarioLogado!.Nome} em {DateTime.Now.ToString("dd/MM/yyyy HH:mm")} ";
                 Utils.getContext().SaveChanges();
                 Cursor.Current = Cursors.Default;
                 Refresh();

@@ -10,14 +10,14 @@ public class QuartoPax : CALDEVIAEntity
     {
         get
         {
-            return Passagem.Venda.Ativo;
+            return Passagem != null && Passagem.Venda.Ativo;
         }
     }
     public string NomeHospede
     {
         get
         {
-            return this.Passagem.Passageiro.Nome;
+            return this.Passagem?.Passageiro.Nome;
         }
     }
 
