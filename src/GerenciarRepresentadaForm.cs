@@ -42,9 +42,9 @@ namespace JalveNor.views
             var ctx = Utils.getContext();
             cmbCliente.DataSource = ctx.Clientes.Where(c => c.Ativo || c.Id == entidade.Cliente.Id).OrderBy(c => c.Nome).ToList();
             cmbOperadora.DataSource = ctx.Operadoras.Where(o => o.Ativo || o.Id == entidade.Operadora.Id).OrderBy(o => o.Nome).ToList();
-            cmbVendedor.DataSource = ctx.Users.Where(u => u.Ativo && u.Perfil.Contains("Vendas")).OrderBy(u => u.Nome).ToList();
+            cmbVendedor.DataSource = ctx.Users.Where(u => u.Ativo && u.Perfil.Contains("Vendas") || u == entidade.VendedorResponsavel).OrderBy(u => u.Nome).ToList();
             var externos = new List<User> { new User { Nome = "Nenhum" } };
-            externos.AddRange(ctx.Users.Where(u => u.Ativo && u.Perfil == "Vendas Externo").OrderBy(u => u.Nome).ToList());
+            externos.AddRange(ctx.Users.Where(u => u.Ativo && u.Perfil == "Vendas Externo" || u == entidade.VendedorExterno).OrderBy(u => u.Nome).ToList());
             cmbVendedorExterno.DataSource = externos;
 
             txtTitulo.Text = entidade.Titulo;

@@ -169,7 +169,7 @@ namespace JalveNor.views
 
 
                 Cursor.Current = Cursors.WaitCursor;
-                GerenciarRepresentadaForm f = new GerenciarRepresentadaForm(entity, this);
+                using GerenciarRepresentadaForm f = new GerenciarRepresentadaForm(entity, this);
                 f.ShowDialog();
             }
             catch (Exception ex)
@@ -229,7 +229,7 @@ namespace JalveNor.views
         {
             try
             {
-                SaveFileDialog saveFileDialog = new SaveFileDialog();
+                using SaveFileDialog saveFileDialog = new SaveFileDialog();
                 saveFileDialog.Filter = "Planilha Excel|*.xls";
                 saveFileDialog.Title = "Exportar como planilha";
                 var result = saveFileDialog.ShowDialog();
@@ -251,7 +251,7 @@ namespace JalveNor.views
         {
             try
             {
-                SaveFileDialog saveFileDialog = new SaveFileDialog();
+                using SaveFileDialog saveFileDialog = new SaveFileDialog();
                 saveFileDialog.Filter = "Documento PDF|*.pdf";
                 saveFileDialog.Title = "Exportar como PDF";
                 var result = saveFileDialog.ShowDialog();

@@ -207,6 +207,11 @@ namespace JalveNor.views
 			CarregarPacotes();
 		}
 
+		private void cmbPacote_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			txtAnalisar.Text = "";
+		}
+
 		private void CarregarPacotes()
 		{
 			try
@@ -407,6 +412,7 @@ namespace JalveNor.views
 			this.cmbPacote.Size = new System.Drawing.Size(475, 23);
 			this.cmbPacote.TabIndex = 133;
 			this.cmbPacote.ValueMember = "Id";
+			this.cmbPacote.SelectedIndexChanged += new System.EventHandler(this.cmbPacote_SelectedIndexChanged);
 			// 
 			// label5
 			// 

@@ -28,11 +28,20 @@ namespace JalveNor.views
             InitializeComponent();
             entidade = ent;
             lista = lst;
-            cmbVendedor.DataSource = Utils.getContext().Users.Where(u => u.Ativo && u.Perfil.Contains("Vendas")).OrderBy(u => u.Nome).ToList();
+            cmbVendedor.DataSource = Utils.getContext().Users.Where(u => u.Ativo && u.Perfil.Contains("Vendas") || u == entidade.Vendedor).OrderBy(u => u.Nome).ToList();
             cmbVenda.Items.Add("Nenhuma");
-            cmbVenda.Items.AddRange(Utils.getContext().Vendas.Where(v => v.Ativo && !v.Provisoria).OrderByDescending(v => v.DataVenda).ToArray());
+            cmbVenda.Items.AddRange(Utils.getContext().Vendas.Where(v => v.Ativo && !v.Provisoria || v == entidade.Venda).OrderByDescending(v => v.DataVenda).ToArray());
             cmbVenda.SelectedIndex = 0;
             cmbTipo.SelectedIndex = 0;
+            if (entidade.Id != 0)
+            {
+                cmbVendedor.SelectedItem = entidade.Vendedor;
+                cmbVenda.SelectedItem = (object)entidade.Venda ?? "Nenhuma";
+                cmbTipo.SelectedItem = entidade.Externa ? "Externa" : "Interna";
+                dtpData.Value = entidade.Data;
+                nstValor.Value = entidade.Valor;
+                txtJustificativa.Text = entidade.Obs;
+            }
             Utils.ApplyToAllTextBoxes(this);
         }
 
@@ -59,11 +68,11 @@ namespace JalveNor.views
         private void MontarEntidade()
         {
             entidade.Data = dtpData.Value;
-            entidade.Status = "Pendente";
+            entidade.Status = entidade.Id == 0 ? "Pendente" : entidade.Status;
             entidade.Vendedor = (User)cmbVendedor.SelectedItem;
             entidade.Venda = cmbVenda.SelectedItem as Venda;
             entidade.Externa = cmbTipo.Text == "Externa";
-            entidade.Meta = false;
+            entidade.Meta = entidade.Id != 0 && entidade.Meta;
             entidade.Valor = nstValor.Value;
             entidade.Obs = txtJustificativa.Text;
         }

@@ -247,16 +247,18 @@ namespace JalveNor.views
 
         private void cmbInternaExterna_SelectedIndexChanged(object sender, EventArgs e)
         {
-            CarregarComboVendedor();
+            if (cmbVendedor.Enabled)
+                CarregarComboVendedor();
         }
 
         private void btnAtualizar_Click_1(object sender, EventArgs e)
         {
-            cmbNatureza.SelectedText = "Todos";
-            cmbInternaExterna.SelectedText = "Todos";
-            cmbVendedor.SelectedText = "Todos";
+            cmbNatureza.Text = "Todos";
+            cmbInternaExterna.Text = "Todos";
+            if (cmbVendedor.Enabled)
+                cmbVendedor.Text = "Todos";
             cmbStatus.Text = "Todos";
-            cmbPacote.SelectedText = "Todos";
+            cmbPacote.Text = "Todos";
 
 
             dtpInicio.Value = DateTime.Now;
@@ -322,7 +324,7 @@ namespace JalveNor.views
         {
             Comissao c = new Comissao();
 
-            var f = new ComissaoForm(c, this);
+            using var f = new ComissaoForm(c, this);
             f.ShowDialog();
         }
 
@@ -386,8 +388,8 @@ namespace JalveNor.views
                                 <body>
                                     <div class='recibo'>
                                         <h1>RECIBO</h1>
-                                        <p>Recebi de <strong>" + Utils.GetConfig("RAZAO_SOCIAL") + "</strong> a quantia de <strong>" + Utils.FormatarMoeda(com.Valor) + "</strong> (" + Utils.EscreverValorPorExtenso(com.Valor) + "), referente à Comissão da venda " + com.Id + "- " + com.VendaTitulo + ".</p>" +
-                                        "<p>Observações: " + (com.Obs?.Length > 0 ? com.Obs : "Nada consta.") + "</p>" +
+                                        <p>Recebi de <strong>" + Utils.GetConfig("RAZAO_SOCIAL") + "</strong> a quantia de <strong>" + Utils.FormatarMoeda(com.Valor) + "</strong> (" + Utils.EscreverValorPorExtenso(com.Valor) + "), referente à Comissão da venda " + com.Id + "- " + System.Net.WebUtility.HtmlEncode(com.VendaTitulo) + ".</p>" +
+                                        "<p>Observações: " + System.Net.WebUtility.HtmlEncode(com.Obs?.Length > 0 ? com.Obs : "Nada consta.") + "</p>" +
                                         "<p>" + Utils.GetConfig("END_CIDADE") + "-" + Utils.GetConfig("END_UF") + ", " + DateTime.Today.ToString("dd/MM/yyyy") + "</p>" +
                                         @"
                                         <div class='assinatura'>

@@ -126,9 +126,10 @@ namespace JalveNor.views
 
         private void btnAtualizar_Click_1(object sender, EventArgs e)
         {
-            cmbOrganizador.SelectedText = "Todos";
+            if (cmbOrganizador.Enabled)
+                cmbOrganizador.Text = "Todos";
             cmbStatus.Text = "Todos";
-            cmbPacote.SelectedText = "Todos";
+            cmbPacote.Text = "Todos";
             dtpInicio.Value = DateTime.Now;
             dtpFim.Value = DateTime.Now;
             Refresh();
@@ -249,8 +250,8 @@ namespace JalveNor.views
                                 <body>
                                     <div class='recibo'>
                                         <h1>RECIBO</h1>
-                                        <p>Recebi de <strong>{Utils.GetConfig("RAZAO_SOCIAL", false)}</strong> a quantia de <strong>{Utils.FormatarMoeda(item.Valor)}</strong> ({Utils.EscreverValorPorExtenso(item.Valor)}), referente à Comissão de organização do pacote {item.PacoteTitulo}.</p>
-                                        <p>Observações: { (item.Obs.Length > 0 ? item.Obs : "Nada consta.")}</p>
+                                        <p>Recebi de <strong>{Utils.GetConfig("RAZAO_SOCIAL", false)}</strong> a quantia de <strong>{Utils.FormatarMoeda(item.Valor)}</strong> ({Utils.EscreverValorPorExtenso(item.Valor)}), referente à Comissão de organização do pacote {System.Net.WebUtility.HtmlEncode(item.PacoteTitulo)}.</p>
+                                        <p>Observações: { System.Net.WebUtility.HtmlEncode(item.Obs.Length > 0 ? item.Obs : "Nada consta.")}</p>
                                         <p>{Utils.GetConfig("END_CIDADE", false)}-{Utils.GetConfig("END_UF", false)}, {DateTime.Today.ToString("dd/MM/yyyy")}</p>
                                         <div class='assinatura'>
                                             <p>Assinatura do recebedor: ______________________________</p>

@@ -213,15 +213,17 @@ namespace JalveNor.views
 
         private void cmbInternaExterna_SelectedIndexChanged(object sender, EventArgs e)
         {
-            CarregarComboVendedor();
+            if (cmbVendedor.Enabled)
+                CarregarComboVendedor();
         }
 
         private void btnAtualizar_Click_1(object sender, EventArgs e)
         {
-            cmbInternaExterna.SelectedText = "Todos";
-            cmbVendedor.SelectedText = "Todos";
+            cmbInternaExterna.Text = "Todos";
+            if (cmbVendedor.Enabled)
+                cmbVendedor.Text = "Todos";
             cmbStatus.Text = "Todos";
-            cmbOperadora.SelectedText = "Todos";
+            cmbOperadora.Text = "Todos";
             dtpInicio.Value = DateTime.Now;
             dtpFim.Value = DateTime.Now;
             dtpViagemInicio.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
@@ -343,8 +345,8 @@ namespace JalveNor.views
                                 <body>
                                     <div class='recibo'>
                                         <h1>RECIBO</h1>
-                                        <p>Recebi de <strong>{Utils.GetConfig("RAZAO_SOCIAL", false)}</strong> a quantia de <strong>{Utils.FormatarMoeda(item.Valor)}</strong> ({Utils.EscreverValorPorExtenso(item.Valor)}), referente à Comissão da venda representada {item.Id.ToString()}- {item.VendaTitulo}.</p>
-                                        <p>Observações: {(item.Obs.Length > 0 ? item.Obs : "Nada consta.")}</p>
+                                        <p>Recebi de <strong>{Utils.GetConfig("RAZAO_SOCIAL", false)}</strong> a quantia de <strong>{Utils.FormatarMoeda(item.Valor)}</strong> ({Utils.EscreverValorPorExtenso(item.Valor)}), referente à Comissão da venda representada {item.Id.ToString()}- {System.Net.WebUtility.HtmlEncode(item.VendaTitulo)}.</p>
+                                        <p>Observações: {System.Net.WebUtility.HtmlEncode(item.Obs.Length > 0 ? item.Obs : "Nada consta.")}</p>
                                         <p>{Utils.GetConfig("END_CIDADE", false)}-{Utils.GetConfig("END_UF", false)}, {DateTime.Today.ToString("dd/MM/yyyy")}</p>
                                         <div class='assinatura'>
                                             <p>Assinatura do recebedor: ______________________________</p>

@@ -17,6 +17,7 @@ namespace JalveNor.views
         {
             pacote = ((Pacote)e);
             txtPacote.Text = pacote.Titulo;
+            btnGerar.Enabled = false;
         }
 
         private void btnSelecionarPacote_Click(object sender, EventArgs e)
@@ -124,6 +125,10 @@ namespace JalveNor.views
                 {
                     decimal vendaCobrado = v.ContasReceber.Where(cr => cr.Cortesia == false).Sum(cr => cr.ValorCobrado);
                     int qntVendedores = v.Comissoes.Where(c => c.Externa == false).Count();
+                    if (qntVendedores == 0)
+                    {
+                        continue;
+                    }
 
                     decimal porcentagemPorVendedor = porcentagem / qntVendedores;
 

@@ -125,6 +125,35 @@ namespace JalveNor.Tests
             Ui.Run(() => list.Close());
         }
 
+        [Fact]
+        public void ComissaoOrganizacao_asks_for_the_calculation_again_after_the_package_or_organizer_changes()
+        {
+            var ivo = Usuario("Ivo Recalcula", "Operacional");
+            var calculado = new Pacote { Titulo = "Calculado", CriadoPor = ivo };
+            var outro = new Pacote { Titulo = "Outro do Ivo", CriadoPor = ivo };
+            var daAna = new Pacote { Titulo = "Pacote da Ana", CriadoPor = Usuario("Ana Recalcula", "Operacional") };
+            NovaVenda("Cid Calculado", calculado, ivo, 1000m);
+            db.Pacotes.AddRange(outro, daAna);
+            db.SaveChanges();
+            var list = CadastrosTests.AbrirMenu("Financeiro", "Comissões de organização", () => Telas.comissaoOrganizacaoList);
+            Ui.Run(() => Ui.Click(list, "btnAdd"), f =>
+            {
+                Ui.Get<ComboBox>(f, "cmbOrganizador").SelectedItem = ivo;
+                Ui.Get<ComboBox>(f, "cmbPacote").SelectedItem = calculado;
+                Ui.Get<NumericUpDown>(f, "nstPercentual").Value = 10m;
+                Ui.Click(f, "btnCalcularComissao");
+                Ui.Get<ComboBox>(f, "cmbPacote").SelectedItem = outro;
+                Ui.Click(f, "btnSalvar");
+                Ui.Get<ComboBox>(f, "cmbPacote").SelectedItem = calculado;
+                Ui.Click(f, "btnCalcularComissao");
+                Ui.Get<ComboBox>(f, "cmbOrganizador").SelectedItem = daAna.CriadoPor;
+                Ui.Click(f, "btnSalvar");
+                f.Close();
+            }, Ui.Ok("Primeiro faça o cálculo"), Ui.Ok("Primeiro faça o cálculo"));
+            Assert.False(db.ComissoesOrganizacao.Any(c => c.Pacote.Id == outro.Id || c.Pacote.Id == daAna.Id));
+            Ui.Run(() => list.Close());
+        }
+
         private Representada NovaRepresentada(string identificador, Operadora operadora, User vendedor, decimal valor, decimal rav, decimal over, int dia = 3)
         {
             var r = new Representada { Titulo = "Cruzeiro", Identificador = identificador, Cliente = new Cliente { Nome = "Cliente " + identificador, Ativo = true }, Operadora = operadora,
@@ -161,6 +190,33 @@ namespace JalveNor.Tests
                 "referente à Comissão da venda representada " + interna.Id + "- Cruzeiro Cliente LUA-1");
             Exportar(list, "COMISSÕES", "Interna");
             Ui.Run(() => list.Close());
+        }
+
+        [Fact]
+        public void ComissoesDeRepresentadas_keeps_a_seller_on_their_own_when_the_type_filter_changes()
+        {
+            var dia = new DateTime(DateTime.Today.Year + 4, 9, 9);
+            var vera = Usuario("Vera Trava", "Vendas");
+            var r = NovaRepresentada("TRAVA-1", new Operadora { Nome = "Operadora Trava" }, vera, 1000m, 0m, 0m, 7);
+            db.ComissoesRepresentadas.Add(new ComissaoRepresentada { VendaRepresentada = r, Vendedor = vera, Valor = 30m, Status = "Pendente", Data = dia, Obs = "" });
+            db.ComissoesRepresentadas.Add(new ComissaoRepresentada { VendaRepresentada = r, Vendedor = Usuario("Rita Trava", "Vendas"), Valor = 40m, Status = "Pendente", Data = dia, Obs = "" });
+            db.SaveChanges();
+            var admin = Utils.UsuarioLogado;
+            Utils.UsuarioLogado = vera;
+            try
+            {
+                var list = CadastrosTests.AbrirMenu("Financeiro", "Comissões de representadas", () => Telas.comissaoRepresentadaList);
+                Ui.Run(() =>
+                {
+                    Ui.Get<DateTimePicker>(list, "dtpInicio").Value = dia;
+                    Ui.Get<DateTimePicker>(list, "dtpFim").Value = dia;
+                    Ui.Get<ComboBox>(list, "cmbInternaExterna").Text = "Internas";
+                    Ui.Click(list, "btnFiltrar");
+                });
+                Assert.Equal(new[] { 30m }, Linhas<ComissaoRepresentada>(list).Select(c => c.Valor));
+                Ui.Run(() => list.Close());
+            }
+            finally { Utils.UsuarioLogado = admin; }
         }
 
         [Fact]
@@ -223,6 +279,8 @@ namespace JalveNor.Tests
             dividida.ContasReceber[1].Cortesia = true;
             var sozinha = NovaVenda("Enzo Meta", pacote, vera, 500m);
             NovaVenda("Provisória Meta", pacote, rui, 9000m).Provisoria = true;
+            NovaVenda("Sem Comissão Meta", pacote, rui, 700m);
+            var outro = db.Pacotes.Add(new Pacote { Titulo = "Outro sem Análise", Status = "Ativo", MetaPoltronas = 9 }).Entity;
             foreach (var (venda, vendedor, externa) in new[] { (dividida, vera, false), (dividida, rui, false), (sozinha, vera, false), (sozinha, Usuario("Ext Alvo", "Vendas Externo"), true) })
                 db.Comissoes.Add(new Comissao { Venda = venda, Vendedor = vendedor, Externa = externa, Valor = 10m, Status = "Paga", Data = DateTime.Today, Obs = "" });
             foreach (var venda in new[] { dividida, sozinha })
@@ -235,6 +293,9 @@ namespace JalveNor.Tests
             Assert.Contains("Porgentagem da meta alcançada: 100,00%", Ui.Get<TextBox>(form, "txtDados").Text);
             Assert.Contains("Quantidade de comissões de venda pagas: 3", Ui.Get<TextBox>(form, "txtDados").Text);
             Assert.EndsWith("META ALCANÇADA!\r\nPAGAMENTO DE COMISSÃO DE META HABILITADO.", Ui.Get<TextBox>(form, "txtDados").Text);
+            Ui.Run(() => Ui.Click(form, "btnSelecionarPacote"), f => { Ui.SelectRow(Ui.Get<DataGridView>(f, "dgv"), p => ((Pacote)p).Id == outro.Id); Ui.Click(f, "btnSelecionar"); });
+            Assert.False(Ui.Get<ToolStripButton>(form, "btnGerar").Enabled);
+            Analisar(form, pacote);
 
             Ui.Run(() => Ui.Click(form, "btnGerar"), Ui.Ok("A porcentagem da comissão não pode ser zero."));
             Ui.Run(() => { Ui.Get<NumericUpDown>(form, "nstPorcentagemComissao").Value = 4m; Ui.Click(form, "btnGerar"); },
@@ -281,6 +342,36 @@ namespace JalveNor.Tests
         }
 
         [Fact]
+        public void GerenciarRepresentada_keeps_the_sellers_and_pending_commissions_of_a_sale_whose_sellers_were_deactivated()
+        {
+            var vera = Usuario("Vera Inativa", "Vendas");
+            var edu = Usuario("Edu Inativo", "Vendas Externo");
+            var r = NovaRepresentada("INATIVA-1", new Operadora { Nome = "Operadora Inativa", ComissaoVendedorInterno = 5m, ComissaoVendedorExterno = 2m, Ativo = true }, vera, 1000m, 0m, 0m, 6);
+            r.VendedorExterno = edu;
+            r.Comissoes.Add(new ComissaoRepresentada { Vendedor = vera, Valor = 50m, Status = "Pendente", Data = DateTime.Today, Obs = "" });
+            r.Comissoes.Add(new ComissaoRepresentada { Vendedor = edu, Externa = true, Valor = 20m, Status = "Pendente", Data = DateTime.Today, Obs = "" });
+            db.SaveChanges();
+            vera.Ativo = edu.Ativo = false;
+            db.SaveChanges();
+            var list = CadastrosTests.AbrirMenu("Financeiro", "Representadas", () => Telas.representadaList);
+            Ui.Run(() =>
+            {
+                Ui.Get<DateTimePicker>(list, "dtpInicio").Value = r.DataVenda;
+                Ui.Get<DateTimePicker>(list, "dtpFim").Value = r.DataVenda;
+                Ui.Click(list, "btnFiltrar");
+                Ui.Click(list, "btnGerenciar");
+            }, f =>
+            {
+                Ui.Get<NumericUpDown>(f, "nstValor").Value = 2000m;
+                Ui.Click(f, "btnSalvar");
+            }, Ui.Ok("Salvo com sucesso!"));
+            Assert.Equal((vera.Id, edu.Id), (r.VendedorResponsavel?.Id, r.VendedorExterno?.Id));
+            Assert.Equal(new[] { (false, vera.Id, 100m), (true, edu.Id, 40m) },
+                db.ComissoesRepresentadas.Where(c => c.VendaRepresentada.Id == r.Id).OrderBy(c => c.Externa).AsEnumerable().Select(c => (c.Externa, c.Vendedor.Id, c.Valor)));
+            Ui.Run(() => list.Close());
+        }
+
+        [Fact]
         public void Comissoes_shows_a_seller_only_their_own_and_lets_them_change_nothing()
         {
             var dia = new DateTime(DateTime.Today.Year + 4, 6, 6);
@@ -298,6 +389,7 @@ namespace JalveNor.Tests
                 {
                     Ui.Get<DateTimePicker>(list, "dtpInicio").Value = dia;
                     Ui.Get<DateTimePicker>(list, "dtpFim").Value = dia;
+                    Ui.Get<ComboBox>(list, "cmbInternaExterna").Text = "Internas";
                     Ui.Click(list, "btnFiltrar");
                 });
                 Assert.Equal(new[] { 30m }, Linhas<Comissao>(list).Select(c => c.Valor));
@@ -369,6 +461,23 @@ namespace JalveNor.Tests
             Ui.Run(() => { Selecionar<Comissao>(list, c => c.Id == manual.Id); Ui.Click(list, "btnLiquidar"); }, Ui.Ok("Comissão já paga."));
             Exportar(list, "COMISSÕES", "Bônus de campanha");
             Ui.Run(() => list.Close());
+        }
+
+        [Fact]
+        public void ComissaoForm_shows_and_keeps_an_existing_commission()
+        {
+            var vera = Usuario("Vera Edita", "Vendas");
+            var venda = NovaVenda("Ivo Edita", new Pacote { Titulo = "Canela" }, vera, 300m);
+            var paga = new Comissao { Vendedor = vera, Venda = venda, Externa = true, Valor = 45m, Status = "Paga", Data = new DateTime(2022, 2, 2), Obs = "campanha" };
+            db.Comissoes.Add(paga);
+            db.SaveChanges();
+            Ui.Run(() => new ComissaoForm(paga).ShowDialog(), f =>
+            {
+                Assert.Equal(new[] { "Vera Edita", "Externa", "campanha" }, new[] { "cmbVendedor", "cmbTipo", "txtJustificativa" }.Select(c => Ui.Get<Control>(f, c).Text));
+                Assert.Equal((venda, new DateTime(2022, 2, 2), 45m), (Ui.Get<ComboBox>(f, "cmbVenda").SelectedItem, Ui.Get<DateTimePicker>(f, "dtpData").Value.Date, Ui.Get<NumericUpDown>(f, "nstValor").Value));
+                Ui.Click(f, "btnSalvar");
+            }, Ui.Ok("Salvo com sucesso!"));
+            Assert.Equal((vera.Id, venda.Id, true, 45m, "Paga", "campanha"), (paga.Vendedor.Id, paga.Venda.Id, paga.Externa, paga.Valor, paga.Status, paga.Obs));
         }
 
         [Fact]
