@@ -54,8 +54,11 @@ namespace JalveNor.views
 				 where u.Perfil == "Operacional" && u.Ativo
 				 orderby u.Nome
 				 select u).ToList();
-			cmbOrganizador.SelectedIndex = 0;
-			CarregarPacotes();
+			if (cmbOrganizador.Items.Count > 0)
+			{
+				cmbOrganizador.SelectedIndex = 0;
+				CarregarPacotes();
+			}
 			Utils.ApplyToAllTextBoxes(this);
 		}
 
