@@ -54,8 +54,11 @@ namespace JalveNor.views
 				 where u.Perfil == "Operacional" && u.Ativo
 				 orderby u.Nome
 				 select u).ToList();
-			cmbOrganizador.SelectedIndex = 0;
-			CarregarPacotes();
+			if (cmbOrganizador.Items.Count > 0)
+			{
+				cmbOrganizador.SelectedIndex = 0;
+				CarregarPacotes();
+			}
 			Utils.ApplyToAllTextBoxes(this);
 		}
 
@@ -205,6 +208,11 @@ namespace JalveNor.views
 		private void cmbOrganizador_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			CarregarPacotes();
+		}
+
+		private void cmbPacote_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			txtAnalisar.Text = "";
 		}
 
 		private void CarregarPacotes()
@@ -407,6 +415,7 @@ namespace JalveNor.views
 			this.cmbPacote.Size = new System.Drawing.Size(475, 23);
 			this.cmbPacote.TabIndex = 133;
 			this.cmbPacote.ValueMember = "Id";
+			this.cmbPacote.SelectedIndexChanged += new System.EventHandler(this.cmbPacote_SelectedIndexChanged);
 			// 
 			// label5
 			// 
