@@ -64,10 +64,20 @@ namespace JalveNor.views
         {
             try
             {
-                originalImage = (Bitmap)eventArgs.Frame.Clone();
-                originalImage = ResizeImage(originalImage, 650, 365);
+                Bitmap quadro;
+                using (var frame = (Bitmap)eventArgs.Frame.Clone())
+                    quadro = ResizeImage(frame, 650, 365);
 
-                picCaptura.Image = originalImage;
+                // The device raises frames on its own thread: the frame is shown, and the one it replaces
+                // released (unless it was captured for cropping), on the UI thread.
+                BeginInvoke((Action)(() =>
+                {
+                    var anterior = originalImage;
+                    originalImage = quadro;
+                    picCaptura.Image = originalImage;
+                    if (anterior != picCorte.Image)
+                        anterior?.Dispose();
+                }));
             } catch(Exception ex)
             {
                 Utils.Erro("Erro ao capturar o frame: " + ex.Message);
@@ -96,6 +106,7 @@ namespace JalveNor.views
         {
             isDragging = true;
             startPoint = e.Location;
+            cropRectangle = Rectangle.Empty;
         }
 
         private void pictureBox_MouseMove(object sender, MouseEventArgs e)
@@ -105,7 +116,7 @@ namespace JalveNor.views
                 // Draw a rectangle as mouse moves
                 int width = e.X - startPoint.X;
                 int height = e.Y - startPoint.Y;
-                cropRectangle = new Rectangle(startPoint.X, startPoint.Y, width, height);
+                cropRectangle = new Rectangle(Math.Min(startPoint.X, e.X), Math.Min(startPoint.Y, e.Y), Math.Abs(width), Math.Abs(height));
                 picCorte.Refresh(); // Triggers the Paint event to show the rectangle
             }
         }

@@ -1,7 +1,7 @@
 // Stand-in for AForge.Video / AForge.Video.DirectShow (the webcam; a device, not served by NuGet): one camera that
 // delivers generated frames (a moving colour gradient with the time) through NewFrame, only the members
-// WebcamPhotoForm calls. Frames are raised on the thread that called Start when it has a synchronization
-// context (the UI thread), else on the camera's own thread.
+// WebcamPhotoForm calls. As with the device, frames are raised on the camera's own thread, and each frame is
+// released once NewFrame returns.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -60,16 +60,11 @@ namespace AForge.Video.DirectShow
             if (IsRunning)
                 return;
             parar = false;
-            var contexto = SynchronizationContext.Current;
             thread = new Thread(() =>
             {
                 for (int n = 0; !parar; n++)
                 {
-                    var quadro = Gerar(n);
-                    if (contexto != null)
-                        contexto.Post(_ => Entregar(quadro), null);
-                    else
-                        Entregar(quadro);
+                    Entregar(Gerar(n));
                     Thread.Sleep(100);
                 }
             }) { IsBackground = true, Name = "camera" };

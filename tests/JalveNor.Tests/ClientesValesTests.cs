@@ -90,27 +90,53 @@ namespace JalveNor.Tests
         public void Clientes_new_refuses_an_empty_name_and_takes_a_cropped_webcam_photo()
         {
             var list = CadastrosTests.AbrirMenu("Cadastros", "Clientes", () => Telas.clienteList);
-            Ui.Run(() => { Ui.Get<TextBox>(list, "txtBuscar").Text = "Helena"; Ui.Click(list, "btnNovo"); },
-                f =>
-                {
-                    Ui.Get<TextBox>(f, "txtNome").Text = " ";
-                    Ui.Click(f, "btnSalvar");
-                    Ui.Click(f, "btnFotoWebcam");
-                    Ui.Get<TextBox>(f, "txtNome").Text = "Helena Prado";
-                    Ui.Get<TextBox>(f, "txtEmail").Text = "helena@exemplo.local";
-                    Ui.Click(f, "btnSalvar");
-                },
-                Ui.Ok("Preencha o nome"),
-                cam =>
-                {
-                    Esperar(() => Ui.Get<PictureBox>(cam, "picCaptura").Image != null);
-                    Ui.Click(cam, "btnCapturar");
-                    foreach (var (evento, x, y) in new[] { ("pictureBox_MouseDown", 100, 50), ("pictureBox_MouseMove", 260, 170), ("pictureBox_MouseUp", 260, 170) })
-                        cam.GetType().GetMethod(evento, BindingFlags.Instance | BindingFlags.NonPublic)
-                            .Invoke(cam, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
-                    Ui.Click(cam, "btnConfirmar");
-                },
-                Ui.Ok("Salvo com sucesso!"));
+            // As .NET does under a debugger: a control touched from another thread throws.
+            var verificava = Control.CheckForIllegalCrossThreadCalls;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                Ui.Run(() => { Ui.Get<TextBox>(list, "txtBuscar").Text = "Helena"; Ui.Click(list, "btnNovo"); },
+                    f =>
+                    {
+                        Ui.Get<TextBox>(f, "txtNome").Text = " ";
+                        Ui.Click(f, "btnSalvar");
+                        Ui.Click(f, "btnFotoWebcam");
+                        Ui.Get<TextBox>(f, "txtNome").Text = "Helena Prado";
+                        Ui.Get<TextBox>(f, "txtEmail").Text = "helena@exemplo.local";
+                        Ui.Click(f, "btnSalvar");
+                    },
+                    Ui.Ok("Preencha o nome"),
+                    cam =>
+                    {
+                        // Frames come from the camera's own thread: shown on the UI thread, each replaced one released.
+                        var captura = Ui.Get<PictureBox>(cam, "picCaptura");
+                        Esperar(() => captura.Image != null);
+                        var primeiro = captura.Image;
+                        Esperar(() => captura.Image != primeiro);
+                        Assert.Throws<ArgumentException>(() => primeiro.Width);
+                        Ui.Click(cam, "btnCapturar");
+                        var (abas, revisao) = (Ui.Get<TabControl>(cam, "tabControlFotos"), Ui.Get<PictureBox>(cam, "picRevisao"));
+                        Action<(string, int, int)[]> mouse = eventos =>
+                        {
+                            foreach (var (evento, x, y) in eventos)
+                                cam.GetType().GetMethod(evento, BindingFlags.Instance | BindingFlags.NonPublic)
+                                    .Invoke(cam, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                        };
+                        // Dragged up and left, then a click without dragging (no crop), then down and right.
+                        mouse(new[] { ("pictureBox_MouseDown", 300, 200), ("pictureBox_MouseMove", 240, 150), ("pictureBox_MouseUp", 240, 150) });
+                        Assert.Equal(new Size(60, 50), revisao.Image.Size);
+                        Ui.Click(cam, "btnVoltarRevisao");
+                        mouse(new[] { ("pictureBox_MouseDown", 10, 10), ("pictureBox_MouseUp", 10, 10) });
+                        Assert.Equal("tabCorte", abas.SelectedTab.Name);
+                        mouse(new[] { ("pictureBox_MouseDown", 100, 50), ("pictureBox_MouseMove", 260, 170), ("pictureBox_MouseUp", 260, 170) });
+                        Ui.Click(cam, "btnConfirmar");
+                    },
+                    Ui.Ok("Salvo com sucesso!"));
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = verificava;
+            }
             var cliente = db.Clientes.Single(c => c.Nome == "Helena Prado");
             Assert.Equal("admin", cliente.UserCadastro.Login);
             Assert.Equal(DateTime.Today, cliente.DataCadastro.Date);
@@ -119,10 +145,12 @@ namespace JalveNor.Tests
         }
 
         [Fact]
-        public void Clientes_search_edit_with_a_photo_file_and_soft_delete()
+        public void Clientes_search_edit_with_a_photo_file_keeping_an_inactive_agent_and_soft_delete()
         {
             NovoCliente("Otávio Lima");
             var cliente = NovoCliente("Rosa Tavares");
+            var agente = new Agente { Nome = "Agência Inativa", Ativo = false };
+            Ui.Run(() => { cliente.Agente = agente; db.SaveChanges(); });
             var foto = Arquivo(".png", c => new Bitmap(40, 60).Save(c, System.Drawing.Imaging.ImageFormat.Png));
             var list = CadastrosTests.AbrirMenu("Cadastros", "Clientes", () => Telas.clienteList);
             Ui.Run(() =>
@@ -137,6 +165,7 @@ namespace JalveNor.Tests
                 RelatoriosTests.Salvar(foto), Ui.Ok("Salvo com sucesso!"));
             db.Entry(cliente).Reload();
             Assert.Equal("(43) 99999-1234", cliente.Celular);
+            Assert.Same(agente, cliente.Agente);
             Assert.EndsWith(Path.GetFileName(foto), cliente.Foto.Key);
             Assert.Equal(new Size(40, 60), ImagemS3(cliente.Foto.Key).Size);
             Ui.Run(() => { Ui.SelectRow(Grade(list), c => ((Cliente)c).Id == cliente.Id); Ui.Click(list, "btnExcluir"); },
@@ -265,7 +294,7 @@ namespace JalveNor.Tests
                     db.SaveChanges();
                     Ui.Get<TextBox>(list, "txtBuscar").Text = "Zeca";
                     Ui.Get<Button>(list, "btnBuscar").PerformClick();
-                    Assert.Equal(new[] { "Zeca Alfa", "Zeca Beta" }, Linhas<Cliente>(list).Select(c => c.Nome));
+                    Assert.Equal(new[] { "Zeca Alfa", "Zeca Beta", "Zeca Gama" }, Linhas<Cliente>(list).Select(c => c.Nome));
                     Ui.Get<ToolStripComboBox>(list, "cmbMostraAtivos").SelectedIndex = 1;
                     Ui.Get<Button>(list, "btnBuscar").PerformClick();
                     Assert.Equal(new[] { "Zeca Aaron", "Zeca Alfa", "Zeca Beta" }, Linhas<Cliente>(list).Select(c => c.Nome));

@@ -58,6 +58,7 @@ namespace JalveNor.views
                 }
                 MontarEntidade();
                 Cursor.Current = Cursors.WaitCursor;
+                Utils.SaveFileAmazon(entidade.ArquivoAssinar);
                 if (entidade.Id == 0)
                 {
                     Utils.getContext().Assinaturas.Add(entidade);
@@ -67,7 +68,6 @@ namespace JalveNor.views
                 Utils.getContext().SaveChanges();
 
                 var url = Utils.GetConfig("URL_ASSINADOR", false) + "?guid=" + entidade.Guid.ToString();
-                Utils.SaveFileAmazon(entidade.ArquivoAssinar);
                 Clipboard.SetText(url);
                 Cursor.Current = Cursors.Default;
 
@@ -141,7 +141,7 @@ namespace JalveNor.views
         {
             try
             {
-                OpenFileDialog ofd = new OpenFileDialog();
+                using OpenFileDialog ofd = new OpenFileDialog();
                 ofd.Filter = "Documentos PDF (*.pdf)|*.pdf";
                 ofd.Title = "Selecione um arquivo PDF";
                 if (ofd.ShowDialog() == DialogResult.OK)
@@ -155,7 +155,7 @@ namespace JalveNor.views
                     Cursor.Current = Cursors.WaitCursor;
                     
                     entidade.ArquivoAssinar = new Anexo();
-                    entidade.ArquivoAssinar.Key = ofd.SafeFileName;
+                    entidade.ArquivoAssinar.Key = Guid.NewGuid().ToString("N") + "-" + ofd.SafeFileName;
                     entidade.ArquivoAssinar.Guid = Guid.NewGuid();
                     
 

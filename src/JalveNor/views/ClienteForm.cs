@@ -19,6 +19,8 @@ namespace JalveNor.views
             lista = lst;
             cmbAgente.Items.Add("");
             cmbAgente.Items.AddRange(Utils.getContext().Agentes.Where(a => a.Ativo).OrderBy(a => a.Nome).ToArray());
+            if (entidade.Agente != null && !entidade.Agente.Ativo)
+                cmbAgente.Items.Add(entidade.Agente);
             cmbAgente.SelectedItem = entidade.Agente ?? (object)"";
 
             txtNome.Text = entidade.Nome;
@@ -158,6 +160,7 @@ namespace JalveNor.views
         {
             Telas.webcamPhotoForm = new WebcamPhotoForm(this);
             Telas.webcamPhotoForm.ShowDialog();
+            Telas.webcamPhotoForm.Dispose();
         }
 
         // The photo taken and cropped in WebcamPhotoForm.

@@ -132,6 +132,7 @@ namespace JalveNor.views
                 Cursor.Current = Cursors.WaitCursor;
 
                 var buscar = txtBuscar.Text;
+                var soAtivos = cmbMostraAtivos.SelectedIndex == 0;
 
                 var limit = 10;
                 try
@@ -145,18 +146,15 @@ namespace JalveNor.views
 
                 if (limit == 0)
                     items = Utils.getContext().Clientes.Include("UserCadastro").Include("Foto").Include("UserAlteracao")
-                        .Where(c => c.Nome.Contains(buscar))
+                        .Where(c => c.Nome.Contains(buscar) && (!soAtivos || c.Ativo))
                         .OrderBy(c => c.Nome)
                         .ToList();
                 else
                     items = Utils.getContext().Clientes.Include("UserCadastro").Include("Foto").Include("UserAlteracao")
-                        .Where(c => c.Nome.Contains(buscar))
+                        .Where(c => c.Nome.Contains(buscar) && (!soAtivos || c.Ativo))
                         .OrderBy(c => c.Nome)
                         .Take(limit)
                         .ToList();
-
-                if (cmbMostraAtivos.SelectedIndex == 0)
-                    items = items.Where(c => c.Ativo).ToList();
 
                 dgv.Bind(items);
 
