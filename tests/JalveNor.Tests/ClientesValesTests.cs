@@ -233,7 +233,7 @@ namespace JalveNor.Tests
         }
 
         [Fact]
-        public void Assinaturas_refuse_landscape_and_unreadable_pdfs_then_store_link_and_mail_the_request()
+        public void Assinaturas_refuse_landscape_and_unreadable_pdfs_then_store_its_own_document_link_and_mail_the_request()
         {
             NovoCliente("Lia Moraes", "lia@exemplo.local");
             var (paisagem, semPaginas, a4) = (Pdf(PageOrientation.Landscape), PdfSemPaginas(), Pdf(PageOrientation.Portrait));
@@ -261,6 +261,19 @@ namespace JalveNor.Tests
                 Assert.Contains(Linhas<Assinatura>(list), a => a.Id == assinatura.Id && a.DataAssinaturaStatus == "Pendente");
                 list.Close();
             });
+            // A later request whose document has the same file name keeps the first one's document.
+            var mesmoNome = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName, Path.GetFileName(a4));
+            File.Copy(Pdf(PageOrientation.Portrait), mesmoNome);
+            Assert.NotEqual(File.ReadAllBytes(a4), File.ReadAllBytes(mesmoNome));
+            Ui.Run(() => new AssinaturaForm(new Assinatura()).ShowDialog(),
+                f =>
+                {
+                    Ui.Click(f, "btnClientePF");
+                    Ui.Get<CheckBox>(f, "cbxEmail").Checked = false;
+                    Ui.Get<Button>(f, "btnSelecionarArquivo").PerformClick();
+                    Ui.Click(f, "btnSalvar");
+                },
+                Escolher("Lia Moraes"), RelatoriosTests.Salvar(mesmoNome), Ui.Ok("Salvo com sucesso!"));
             Assert.Equal(File.ReadAllBytes(a4), Utils.RetrieveFileAmazon(assinatura.ArquivoAssinar.Key));
             var log = new[] { RelatoriosTests.Pasta, Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".jalvenor") }
                 .Select(p => Path.Combine(p, "smtp.log")).First(File.Exists);
