@@ -90,53 +90,46 @@ namespace JalveNor.Tests
         public void Clientes_new_refuses_an_empty_name_and_takes_a_cropped_webcam_photo()
         {
             var list = CadastrosTests.AbrirMenu("Cadastros", "Clientes", () => Telas.clienteList);
-            // As .NET does under a debugger: a control touched from another thread throws.
-            var verificava = Control.CheckForIllegalCrossThreadCalls;
-            Control.CheckForIllegalCrossThreadCalls = true;
-            try
-            {
-                Ui.Run(() => { Ui.Get<TextBox>(list, "txtBuscar").Text = "Helena"; Ui.Click(list, "btnNovo"); },
-                    f =>
+            Ui.Run(() => { Ui.Get<TextBox>(list, "txtBuscar").Text = "Helena"; Ui.Click(list, "btnNovo"); },
+                f =>
+                {
+                    Ui.Get<TextBox>(f, "txtNome").Text = " ";
+                    Ui.Click(f, "btnSalvar");
+                    Ui.Click(f, "btnFotoWebcam");
+                    Ui.Get<TextBox>(f, "txtNome").Text = "Helena Prado";
+                    Ui.Get<TextBox>(f, "txtEmail").Text = "helena@exemplo.local";
+                    Ui.Click(f, "btnSalvar");
+                },
+                Ui.Ok("Preencha o nome"),
+                cam =>
+                {
+                    // Frames come from the camera's own thread: shown on the UI thread, each replaced one released.
+                    var captura = Ui.Get<PictureBox>(cam, "picCaptura");
+                    var deOutraThread = false;
+                    captura.Invalidated += (s, e) => deOutraThread |= captura.InvokeRequired;
+                    Esperar(() => captura.Image != null);
+                    var primeiro = captura.Image;
+                    Esperar(() => captura.Image != primeiro);
+                    Assert.False(deOutraThread);
+                    Assert.Throws<ArgumentException>(() => primeiro.Width);
+                    Ui.Click(cam, "btnCapturar");
+                    var (abas, revisao) = (Ui.Get<TabControl>(cam, "tabControlFotos"), Ui.Get<PictureBox>(cam, "picRevisao"));
+                    Action<(string, int, int)[]> mouse = eventos =>
                     {
-                        Ui.Get<TextBox>(f, "txtNome").Text = " ";
-                        Ui.Click(f, "btnSalvar");
-                        Ui.Click(f, "btnFotoWebcam");
-                        Ui.Get<TextBox>(f, "txtNome").Text = "Helena Prado";
-                        Ui.Get<TextBox>(f, "txtEmail").Text = "helena@exemplo.local";
-                        Ui.Click(f, "btnSalvar");
-                    },
-                    Ui.Ok("Preencha o nome"),
-                    cam =>
-                    {
-                        // Frames come from the camera's own thread: shown on the UI thread, each replaced one released.
-                        var captura = Ui.Get<PictureBox>(cam, "picCaptura");
-                        Esperar(() => captura.Image != null);
-                        var primeiro = captura.Image;
-                        Esperar(() => captura.Image != primeiro);
-                        Assert.Throws<ArgumentException>(() => primeiro.Width);
-                        Ui.Click(cam, "btnCapturar");
-                        var (abas, revisao) = (Ui.Get<TabControl>(cam, "tabControlFotos"), Ui.Get<PictureBox>(cam, "picRevisao"));
-                        Action<(string, int, int)[]> mouse = eventos =>
-                        {
-                            foreach (var (evento, x, y) in eventos)
-                                cam.GetType().GetMethod(evento, BindingFlags.Instance | BindingFlags.NonPublic)
-                                    .Invoke(cam, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
-                        };
-                        // Dragged up and left, then a click without dragging (no crop), then down and right.
-                        mouse(new[] { ("pictureBox_MouseDown", 300, 200), ("pictureBox_MouseMove", 240, 150), ("pictureBox_MouseUp", 240, 150) });
-                        Assert.Equal(new Size(60, 50), revisao.Image.Size);
-                        Ui.Click(cam, "btnVoltarRevisao");
-                        mouse(new[] { ("pictureBox_MouseDown", 10, 10), ("pictureBox_MouseUp", 10, 10) });
-                        Assert.Equal("tabCorte", abas.SelectedTab.Name);
-                        mouse(new[] { ("pictureBox_MouseDown", 100, 50), ("pictureBox_MouseMove", 260, 170), ("pictureBox_MouseUp", 260, 170) });
-                        Ui.Click(cam, "btnConfirmar");
-                    },
-                    Ui.Ok("Salvo com sucesso!"));
-            }
-            finally
-            {
-                Control.CheckForIllegalCrossThreadCalls = verificava;
-            }
+                        foreach (var (evento, x, y) in eventos)
+                            cam.GetType().GetMethod(evento, BindingFlags.Instance | BindingFlags.NonPublic)
+                                .Invoke(cam, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                    };
+                    // Dragged up and left, then a click without dragging (no crop), then down and right.
+                    mouse(new[] { ("pictureBox_MouseDown", 300, 200), ("pictureBox_MouseMove", 240, 150), ("pictureBox_MouseUp", 240, 150) });
+                    Assert.Equal(new Size(60, 50), revisao.Image.Size);
+                    Ui.Click(cam, "btnVoltarRevisao");
+                    mouse(new[] { ("pictureBox_MouseDown", 10, 10), ("pictureBox_MouseUp", 10, 10) });
+                    Assert.Equal("tabCorte", abas.SelectedTab.Name);
+                    mouse(new[] { ("pictureBox_MouseDown", 100, 50), ("pictureBox_MouseMove", 260, 170), ("pictureBox_MouseUp", 260, 170) });
+                    Ui.Click(cam, "btnConfirmar");
+                },
+                Ui.Ok("Salvo com sucesso!"));
             var cliente = db.Clientes.Single(c => c.Nome == "Helena Prado");
             Assert.Equal("admin", cliente.UserCadastro.Login);
             Assert.Equal(DateTime.Today, cliente.DataCadastro.Date);
