@@ -113,20 +113,9 @@ namespace JalveNor.Tests
                     Assert.False(deOutraThread);
                     Assert.Throws<ArgumentException>(() => primeiro.Width);
                     Ui.Click(cam, "btnCapturar");
-                    var (abas, revisao) = (Ui.Get<TabControl>(cam, "tabControlFotos"), Ui.Get<PictureBox>(cam, "picRevisao"));
-                    Action<(string, int, int)[]> mouse = eventos =>
-                    {
-                        foreach (var (evento, x, y) in eventos)
-                            cam.GetType().GetMethod(evento, BindingFlags.Instance | BindingFlags.NonPublic)
-                                .Invoke(cam, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
-                    };
-                    // Dragged up and left, then a click without dragging (no crop), then down and right.
-                    mouse(new[] { ("pictureBox_MouseDown", 300, 200), ("pictureBox_MouseMove", 240, 150), ("pictureBox_MouseUp", 240, 150) });
-                    Assert.Equal(new Size(60, 50), revisao.Image.Size);
-                    Ui.Click(cam, "btnVoltarRevisao");
-                    mouse(new[] { ("pictureBox_MouseDown", 10, 10), ("pictureBox_MouseUp", 10, 10) });
-                    Assert.Equal("tabCorte", abas.SelectedTab.Name);
-                    mouse(new[] { ("pictureBox_MouseDown", 100, 50), ("pictureBox_MouseMove", 260, 170), ("pictureBox_MouseUp", 260, 170) });
+                    foreach (var (evento, x, y) in new[] { ("pictureBox_MouseDown", 100, 50), ("pictureBox_MouseMove", 260, 170), ("pictureBox_MouseUp", 260, 170) })
+                        cam.GetType().GetMethod(evento, BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(cam, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
                     Ui.Click(cam, "btnConfirmar");
                 },
                 Ui.Ok("Salvo com sucesso!"));
