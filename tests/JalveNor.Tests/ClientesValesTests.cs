@@ -103,7 +103,15 @@ namespace JalveNor.Tests
                 Ui.Ok("Preencha o nome"),
                 cam =>
                 {
-                    Esperar(() => Ui.Get<PictureBox>(cam, "picCaptura").Image != null);
+                    // Frames come from the camera's own thread: shown on the UI thread, each replaced one released.
+                    var captura = Ui.Get<PictureBox>(cam, "picCaptura");
+                    var deOutraThread = false;
+                    captura.Invalidated += (s, e) => deOutraThread |= captura.InvokeRequired;
+                    Esperar(() => captura.Image != null);
+                    var primeiro = captura.Image;
+                    Esperar(() => captura.Image != primeiro);
+                    Assert.False(deOutraThread);
+                    Assert.Throws<ArgumentException>(() => primeiro.Width);
                     Ui.Click(cam, "btnCapturar");
                     foreach (var (evento, x, y) in new[] { ("pictureBox_MouseDown", 100, 50), ("pictureBox_MouseMove", 260, 170), ("pictureBox_MouseUp", 260, 170) })
                         cam.GetType().GetMethod(evento, BindingFlags.Instance | BindingFlags.NonPublic)
@@ -119,10 +127,12 @@ namespace JalveNor.Tests
         }
 
         [Fact]
-        public void Clientes_search_edit_with_a_photo_file_and_soft_delete()
+        public void Clientes_search_edit_with_a_photo_file_keeping_an_inactive_agent_and_soft_delete()
         {
             NovoCliente("Otávio Lima");
             var cliente = NovoCliente("Rosa Tavares");
+            var agente = new Agente { Nome = "Agência Inativa", Ativo = false };
+            Ui.Run(() => { cliente.Agente = agente; db.SaveChanges(); });
             var foto = Arquivo(".png", c => new Bitmap(40, 60).Save(c, System.Drawing.Imaging.ImageFormat.Png));
             var list = CadastrosTests.AbrirMenu("Cadastros", "Clientes", () => Telas.clienteList);
             Ui.Run(() =>
@@ -137,6 +147,7 @@ namespace JalveNor.Tests
                 RelatoriosTests.Salvar(foto), Ui.Ok("Salvo com sucesso!"));
             db.Entry(cliente).Reload();
             Assert.Equal("(43) 99999-1234", cliente.Celular);
+            Assert.Same(agente, cliente.Agente);
             Assert.EndsWith(Path.GetFileName(foto), cliente.Foto.Key);
             Assert.Equal(new Size(40, 60), ImagemS3(cliente.Foto.Key).Size);
             Ui.Run(() => { Ui.SelectRow(Grade(list), c => ((Cliente)c).Id == cliente.Id); Ui.Click(list, "btnExcluir"); },
@@ -204,7 +215,7 @@ namespace JalveNor.Tests
         }
 
         [Fact]
-        public void Assinaturas_refuse_landscape_and_unreadable_pdfs_then_store_link_and_mail_the_request()
+        public void Assinaturas_refuse_landscape_and_unreadable_pdfs_then_store_its_own_document_link_and_mail_the_request()
         {
             NovoCliente("Lia Moraes", "lia@exemplo.local");
             var (paisagem, semPaginas, a4) = (Pdf(PageOrientation.Landscape), PdfSemPaginas(), Pdf(PageOrientation.Portrait));
@@ -232,6 +243,19 @@ namespace JalveNor.Tests
                 Assert.Contains(Linhas<Assinatura>(list), a => a.Id == assinatura.Id && a.DataAssinaturaStatus == "Pendente");
                 list.Close();
             });
+            // A later request whose document has the same file name keeps the first one's document.
+            var mesmoNome = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName, Path.GetFileName(a4));
+            File.Copy(Pdf(PageOrientation.Portrait), mesmoNome);
+            Assert.NotEqual(File.ReadAllBytes(a4), File.ReadAllBytes(mesmoNome));
+            Ui.Run(() => new AssinaturaForm(new Assinatura()).ShowDialog(),
+                f =>
+                {
+                    Ui.Click(f, "btnClientePF");
+                    Ui.Get<CheckBox>(f, "cbxEmail").Checked = false;
+                    Ui.Get<Button>(f, "btnSelecionarArquivo").PerformClick();
+                    Ui.Click(f, "btnSalvar");
+                },
+                Escolher("Lia Moraes"), RelatoriosTests.Salvar(mesmoNome), Ui.Ok("Salvo com sucesso!"));
             Assert.Equal(File.ReadAllBytes(a4), Utils.RetrieveFileAmazon(assinatura.ArquivoAssinar.Key));
             var log = new[] { RelatoriosTests.Pasta, Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".jalvenor") }
                 .Select(p => Path.Combine(p, "smtp.log")).First(File.Exists);
@@ -265,7 +289,7 @@ namespace JalveNor.Tests
                     db.SaveChanges();
                     Ui.Get<TextBox>(list, "txtBuscar").Text = "Zeca";
                     Ui.Get<Button>(list, "btnBuscar").PerformClick();
-                    Assert.Equal(new[] { "Zeca Alfa", "Zeca Beta" }, Linhas<Cliente>(list).Select(c => c.Nome));
+                    Assert.Equal(new[] { "Zeca Alfa", "Zeca Beta", "Zeca Gama" }, Linhas<Cliente>(list).Select(c => c.Nome));
                     Ui.Get<ToolStripComboBox>(list, "cmbMostraAtivos").SelectedIndex = 1;
                     Ui.Get<Button>(list, "btnBuscar").PerformClick();
                     Assert.Equal(new[] { "Zeca Aaron", "Zeca Alfa", "Zeca Beta" }, Linhas<Cliente>(list).Select(c => c.Nome));
