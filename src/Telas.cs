@@ -181,6 +181,7 @@ namespace JalveNor.views
         public static int ShowChooseDialog(string mensagem, string botao1, string botao2)
         {
             dialog = new Form();
+            opcao = 0;
             okButton = new System.Windows.Forms.Button();
             cancelButton = new System.Windows.Forms.Button();
 
@@ -215,6 +216,7 @@ namespace JalveNor.views
         public static Autorizacao ShowAutorizaForm()
         {
             dialog = new Form();
+            aut = null;
             var lblLoginEmpresa = new System.Windows.Forms.Label();
             var lblLogin = new System.Windows.Forms.Label();
             var lblSenha = new System.Windows.Forms.Label();
@@ -269,7 +271,7 @@ namespace JalveNor.views
                     String senha = Utils.CalcularMD5(txtSenha.Text);
 
                     User usr = Utils.getContext().Users.Where(u => u.Login == login && u.Password == senha
-                                                            && u.Ativo && u.Perfil != "Vendas").First();
+                                                            && u.Ativo && u.Perfil != "Vendas").FirstOrDefault();
 
                     if (usr == null)
                     {

@@ -387,7 +387,7 @@ namespace JalveNor.Tests
             var cheia = NovaVenda(pacote, true, 1, "101", NovoCliente("Hugo Regra"), NovoCliente("Ines Regra"));
             var reserva = NovaVenda(pacote, true, 3, "102", NovoCliente("Joao Regra"));
             var list = Lista("Reservas", () => Telas.reservaList);
-            int pagamentos = -1;
+            int pagamentos = -1, autorizados = -1;
             Ui.Run(() => { Ui.SelectRow(Ui.Get<DataGridView>(list, "dgv"), v => v == reserva); Ui.Click(list, "btnGerenciar"); }, f =>
             {
                 var acom = Ui.Get<DataGridView>(f, "dgvAcom");
@@ -397,14 +397,23 @@ namespace JalveNor.Tests
                 AbrirPagamento(f);
                 Pagar(f, "Vale/Desconto/Promoção", 100);
                 pagamentos = reserva.ContasReceber.Count;
+                Pagar(f, "Vale/Desconto/Promoção", 100);
+                Pagar(f, "Vale/Desconto/Promoção", 100);
+                Pagar(f, "Vale/Desconto/Promoção", 100);
+                autorizados = reserva.ContasReceber.Count;
                 f.Close();
             },
                 f => { EscolherQuarto(Quarto(pacote, "101"))(f); f.Close(); }, Ui.No("O quarto está lotado"),
                 EscolherQuarto(Quarto(pacote, "101")), Ui.Yes("O quarto está lotado"), Ui.Ok("Quarto alterado"),
                 f => f.Controls.OfType<Button>().First(b => b.Text == "Digitar código").PerformClick(),
                 f => { f.Controls.OfType<TextBox>().First().Text = "NAOEXISTE"; f.Controls.OfType<Button>().First().PerformClick(); },
-                Ui.Ok("Autorização não encontrada."));
-            Assert.Equal(0, pagamentos);
+                Ui.Ok("Autorização não encontrada."),
+                // authorised once with a password; then the authorisation dialog and the choice are closed by their window
+                f => f.Controls.OfType<Button>().First(b => b.Text == "Autorizar com senha").PerformClick(),
+                f => { Ui.Get<TextBox>(f, "txtLogin").Text = "admin"; Ui.Get<TextBox>(f, "txtSenha").Text = "caldevia"; Ui.Click(f, "btnAcessar"); },
+                f => f.Controls.OfType<Button>().First(b => b.Text == "Autorizar com senha").PerformClick(), f => f.Close(),
+                f => f.Close());
+            Assert.Equal((0, 1), (pagamentos, autorizados));
             using (var outro = new Context())
                 Assert.Equal("101", outro.QuartosPax.Single(q => q.Passagem.Id == reserva.Passagens[0].Id).Quarto.Numero);
         }
