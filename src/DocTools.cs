@@ -56,6 +56,9 @@ namespace JalveNor.reporter
                 }
                 var junto = string.Concat(textos.Skip(primeiro).Take(ultimo - primeiro + 1));
                 var linhas = (junto.Substring(0, i - inicio) + valor + junto.Substring(i - inicio + chave.Length)).Split('\n');
+                var ctr = runs[primeiro].GetCTR();  // the run's text and breaks are written again below
+                while (ctr.SizeOfBrArray() > 0) ctr.RemoveBr(0);
+                while (ctr.SizeOfTArray() > 1) ctr.RemoveT(1);
                 runs[primeiro].SetText(linhas[0], 0);
                 foreach (var linha in linhas.Skip(1))
                 {

@@ -28,16 +28,16 @@ namespace JalveNor.Tests
             foreach (var texto in new[] { "Vale nº <N", "RO> de ", "<NOMECLI>", " válido" })
                 p.CreateRun().SetText(texto);
             p.Runs[2].IsBold = true;
-            doc.CreateTable(1, 1).GetRow(0).GetCell(0).SetText("<VALOR>");
+            doc.CreateTable(1, 1).GetRow(0).GetCell(0).SetText("<VALOR> <OBS>");
             using (var fs = File.Create(modelo))
                 doc.Write(fs);
 
-            var preenchido = DocTools.GerarDocxPreenchido(modelo, new Dictionary<string, string> { { "<NRO>", "7" }, { "<NOMECLI>", "Ana Prado" }, { "<VALOR>", "R$ 10,00\r\nà vista" } });
+            var preenchido = DocTools.GerarDocxPreenchido(modelo, new Dictionary<string, string> { { "<NRO>", "7" }, { "<NOMECLI>", "Ana Prado" }, { "<VALOR>", "R$ 10,00\r\nà vista" }, { "<OBS>", "pago" } });
 
             var lido = new XWPFDocument(new MemoryStream(File.ReadAllBytes(preenchido)));
             Assert.Equal("Vale nº 7 de Ana Prado válido", lido.Paragraphs[0].Text);
             Assert.True(lido.Paragraphs[0].Runs.Single(r => r.Text == "Ana Prado").IsBold);
-            Assert.Equal("R$ 10,00\nà vista", lido.Tables[0].GetRow(0).GetCell(0).GetText());
+            Assert.Equal("R$ 10,00\nà vista pago", lido.Tables[0].GetRow(0).GetCell(0).GetText());
         }
 
         [Fact]
