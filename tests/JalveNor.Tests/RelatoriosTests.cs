@@ -121,6 +121,8 @@ namespace JalveNor.Tests
             Assert.Equal("dd/MM/yyyy", total.GetCell(0).CellStyle.GetDataFormatString());
             Assert.Equal(new[] { 1000, 0, 1234.56, 0, 0, 200, 2534.56 }, Enumerable.Range(2, 7).Select(i => total.GetCell(i).NumericCellValue).ToArray());
             Assert.Equal("R$ #,##0.00", total.GetCell(8).CellStyle.GetDataFormatString());
+            // each row's TOTAL is what it charges, as the footer sums
+            Assert.Equal(new[] { 300, 1000, 1234.56 }, Enumerable.Range(1, 3).Select(i => folha.GetRow(i).GetCell(8).NumericCellValue).ToArray());
             Ui.Run(() => form.Close());
         }
 

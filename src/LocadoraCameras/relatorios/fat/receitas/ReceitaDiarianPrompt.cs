@@ -40,14 +40,14 @@ namespace JalveNor.views.fat
                 {
                     cos += $"<tr>" +
                                  $"<td>{c.DataVencimento.ToString("dd/MM/yyyy")}</td>" +
-                                 $"<td>{c.NomeCliente}{(c.Paga ? $" (Pago em {c.DataPagamento.ToString("dd/MM/yyyy")}" + ")" : "")}</td>" +
+                                 $"<td>{System.Net.WebUtility.HtmlEncode(c.NomeCliente)}{(c.Paga ? $" (Pago em {c.DataPagamento.ToString("dd/MM/yyyy")}" + ")" : "")}</td>" +
                                  $"<td>{(c.FormaPagamento == "Dinheiro" ? c.ValorCobrado.ToString("C2") : "")}</td>" +
                                  $"<td>{(c.FormaPagamento == "Boleto" ? c.ValorCobrado.ToString("C2") : "")}</td>" +
                                  $"<td>{(c.FormaPagamento == "PIX/Depósito/Transferência" ? c.ValorCobrado.ToString("C2") : "")}</td>" +
                                  $"<td>{(c.FormaPagamento == "Cartão de crédito" ? c.ValorCobrado.ToString("C2") : "")}</td>" +
                                  $"<td>{(c.FormaPagamento == "Cartão de débito" ? c.ValorCobrado.ToString("C2") : "")}</td>" +
                                  $"<td>{(c.FormaPagamento == "A receber" ? (c.ValorCobrado - c.ValorRecebido).ToString("C2") : "")}</td>" +
-                                 $"<td>{c.ValorRecebido.ToString("C2")}</td>" +
+                                 $"<td>{c.ValorCobrado.ToString("C2")}</td>" +
                              $"</tr>";
                 }
                 decimal tDinheiro = lcrs.Where(c => c.FormaPagamento == "Dinheiro").Sum(c => c.ValorCobrado);
