@@ -56,10 +56,10 @@ public static class DataGridViewExtensions
     }
 
     // Mono reads a plain list's row properties from its first item's type: with a lazy-loading proxy first and a
-    // new entity after it, painting fails. This list gives the properties of T to every row.
-    private class TypedList<T> : List<T>, ITypedList
+    // new entity after it, painting fails. This view of the caller's own list gives the properties of T to every row.
+    private class TypedList<T> : System.Collections.ObjectModel.Collection<T>, ITypedList
     {
-        public TypedList(IEnumerable<T> itens) : base(itens) { }
+        public TypedList(IList<T> itens) : base(itens) { }
 
         public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) => TypeDescriptor.GetProperties(typeof(T));
 
