@@ -16,7 +16,7 @@ public class DataGridViewCalendarColumn : System.Windows.Forms.DataGridViewColum
         {
             // Ensure that the cell used for the template is a CalendarCell.
             if (value != null &&
-                !value.GetType().IsAssignableFrom(typeof(DataGridViewCalendarCell)))
+                !typeof(DataGridViewCalendarCell).IsAssignableFrom(value.GetType()))
             {
                 throw new InvalidCastException("Must be a CalendarCell");
             }
@@ -45,7 +45,7 @@ public class DataGridViewCalendarCell : DataGridViewTextBoxCell
         DataGridViewCalendarEditingControl ctl =
             DataGridView.EditingControl as DataGridViewCalendarEditingControl;
 
-        if (this.Value == null)
+        if (this.Value == null || this.Value is DBNull)
         {
             ctl.Value = (DateTime)DefaultNewRowValue;
         }
@@ -97,7 +97,7 @@ class DataGridViewCalendarEditingControl : DateTimePicker, IDataGridViewEditingC
     {
         get
         {
-            return (this.Value.ToShortDateString());
+            return (Format == DateTimePickerFormat.Custom ? this.Value.ToString(CustomFormat) : this.Value.ToShortDateString());
         }
         set
         {

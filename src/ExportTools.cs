@@ -57,7 +57,7 @@ namespace JalveNor
             }
 
             int rowIndex = 0;
-            foreach (var rowNode in tableNode.SelectNodes(".//tr"))
+            foreach (var rowNode in tableNode.SelectNodes(".//tr") ?? Enumerable.Empty<HtmlNode>())
             {
                 var row = sheet.CreateRow(rowIndex++);
                 int cellIndex = 0;
@@ -214,9 +214,9 @@ namespace JalveNor
             totalRow.CreateCell(0).SetCellValue("TOTAL");
 
             // Soma apenas colunas numéricas e formata usando moneyStyle
-            for (int j = 0; j < propriedades.Length; j++)
+            for (int j = 1; j < propriedades.Length; j++)
             {
-                if (somasPorColuna[j] > 0)
+                if (somasPorColuna[j] != 0)
                 {
                     var cell = totalRow.CreateCell(j);
                     cell.SetCellValue(somasPorColuna[j]);
@@ -283,7 +283,7 @@ namespace JalveNor
                 {
                     foreach (DataGridViewCell cell in row.Cells)
                     {
-                        pdfTable.AddCell(new Cell().Add(new Paragraph(cell.Value?.ToString())));
+                        pdfTable.AddCell(new Cell().Add(new Paragraph(cell.Value?.ToString() ?? "")));
                     }
                 }
 
@@ -346,7 +346,7 @@ namespace JalveNor
 
                 for (int i = 1; i < propriedades.Length; i++)
                 {
-                    if (somasPorColuna[i] > 0)
+                    if (somasPorColuna[i] != 0)
                     {
                         string total =  "R$ " + somasPorColuna[i].ToString("N2");
                         pdfTable.AddCell(new Cell().Add(new Paragraph(total).SetFont(boldFont)).SetBackgroundColor(ColorConstants.LIGHT_GRAY));

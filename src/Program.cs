@@ -20,8 +20,9 @@ namespace JalveNor
 
                 Application.Run(Telas.mainForm);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Utils.Erro(ex);
                 Application.Exit();
               
             }

@@ -56,7 +56,7 @@ namespace JalveNor.views.fat
 
 
             var despesas = Utils.GetContext().Despesas
-                .Where(d => d.Data.Date >= primeiroDia.Date && d.Data <= ultimoDia.Date && d.Ativo)
+                .Where(d => d.Data.Date >= primeiroDia.Date && d.Data.Date <= ultimoDia.Date && d.Ativo)
                 .GroupBy(d => new { d.Data.Year, d.Data.Month })
                 .Select(g => new { Ano = g.Key.Year, Mes = g.Key.Month, Total = g.Sum(x => x.ValorTotal) })
                 .ToList();
@@ -83,7 +83,7 @@ namespace JalveNor.views.fat
 
             // NÃO CANCELADAS
             var contasReceber = Utils.GetContext().ContasReceber
-                .Where(c => c.DataVencimento.Date >= primeiroDia.Date && c.DataVencimento <= ultimoDia.Date && !c.Cancelada && !c.Cortesia)
+                .Where(c => c.DataVencimento.Date >= primeiroDia.Date && c.DataVencimento.Date <= ultimoDia.Date && !c.Cancelada && !c.Cortesia)
                 .GroupBy(c => new { c.DataVencimento.Year, c.DataVencimento.Month })
                 .Select(g => new { Ano = g.Key.Year, Mes = g.Key.Month, Total = g.Sum(x => x.ValorCobrado) })
                 .ToList();

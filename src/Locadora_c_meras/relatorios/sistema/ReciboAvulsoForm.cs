@@ -58,12 +58,12 @@ public class ReciboAvulsoForm : Form
                 return;
             }
             string text2 = Utils.RetrieveTxtAmazon(text);
-            string text3 = txtNome.Text;
-            string text4 = txtDocumento.Text;
+            string text3 = System.Net.WebUtility.HtmlEncode(txtNome.Text);
+            string text4 = System.Net.WebUtility.HtmlEncode(txtDocumento.Text);
             decimal valor = nstValor.Value;
             DateTime date = dtpData.Value.Date;
-            string text5 = txtFormaPagto.Text;
-            string text6 = txtReferencia.Text;
+            string text5 = System.Net.WebUtility.HtmlEncode(txtFormaPagto.Text);
+            string text6 = System.Net.WebUtility.HtmlEncode(txtReferencia.Text);
             string text7 = "";
             string text8 = Guid.NewGuid().ToString();
             string text9 = "RECIBO";
