@@ -69,6 +69,8 @@ namespace JalveNor.views
 
         void ISelector.Selecionar(object e)
         {
+            if (!(e is ModeloOnibus))
+                return;
             entidade.ModeloOnibus = (ModeloOnibus)e;
             txtModeloOnibus.Text = ((ModeloOnibus)e).Titulo;
         }

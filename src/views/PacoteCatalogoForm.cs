@@ -148,7 +148,7 @@ namespace JalveNor.views {
         }
 
         private void MostrarHospedes() {
-            if (dgvQuartos.CurrentRow == null) return;
+            if (dgvQuartos.CurrentRow == null) { dgvHospedes.DataSource = null; return; }
             Quarto quarto = (Quarto) dgvQuartos.CurrentRow.DataBoundItem;
             dgvHospedes.Bind(quarto.Hospedes, true);
             Telas.OrganizarColunas(dgvHospedes, QuartoPax.Exibir);
@@ -157,6 +157,7 @@ namespace JalveNor.views {
         private void dgvAcomodacoes_CellContentClick(object sender, DataGridViewCellEventArgs e) {
             try {
                 MostrarQuartos();
+                MostrarHospedes();
             } catch (Exception ex) {
                 Utils.Erro(ex);
             } finally {

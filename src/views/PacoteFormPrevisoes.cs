@@ -131,6 +131,7 @@ namespace JalveNor.views {
 				pd.Status = "Efetivada";
 				Telas.despesaForm = new DespesaForm(despesa, null, null);
 				Telas.despesaForm.ShowDialog();
+				if (despesa.Id == 0) pd.Status = "Aprovada";
 				CarregarPreviaDespesas();
 			} catch (System.Exception ex) { Utils.Erro(ex); }
 		}

@@ -123,6 +123,41 @@ namespace JalveNor.Tests
             });
         }
 
+        [Fact]
+        public void Catalogo_details_show_the_guests_of_the_room_of_the_hotel_chosen_last()
+        {
+            var pacote = NovoPacote("Catálogo Hotéis", "Ativo", DateTime.Today.AddDays(80));
+            Acomodacao Hotel(string titulo, string hospede)
+            {
+                var tipo = new TipoQuarto { Titulo = "Duplo", QtdCamasCasal = 1 };
+                var venda = new Venda { Pacote = pacote, Cliente = Pax(hospede), VendedorResponsavel = Utils.UsuarioLogado, Ativo = true, DataVenda = DateTime.Today };
+                var hospedes = new List<QuartoPax> { new QuartoPax { Passagem = new Passagem { Pacote = pacote, Passageiro = venda.Cliente, TipoTarifa = new TipoTarifa { Titulo = "Adulto" }, Ativo = true, Venda = venda } } };
+                return new Acomodacao { Titulo = titulo, DataEntrada = pacote.DataPartida, DataSaida = pacote.DataRetorno, Diarias = 3, TiposQuartos = new List<TipoQuarto> { tipo },
+                    Quartos = new List<Quarto> { new Quarto { Numero = "1", TipoQuarto = tipo, Hospedes = hospedes } } };
+            }
+            pacote.Acomodacoes = new List<Acomodacao> { Hotel("Hotel Um", "Ana Um"), Hotel("Hotel Dois", "Bia Dois") };
+            db.Pacotes.Add(pacote);
+            db.SaveChanges();
+            var list = new PacoteCatalogoList();
+            Ui.Run(() => { list.Show(); Ui.Get<ToolStripTextBox>(list, "txtTitulo").Text = "Catálogo Hotéis"; Ui.Get<ToolStripComboBox>(list, "cmbStatus").Text = "Todos"; Ui.Click(list, "btnFiltrar"); });
+            Ui.Run(() => { Ui.SelectRow(Ui.Get<DataGridView>(list, "dgv"), p => true); Ui.Click(list, "btnDetalhes"); }, f =>
+            {
+                Ui.Get<TabControl>(f, "tabControl").SelectedTab = Ui.Get<TabPage>(f, "tabHospedagem");
+                var hoteis = Ui.Get<DataGridView>(f, "dgvAcomodacoes");
+                var hospedes = Ui.Get<DataGridView>(f, "dgvHospedes");
+                Ui.SelectRow(hoteis, a => ((Acomodacao)a).Titulo == "Hotel Um");
+                Chamar(f, "dgvAcomodacoes_CellContentClick");
+                Ui.SelectRow(Ui.Get<DataGridView>(f, "dgvQuartos"), q => true);
+                Chamar(f, "dgvQuartos_CellContentClick");
+                Assert.Equal(new[] { "Ana Um" }, Linhas<QuartoPax>(hospedes).Select(h => h.NomeHospede));
+                Ui.SelectRow(hoteis, a => ((Acomodacao)a).Titulo == "Hotel Dois");
+                Chamar(f, "dgvAcomodacoes_CellContentClick");
+                Assert.DoesNotContain("Ana Um", Linhas<QuartoPax>(hospedes).Select(h => h.NomeHospede));
+                f.Close();
+            });
+            Ui.Run(() => list.Close());
+        }
+
         private class Seletor : ISelector
         {
             public object Escolhido;
@@ -253,6 +288,17 @@ namespace JalveNor.Tests
             Assert.Equal(new[] { "Van" }, planilha.DespesasDiversasFixas.Select(d => d.Titulo));
             db.SaveChanges();
             Assert.False(db.DespesasDiversasFixas.Any(d => d.Titulo == "Barco"));
+        }
+
+        [Fact]
+        public void PlanilhasDeCusto_lists_a_sheet_stored_without_a_minimum_of_payers()
+        {
+            var planilha = new PlanilhaCusto { Titulo = "Sem pagantes", DespesasDiversasFixas = new List<DespesaDiversaFixa>(), DespesasDiversasDiarias = new List<DespesaDiversaDiaria>() };
+            db.PlanilhasCustos.Add(planilha);
+            db.SaveChanges();
+            var list = CadastrosTests.AbrirMenu("Pacotes", "Planilhas de custo", () => Telas.planilhaCustoList);
+            Ui.Run(() => list.Refresh());
+            Ui.Run(() => Assert.Contains(Linhas<PlanilhaCusto>(Ui.Get<DataGridView>(list, "dgv")), p => p.Id == planilha.Id));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System.Drawing;
 using JalveNor.model;
 using JalveNor.views;
+using Microsoft.EntityFrameworkCore;
 
 namespace JalveNor.Tests
 {
@@ -90,6 +91,27 @@ namespace JalveNor.Tests
                 Ui.Yes("Está tudo certo?"), Ui.Ok("Preencha o título."),
                 Ui.Yes("Está tudo certo?"), Ui.Ok("Adicione poltronas."));
             Assert.Empty(db.ModelosOnibus.Where(m => m.Titulo == "Sem poltronas"));
+        }
+
+        [Fact]
+        public void A_model_whose_delete_the_database_refuses_keeps_its_photo_and_stays_active()
+        {
+            var key = "testes/" + Guid.NewGuid().ToString("N") + "-onibus.png";
+            Utils.SaveFileAmazon(new Anexo { Key = key, Dados = new byte[] { 1, 2, 3 } });
+            var modelo = new ModeloOnibus { Titulo = "Foto em uso", Capacidade = 1, Ativo = true, PoltronasModelo = new List<PoltronaModelo>(), Fotos = new List<Anexo> { new Anexo { Key = key } } };
+            var cliente = new Cliente { Nome = "Usa a foto do ônibus" };
+            db.AddRange(modelo, cliente);
+            db.SaveChanges();
+            // Another record comes to point at the photo (outside this context): the database refuses to delete it.
+            db.Database.ExecuteSqlRaw("UPDATE Clientes SET FotoId = {0} WHERE Id = {1}", modelo.Fotos[0].Id, cliente.Id);
+            var list = CadastrosTests.AbrirMenu("Pacotes", "Modelos de ônibus", () => Telas.modeloOnibusList);
+            Ui.Run(() => { list.Refresh(); Ui.SelectRow(list.dgv, m => ((ModeloOnibus)m).Id == modelo.Id); Ui.Click(list, "btnExcluir"); },
+                Ui.Yes("Deseja realmente excluir?"), Ui.Ok("há outros registros associados"));
+            db.Database.ExecuteSqlRaw("UPDATE Clientes SET FotoId = NULL WHERE Id = {0}", cliente.Id);
+            Assert.Equal(new byte[] { 1, 2, 3 }, Utils.RetrieveFileAmazon(key));
+            db.SaveChanges();
+            Assert.True(db.ModelosOnibus.AsNoTracking().Single(m => m.Id == modelo.Id).Ativo);
+            Assert.Single(db.Anexos.AsNoTracking().Where(a => a.Key == key));
         }
     }
 }

@@ -484,6 +484,33 @@ namespace JalveNor.Tests
         }
 
         [Fact]
+        public void PrevisaoDespesas_an_effectuation_whose_expense_is_cancelled_leaves_the_forecast_approved()
+        {
+            var p = Pacote(" Previsão Cancelada", DateTime.Today.AddDays(46));
+            p.PrevisaoDespesas.Add(new PrevisaoDespesa { Pacote = p, Descricao = "Barco", Valor = 700, Status = "Aprovada" });
+            db.SaveChanges();
+            Editar(p, Aba("tabPrevisaoDespesas", f =>
+            {
+                Ui.SelectRow(Ui.Get<DataGridView>(f, "dgvPrevDesp"), x => true);
+                Ui.Click(f, "btnEfetivarPrevDesp");
+                Assert.Equal("Aprovada", p.PrevisaoDespesas.Single().Status);
+                Fechar(f);
+            }), f => f.Close(), Ui.Yes("alterações não salvas"));
+            Assert.Empty(db.Despesas.Where(d => d.Pacote.Id == p.Id));
+        }
+
+        [Fact]
+        public void PacoteForm_adds_no_room_when_its_number_is_left_empty()
+        {
+            var p = Pacote(" Quarto vazio", DateTime.Today.AddDays(55));
+            var hotel = new Acomodacao { Titulo = "Hotel Vazio", DataEntrada = p.DataPartida, DataSaida = p.DataRetorno, Diarias = 3, Quartos = new List<Quarto>(), TiposQuartos = new List<TipoQuarto>() };
+            hotel.TiposQuartos.Add(new TipoQuarto { Titulo = "Duplo", QtdCamasCasal = 1, Acomodacao = hotel, Quartos = new List<Quarto>(), TarifasQuarto = new List<TarifaQuarto>() });
+            p.Acomodacoes.Add(hotel);
+            db.SaveChanges();
+            Editar(p, f => { Em(f, "tabAcomodacao", "btnAddQuarto"); Assert.Empty(hotel.Quartos); Fechar(f); }, Digitar(""), Ui.Yes("alterações não salvas"));
+        }
+
+        [Fact]
         public void PacoteForm_passengers_waiting_list_sales_revenue_expenses_and_chart_tabs()
         {
             var p = Pacote(" Abas Lençóis", DateTime.Today.AddDays(50));

@@ -65,15 +65,17 @@ public class ModeloOnibusList : Form, ILista
 
             Cursor.Current = Cursors.WaitCursor;
             item.Ativo = false;
+            var fotos = item.Fotos?.ToList();
             if (item.Fotos != null)
-            {
                 Utils.getContext().Anexos.RemoveRange(item.Fotos);
-                foreach(Anexo a in item.Fotos) 
+            Utils.getContext().SaveChanges();
+            if (fotos != null)
+            {
+                foreach(Anexo a in fotos) 
                     Utils.RemoveFileAmazon(a.Key);
             }
-            Utils.getContext().SaveChanges();
         }
-        catch (Microsoft.EntityFrameworkCore.DbUpdateException) { Utils.Erro("Não é possível excluir, há outros registros associados a este."); }
+        catch (Microsoft.EntityFrameworkCore.DbUpdateException) { Utils.RevertContext(); Utils.Erro("Não é possível excluir, há outros registros associados a este."); }
         catch (Exception ex) { Utils.Erro($"Falha ao executar operação.\r{ex.Message}"); }
         finally { Cursor.Current = Cursors.Default; Refresh(); }
     }

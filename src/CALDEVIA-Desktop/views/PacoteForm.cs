@@ -108,6 +108,8 @@ namespace JalveNor.views
             }
 
             string nroQuarto = Telas.ShowInputDialog("Digite o número/identificador do quarto");
+            if (nroQuarto.Trim().Length == 0)
+                return;
             if (acomodacao.Quartos.Exists(q => q.Numero == nroQuarto))
             {
                 Utils.Alert("Já existe um quarto com este número/identificador.");

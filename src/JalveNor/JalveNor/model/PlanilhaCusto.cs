@@ -97,7 +97,7 @@ public class PlanilhaCusto : CALDEVIAEntity
     {
         get
         {
-            if (this.DespesasDiversasFixas == null) return 0;
+            if (this.DespesasDiversasFixas == null || this.MinimoPagantes == 0) return 0;
             return this.CustoTotalDespesasDiversasFixas / this.MinimoPagantes;
         }
     }
@@ -111,7 +111,7 @@ public class PlanilhaCusto : CALDEVIAEntity
     {
         get
         {
-            if (this.DespesasDiversasDiarias == null) return 0;
+            if (this.DespesasDiversasDiarias == null || this.MinimoPagantes == 0) return 0;
             return this.CustoTotalDespesasDiversasDiarias / this.MinimoPagantes;
         }
     }
