@@ -191,7 +191,13 @@ namespace JalveNor.views {
             if (dgvBus.CurrentRow == null) return;
             OnibusPacote onibPac = (OnibusPacote)dgvBus.CurrentRow.DataBoundItem;
             var list = onibPac.ModeloOnibus.PoltronasModelo;
+            var antigos = pnlOnibus.Controls.Cast<Control>().ToList();
             pnlOnibus.Controls.Clear();
+            foreach (Control c in antigos) {
+                var fonte = c.Font;
+                c.Dispose();
+                fonte.Dispose();
+            }
             foreach (var pol in list) {
                 var btn = new Button();
                 btn.Font = new Font(btn.Font, FontStyle.Bold);
@@ -213,7 +219,7 @@ namespace JalveNor.views {
                     btn.ForeColor = Color.Blue;
                 } else if (pol.Tipo == "LE") {
                     btn.ForeColor = Color.Green;
-                } else if (pol.Tipo == "LC") {
+                } else if (pol.Tipo == "LC" && btn.BackColor != Color.Red) {
                     btn.ForeColor = Color.Red;
                 } else if (pol.Tipo == "ES") {
                     btn.Text = "|||||";
@@ -317,12 +323,16 @@ namespace JalveNor.views {
         private void MostrarFotos() {
             try {
                 Cursor.Current = Cursors.WaitCursor;
+                picFoto1.Image?.Dispose();
                 picFoto1.Image = null;
                 picFoto1.Refresh();
+                picFoto2.Image?.Dispose();
                 picFoto2.Image = null;
                 picFoto2.Refresh();
+                picFoto3.Image?.Dispose();
                 picFoto3.Image = null;
                 picFoto3.Refresh();
+                picFoto4.Image?.Dispose();
                 picFoto4.Image = null;
                 picFoto4.Refresh();
                 OnibusPacote pac = (OnibusPacote)dgvBus.CurrentRow.DataBoundItem;

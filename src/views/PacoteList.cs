@@ -340,7 +340,7 @@ namespace JalveNor.views
                 }
                 body += "</table>";
 
-                SaveFileDialog dialog = new SaveFileDialog();
+                using SaveFileDialog dialog = new SaveFileDialog();
                 dialog.Filter = "Planilha Excel|*.xls";
                 dialog.Title = "Exportar como planilha";
                 dialog.FileName = "Lista de Passageiros para Seguro " + p.Titulo + ".xls";

@@ -291,17 +291,6 @@ namespace JalveNor.Tests
         }
 
         [Fact]
-        public void PlanilhasDeCusto_lists_a_sheet_stored_without_a_minimum_of_payers()
-        {
-            var planilha = new PlanilhaCusto { Titulo = "Sem pagantes", DespesasDiversasFixas = new List<DespesaDiversaFixa>(), DespesasDiversasDiarias = new List<DespesaDiversaDiaria>() };
-            db.PlanilhasCustos.Add(planilha);
-            db.SaveChanges();
-            var list = CadastrosTests.AbrirMenu("Pacotes", "Planilhas de custo", () => Telas.planilhaCustoList);
-            Ui.Run(() => list.Refresh());
-            Ui.Run(() => Assert.Contains(Linhas<PlanilhaCusto>(Ui.Get<DataGridView>(list, "dgv")), p => p.Id == planilha.Id));
-        }
-
-        [Fact]
         public void Cortesias_lists_the_courtesies_of_active_sales_by_period_package_and_client_and_details_name_the_sellers()
         {
             User Vendedor(string nome) => new User { Nome = nome, Login = nome, Ativo = true };

@@ -130,7 +130,14 @@ namespace JalveNor.views
 
         private void MontarEstruturaMapa()
         {
+            var antigos = pnlOnibus.Controls.Cast<Control>().ToList();
             pnlOnibus.Controls.Clear();
+            foreach (Control c in antigos)
+            {
+                var fonte = c is Button ? c.Font : null;
+                c.Dispose();
+                fonte?.Dispose();
+            }
 
             for (int i = 1; i <= 15; i++)
             {
@@ -308,15 +315,19 @@ namespace JalveNor.views
             {
                 Cursor.Current = Cursors.WaitCursor;
 
+                picFoto1.Image?.Dispose();
                 picFoto1.Image = null;
                 picFoto1.Refresh();
 
+                picFoto2.Image?.Dispose();
                 picFoto2.Image = null;
                 picFoto2.Refresh();
 
+                picFoto3.Image?.Dispose();
                 picFoto3.Image = null;
                 picFoto3.Refresh();
 
+                picFoto4.Image?.Dispose();
                 picFoto4.Image = null;
                 picFoto4.Refresh();
                 

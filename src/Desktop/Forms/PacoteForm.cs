@@ -607,7 +607,7 @@ namespace JalveNor.views
             {
                 entidade.Acomodacoes.Add(acom);
             }
-            entidade.Acomodacoes.OrderBy(a => a.DataEntrada);
+            entidade.Acomodacoes.Sort((a, b) => a.DataEntrada.CompareTo(b.DataEntrada));
             AtualizaAcomodacao();
         }
 

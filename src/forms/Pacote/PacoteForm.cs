@@ -51,6 +51,15 @@ namespace JalveNor.views
                 txtPoltronasLivres.Text = (poltronasTotais - poltronasOcupadas).ToString();
                 txtPoltronasOcupadas.Text = poltronasOcupadas.ToString();
 
+                var antigos = pnlOnibus.Controls.Cast<Control>().ToList();
+                pnlOnibus.Controls.Clear();
+                foreach (Control c in antigos)
+                {
+                    var fonte = c.Font;
+                    c.Dispose();
+                    fonte.Dispose();
+                }
+
                 if (lstOnibus.Items.Count == 0)
                 {
                     return;
@@ -64,7 +73,6 @@ namespace JalveNor.views
                 OnibusPacote ob2 = (OnibusPacote)lstOnibus.SelectedItem;
                 List<PoltronaModelo> polModelos = ob2.ModeloOnibus.PoltronasModelo;
 
-                pnlOnibus.Controls.Clear();
                 foreach (PoltronaModelo pol in polModelos)
                 {
                     Button btn = new Button();
@@ -96,7 +104,7 @@ namespace JalveNor.views
                     {
                         btn.ForeColor = System.Drawing.Color.Green;
                     }
-                    else if (pol.Tipo == "LC")
+                    else if (pol.Tipo == "LC" && btn.BackColor != System.Drawing.Color.Red)
                     {
                         btn.ForeColor = System.Drawing.Color.Red;
                     }

@@ -233,6 +233,7 @@ namespace JalveNor.views
             }
             PacoteCatalogoForm frm = new(pacote);
             frm.ShowDialog();
+            frm.Dispose();
         }
         private void dgv_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
         {

@@ -97,6 +97,7 @@ public class PlanilhaCustoList : Form, ILista
         }
         catch (DbUpdateException)
         {
+            Utils.RevertContext();
             Utils.Erro("Não é possível excluir, há outros registros associados a este.");
         }
         catch (Exception ex)
