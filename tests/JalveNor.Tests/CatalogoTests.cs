@@ -130,7 +130,8 @@ namespace JalveNor.Tests
             Acomodacao Hotel(string titulo, string hospede)
             {
                 var tipo = new TipoQuarto { Titulo = "Duplo", QtdCamasCasal = 1 };
-                var venda = new Venda { Pacote = pacote, Cliente = Pax(hospede), VendedorResponsavel = Utils.UsuarioLogado, Ativo = true, DataVenda = DateTime.Today };
+                var venda = new Venda { Pacote = pacote, Cliente = Pax(hospede), VendedorResponsavel = Utils.UsuarioLogado, Ativo = true, DataVenda = DateTime.Today,
+                    Comissoes = new List<Comissao>(), ContasReceber = new List<ContaReceber>() };
                 var hospedes = new List<QuartoPax> { new QuartoPax { Passagem = new Passagem { Pacote = pacote, Passageiro = venda.Cliente, TipoTarifa = new TipoTarifa { Titulo = "Adulto" }, Ativo = true, Venda = venda } } };
                 return new Acomodacao { Titulo = titulo, DataEntrada = pacote.DataPartida, DataSaida = pacote.DataRetorno, Diarias = 3, TiposQuartos = new List<TipoQuarto> { tipo },
                     Quartos = new List<Quarto> { new Quarto { Numero = "1", TipoQuarto = tipo, Hospedes = hospedes } } };
