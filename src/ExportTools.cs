@@ -12,7 +12,6 @@ using Table = iText.Layout.Element.Table;
 using Newtonsoft.Json.Linq;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
-using JalveNor.controls;
 using JalveNor.model;
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ using iText.IO.Resolver;
 using iText.Kernel.Pdf.Canvas.Wmf;
 using iText.IO.Image;
 using iText.Layout.Properties;
-using JalveNor.controls;
 using iText.Layout.Element;
 using iText.Html2pdf.ElementCreation;
 using Image = iText.Layout.Element.Image;

@@ -1,4 +1,3 @@
-using JalveNor.dao;
 using JalveNor.model;
 using System;
 using System.Windows.Forms;

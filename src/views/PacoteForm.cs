@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
-using JalveNor.Utilitarios;
 using System;
 using System.Collections.Generic;
 using System.IO.Compression;

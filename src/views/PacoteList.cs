@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Microsoft.EntityFrameworkCore;
 
 using JalveNor.ReportViewer;
-using JalveNor.utils;
 using JalveNor.model;
 
 namespace JalveNor.views

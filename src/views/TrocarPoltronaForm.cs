@@ -1,4 +1,3 @@
-using JalveNor.controller;
 using JalveNor;
 using JalveNor.model;
 using System;

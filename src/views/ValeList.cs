@@ -1,5 +1,4 @@
 using JalveNor.model;
-using JalveNor.model.helders;
 using JalveNor.reporter;
 
 namespace JalveNor.views;

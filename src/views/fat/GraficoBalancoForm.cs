@@ -3,7 +3,6 @@ using OxyPlot;
 using OxyPlot.Series;
 using JalveNor.model;
 using JalveNor.ReportViewer;
-using JalveNor.util;
 using System;
 using System.Drawing;
 using System.Linq;
