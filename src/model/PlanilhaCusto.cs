@@ -272,7 +272,7 @@ public class PlanilhaCusto : CALDEVIAEntity
                 ));
         }
     }
-    public decimal ValorVendaVIstaCrianca
+    public decimal ValorVendaVistaCrianca
     {
         get
         {

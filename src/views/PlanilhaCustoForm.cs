@@ -95,7 +95,7 @@ namespace JalveNor.views
                 linha("Adulto duplo", entidade.CustoTotalAdultoDuplo, entidade.ValorVendaAdultoDuplo, entidade.ValorVendaVistaAdultoDuplo) +
                 linha("Adulto triplo", entidade.CustoTotalAdultoTriplo, entidade.ValorVendaAdultoTriplo, entidade.ValorVendaVistaAdultoTriplo) +
                 linha("Adulto quádruplo", entidade.CustoTotalAdultoQuadruplo, entidade.ValorVendaAdultoQuadruplo, entidade.ValorVendaVistaAdultoQuadruplo) +
-                linha("Criança", entidade.CustoTotalCrianca, entidade.ValorVendaCrianca, entidade.ValorVendaVIstaCrianca) +
+                linha("Criança", entidade.CustoTotalCrianca, entidade.ValorVendaCrianca, entidade.ValorVendaVistaCrianca) +
                 linha("Melhor idade duplo", entidade.CustoTotalMelhorIdadeDuplo, entidade.ValorVendaMelhorIdadeDuplo, entidade.ValorVendaVistaMelhorIdadeDuplo) +
                 linha("Melhor idade triplo", entidade.CustoTotalMelhorIdadeTriplo, entidade.ValorVendaMelhorIdadeTriplo, entidade.ValorVendaVistaMelhorIdadeTriplo);
         }
