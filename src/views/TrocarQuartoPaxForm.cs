@@ -57,7 +57,7 @@ namespace JalveNor.views
                 return false;
             }
             Quarto q = (Quarto)cmbQuarto.SelectedItem;
-            if (entidade.Passagem.TipoTarifa.Categoria != 2 && ((q.Hospedes.Count(h => h.Ativo) + 1) > q.QuantidadeMaxima)) {
+            if (entidade.Passagem.TipoTarifa.Categoria != TipoTarifa.CategoriasType.Colo && ((q.Hospedes.Count(h => h.Ativo) + 1) > q.QuantidadeMaxima)) {
                 if (!Utils.Confirm("O quarto está lotado.\r\nDeseja adicionar assim mesmo?")) {
                     return false;
                 }
