@@ -237,37 +237,37 @@ namespace JalveNor.views
             {
                 if(items.Count > 1)
                 {
-                    bool First = true;
+                    bool crescente = true;
                     if (dgv.Columns[e.ColumnIndex].ValueType == typeof(DateTime))
                     {
                         DateTime coluna1 = (DateTime)Utils.ObterValorPropriedade(items.First(), dgv.Columns[e.ColumnIndex].DataPropertyName);
                         DateTime coluna2 = (DateTime)Utils.ObterValorPropriedade(items.Last(), dgv.Columns[e.ColumnIndex].DataPropertyName);
-                        First = coluna1 < coluna2;
+                        crescente = coluna1 < coluna2;
                     }
                     else if (dgv.Columns[e.ColumnIndex].ValueType == typeof(decimal) || dgv.Columns[e.ColumnIndex].ValueType == typeof(int))
                     {
                         decimal coluna1 = Convert.ToDecimal(Utils.ObterValorPropriedade(items.First(), dgv.Columns[e.ColumnIndex].DataPropertyName));
                         decimal coluna2 = Convert.ToDecimal(Utils.ObterValorPropriedade(items.Last(), dgv.Columns[e.ColumnIndex].DataPropertyName));
-                        First = coluna1 < coluna2;
+                        crescente = coluna1 < coluna2;
                     }
                     else
                     {
-                        string coluna1 = (string)Utils.ObterValorPropriedade(items.First(), dgv.Columns[e.ColumnIndex].DataPropertyName).ToString();
-                        string coluna2 = (string)Utils.ObterValorPropriedade(items.Last(), dgv.Columns[e.ColumnIndex].DataPropertyName).ToString();
+                        string coluna1 = Utils.ObterValorPropriedade(items.First(), dgv.Columns[e.ColumnIndex].DataPropertyName).ToString();
+                        string coluna2 = Utils.ObterValorPropriedade(items.Last(), dgv.Columns[e.ColumnIndex].DataPropertyName).ToString();
 
                         if (coluna1.Length > 2 && coluna1.StartsWith("R$"))
                         {
                             var col1 = decimal.Parse(coluna1.Replace("R$", "").Trim().Replace(".", "").Replace(",", ".").Trim());
                             var col2 = decimal.Parse(coluna2.Replace("R$", "").Trim().Replace(".", "").Replace(",", ".").Trim());
-                            First = col1 < col2;
+                            crescente = col1 < col2;
                         }
                         else
                         {
-                            First = string.Compare(coluna1 , coluna2, StringComparison.OrdinalIgnoreCase) < 0;
+                            crescente = string.Compare(coluna1 , coluna2, StringComparison.OrdinalIgnoreCase) < 0;
                         }
                     }
 
-                    if (First)
+                    if (crescente)
                         items = items.OrderByDescending(c => Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
                     else
                         items = items.OrderBy(c => Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
