@@ -575,7 +575,6 @@ namespace JalveNor.views {
         private void CarregarCombos() {
             try {
                 Cursor.Current = Cursors.WaitCursor;
-                Cursor.Current = Cursors.WaitCursor;
                 List<model.User> vendedores = new();
                 vendedores.Add(new() { Nome = "Todos" });
                 var users = Utils.getContext().Users
@@ -924,16 +923,16 @@ namespace JalveNor.views {
         }
 
         private void dgv_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e) {
-            DataGridView row = sender as DataGridView;
-            string? cs = row!.Rows[e.RowIndex].Cells["Situacao"].Value?.ToString();
-            if (cs == "Cancelada")
-                row!.Rows[e.RowIndex].DefaultCellStyle.ForeColor = System.Drawing.Color.Gray;
-            else if (cs == "Paga")
-                row!.Rows[e.RowIndex].DefaultCellStyle.ForeColor = System.Drawing.Color.DarkGreen;
-            else if (cs == "Vencida")
-                row!.Rows[e.RowIndex].DefaultCellStyle.ForeColor = System.Drawing.Color.Crimson;
+            DataGridView grid = sender as DataGridView;
+            string? situacao = grid!.Rows[e.RowIndex].Cells["Situacao"].Value?.ToString();
+            if (situacao == "Cancelada")
+                grid!.Rows[e.RowIndex].DefaultCellStyle.ForeColor = System.Drawing.Color.Gray;
+            else if (situacao == "Paga")
+                grid!.Rows[e.RowIndex].DefaultCellStyle.ForeColor = System.Drawing.Color.DarkGreen;
+            else if (situacao == "Vencida")
+                grid!.Rows[e.RowIndex].DefaultCellStyle.ForeColor = System.Drawing.Color.Crimson;
             else
-                row!.Rows[e.RowIndex].DefaultCellStyle.ForeColor = System.Drawing.Color.Navy;
+                grid!.Rows[e.RowIndex].DefaultCellStyle.ForeColor = System.Drawing.Color.Navy;
         }
 
         private static string Html(object? valor) {
@@ -1041,10 +1040,10 @@ namespace JalveNor.views {
                         }
                     }
                     if (crescente) {
-                        items = items.OrderByDescending(c => (object)Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
+                        items = items.OrderByDescending(c => Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
                     }
                     else {
-                        items = items.OrderBy(c => (object)Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
+                        items = items.OrderBy(c => Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
                     }
                     dgv.Bind(items);
                     Telas.OrganizarColunas(dgv, model.ContaReceber.ExibirLista, true);
