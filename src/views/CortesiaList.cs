@@ -21,11 +21,11 @@ public partial class CortesiaList : Form, ILista
             p.Titulo = "Todos";
             lista.Add(p);
 
-            var pp = (from g in Utils.GetContext().Pacotes
+            var pacotes = (from g in Utils.GetContext().Pacotes
                 where g.Status != "Cancelado"
                 orderby g.DataPartida descending
                 select g).ToList();
-            lista.AddRange(pp);
+            lista.AddRange(pacotes);
 
             cmbPacote.DataSource = lista;
             Utils.ApplyToAllTextBoxes(this);
