@@ -335,19 +335,19 @@ namespace JalveNor.views
                 tabPacote.SelectedTab = tabDados;
                 return false;
             }
-            if (entidade.TiposTarifa == null || entidade.TiposTarifa.Where(tt => tt.Categoria == 0).Count() == 0)
+            if (entidade.TiposTarifa == null || entidade.TiposTarifa.Where(tt => tt.Categoria == model.TipoTarifa.CategoriasType.Adulto).Count() == 0)
             {
                 Utils.Alert("Adicione ao menos um tipo de tarifa para adultos");
                 tabPacote.SelectedTab = tabFinanceiro;
                 return false;
             }
-            if (entidade.TiposTarifa == null || entidade.TiposTarifa.Where(tt => tt.Categoria == 1).Count() == 0)
+            if (entidade.TiposTarifa == null || entidade.TiposTarifa.Where(tt => tt.Categoria == model.TipoTarifa.CategoriasType.Crianca).Count() == 0)
             {
                 Utils.Alert("Adicione ao menos um tipo de tarifa para crianças");
                 tabPacote.SelectedTab = tabFinanceiro;
                 return false;
             }
-            if (entidade.TiposTarifa == null || entidade.TiposTarifa.Where(tt => tt.Categoria == 2).Count() == 0)
+            if (entidade.TiposTarifa == null || entidade.TiposTarifa.Where(tt => tt.Categoria == model.TipoTarifa.CategoriasType.Colo).Count() == 0)
             {
                 Utils.Alert("Adicione ao menos um tipo de tarifa para crianças de colo");
                 tabPacote.SelectedTab = tabFinanceiro;
@@ -377,7 +377,7 @@ namespace JalveNor.views
             {
                 foreach(var a in entidade.Acomodacoes)
                 {
-                    foreach(var tt in entidade.TiposTarifa.Where(tip => tip.Categoria < 2).ToList())
+                    foreach(var tt in entidade.TiposTarifa.Where(tip => tip.Categoria < model.TipoTarifa.CategoriasType.Colo).ToList())
                     {
                         bool tipoEncontrado = false;
                         if (a.TiposQuartos == null)
