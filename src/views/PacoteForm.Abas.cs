@@ -622,8 +622,8 @@ namespace JalveNor.views
         private void tabGrafico_Enter(object sender, EventArgs e)
         {
             // Obtenha os valores de despesas e receitas
-            double almoma = Convert.ToDouble(Utils.GetContext().Despesas.Where(d => d.Pacote == entidade && d.Ativo).Sum(d => d.ValorTotal));
-            double abateMoma = Convert.ToDouble(Utils.GetContext().ContasReceber.Where(cr => cr.Venda.Pacote == entidade && cr.Paga && !cr.Cancelada && !cr.Cortesia).Sum(v => v.ValorRecebido));
+            double totalDespesas = Convert.ToDouble(Utils.GetContext().Despesas.Where(d => d.Pacote == entidade && d.Ativo).Sum(d => d.ValorTotal));
+            double totalReceitas = Convert.ToDouble(Utils.GetContext().ContasReceber.Where(cr => cr.Venda.Pacote == entidade && cr.Paga && !cr.Cancelada && !cr.Cortesia).Sum(v => v.ValorRecebido));
 
             var plotModel = new OxyPlot.PlotModel { Title = "Despesas X Receitas" };
 
@@ -639,8 +639,8 @@ namespace JalveNor.views
             };
 
             // Adicione os itens à série de colunas empilhadas
-            stackedBarSeries.Items.Add(new OxyPlot.Series.BarItem { Value = almoma , Color = OxyColors.Red });
-            stackedBarSeries.Items.Add(new OxyPlot.Series.BarItem { Value = abateMoma , Color = OxyColors.Green });
+            stackedBarSeries.Items.Add(new OxyPlot.Series.BarItem { Value = totalDespesas , Color = OxyColors.Red });
+            stackedBarSeries.Items.Add(new OxyPlot.Series.BarItem { Value = totalReceitas , Color = OxyColors.Green });
             
 
             // Adicione a série ao modelo de gráfico
