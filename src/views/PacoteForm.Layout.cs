@@ -1185,7 +1185,7 @@ public partial class PacoteForm : System.Windows.Forms.Form
         this.btnEfetivarPrevDesp.Text = "Efetivar";
         this.btnEfetivarPrevDesp.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
         this.btnEfetivarPrevDesp.UseVisualStyleBackColor = true;
-        this.btnEfetivarPrevDesp.Click += new System.EventHandler(this.button2_Click);
+        this.btnEfetivarPrevDesp.Click += new System.EventHandler(this.btnEfetivarPrevDesp_Click);
         this.btnAutorizarPrevDesp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
         this.btnAutorizarPrevDesp.Image = Properties.Resources.accept;
         this.btnAutorizarPrevDesp.Location = new System.Drawing.Point(284, 8);
@@ -1195,7 +1195,7 @@ public partial class PacoteForm : System.Windows.Forms.Form
         this.btnAutorizarPrevDesp.Text = "Autorizar";
         this.btnAutorizarPrevDesp.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
         this.btnAutorizarPrevDesp.UseVisualStyleBackColor = true;
-        this.btnAutorizarPrevDesp.Click += new System.EventHandler(this.button1_Click);
+        this.btnAutorizarPrevDesp.Click += new System.EventHandler(this.btnAutorizarPrevDesp_Click);
         this.txtTotalPrevDesp.Enabled = false;
         this.txtTotalPrevDesp.Location = new System.Drawing.Point(711, 10);
         this.txtTotalPrevDesp.Name = "txtTotalPrevDesp";

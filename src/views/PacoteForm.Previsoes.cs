@@ -93,7 +93,7 @@ namespace JalveNor.views {
 			}
 		}
 
-		private void button1_Click(object sender, EventArgs e) {
+		private void btnAutorizarPrevDesp_Click(object sender, EventArgs e) {
 			try {
 				PrevisaoDespesa pd;
 				if (dgvPrevDesp.CurrentRow != null) {
@@ -111,9 +111,9 @@ namespace JalveNor.views {
 			} catch (System.Exception ex) { Utils.Erro(ex); }
 		}
 
-		private void button2_Click(object sender, EventArgs e) {
+		private void btnEfetivarPrevDesp_Click(object sender, EventArgs e) {
 			try {
-				PrevisaoDespesa? pd;
+				PrevisaoDespesa pd;
 				if (dgvPrevDesp.CurrentRow != null) {
 					pd = (PrevisaoDespesa)dgvPrevDesp.CurrentRow.DataBoundItem;
 				} else if (dgvPrevDesp.SelectedRows.Count > 0) {
