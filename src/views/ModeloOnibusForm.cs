@@ -141,36 +141,36 @@ namespace JalveNor.views
 
             for (int i = 1; i <= 15; i++)
             {
-                var s = new Label();
-                s.Text = i.ToString();
-                pnlOnibus.Controls.Add(s);
-                pnlOnibus.SetColumn(s, 0);
-                pnlOnibus.SetRow(s, i);
+                var fileira = new Label();
+                fileira.Text = i.ToString();
+                pnlOnibus.Controls.Add(fileira);
+                pnlOnibus.SetColumn(fileira, 0);
+                pnlOnibus.SetRow(fileira, i);
             }
 
-            Label l = new Label();
-            l.Text = "Jan";
-            pnlOnibus.Controls.Add(l);
-            pnlOnibus.SetColumn(l, 1);
-            pnlOnibus.SetRow(l, 0);
+            Label janelaEsquerda = new Label();
+            janelaEsquerda.Text = "Jan";
+            pnlOnibus.Controls.Add(janelaEsquerda);
+            pnlOnibus.SetColumn(janelaEsquerda, 1);
+            pnlOnibus.SetRow(janelaEsquerda, 0);
 
-            Label j = new Label();
-            j.Text = "Cor";
-            pnlOnibus.Controls.Add(j);
-            pnlOnibus.SetColumn(j, 2);
-            pnlOnibus.SetRow(j, 0);
+            Label corredorEsquerdo = new Label();
+            corredorEsquerdo.Text = "Cor";
+            pnlOnibus.Controls.Add(corredorEsquerdo);
+            pnlOnibus.SetColumn(corredorEsquerdo, 2);
+            pnlOnibus.SetRow(corredorEsquerdo, 0);
 
-            Label k = new Label();
-            k.Text = "Jan";
-            pnlOnibus.Controls.Add(k);
-            pnlOnibus.SetColumn(k, 5);
-            pnlOnibus.SetRow(k, 0);
+            Label janelaDireita = new Label();
+            janelaDireita.Text = "Jan";
+            pnlOnibus.Controls.Add(janelaDireita);
+            pnlOnibus.SetColumn(janelaDireita, 5);
+            pnlOnibus.SetRow(janelaDireita, 0);
 
-            Label i2 = new Label();
-            i2.Text = "Cor";
-            pnlOnibus.Controls.Add(i2);
-            pnlOnibus.SetColumn(i2, 4);
-            pnlOnibus.SetRow(i2, 0);
+            Label corredorDireito = new Label();
+            corredorDireito.Text = "Cor";
+            pnlOnibus.Controls.Add(corredorDireito);
+            pnlOnibus.SetColumn(corredorDireito, 4);
+            pnlOnibus.SetRow(corredorDireito, 0);
         }
 
         #endregion Mapa
@@ -245,9 +245,9 @@ namespace JalveNor.views
                     }
                 }
             }
-            catch (Exception exxx)
+            catch (Exception ex)
             {
-                Utils.Erro("O modelo de ônibus foi salvo, porém as fotos não puderam ser colocadas no servidor.\r\n" + exxx.Message);
+                Utils.Erro("O modelo de ônibus foi salvo, porém as fotos não puderam ser colocadas no servidor.\r\n" + ex.Message);
             }
             finally
             {
@@ -360,10 +360,10 @@ namespace JalveNor.views
                     picFoto4.Image = image;
                 }
             }
-            catch (Exception ccc)
+            catch (Exception ex)
             {
                 Cursor.Current = Cursors.Default;
-                Utils.Erro("Falha ao carregar imagens.\r" + ccc.Message);
+                Utils.Erro("Falha ao carregar imagens.\r" + ex.Message);
 
             }
         }
