@@ -142,9 +142,9 @@ public class ModeloOnibusList : Form, ILista
                     var a = Utils.ObterValorPropriedade(items.First(), dgv.Columns[e.ColumnIndex].DataPropertyName).ToString();
                     var b = Utils.ObterValorPropriedade(items.Last(), dgv.Columns[e.ColumnIndex].DataPropertyName).ToString();
                     if (a.Length > 2 && a.StartsWith("R$")) {
-                        decimal dolarA = decimal.Parse(a.Replace("R$", "").Trim().Replace(".", "").Replace(",", ".").Trim());
-                        decimal dolarB = decimal.Parse(b.Replace("R$", "").Trim().Replace(".", "").Replace(",", ".").Trim());
-                        ordemCrescente = dolarA < dolarB;
+                        decimal valorA = decimal.Parse(a.Replace("R$", "").Trim().Replace(".", "").Replace(",", ".").Trim());
+                        decimal valorB = decimal.Parse(b.Replace("R$", "").Trim().Replace(".", "").Replace(",", ".").Trim());
+                        ordemCrescente = valorA < valorB;
                     } else 
                         ordemCrescente = String.Compare(a, b, System.StringComparison.OrdinalIgnoreCase) < 0;
                 }
