@@ -77,10 +77,10 @@ namespace JalveNor.views
                 Cursor.Current = Cursors.WaitCursor;
                 Pacote p = (Pacote)dgv.CurrentRow.DataBoundItem;
 
-                var x = Utils.GetContext().Vendas.Where(v => v.Pacote == p).ToList();
-                if (x != null)
+                var vendas = Utils.GetContext().Vendas.Where(v => v.Pacote == p).ToList();
+                if (vendas != null)
                 {
-                    if (x.Where(v => v.Ativo == true && v.Provisoria == false).Count() > 0)
+                    if (vendas.Where(v => v.Ativo == true && v.Provisoria == false).Count() > 0)
                     {
                         Utils.Alert("Não é possível excluir este pacote, há vendas ativas associadas a ele.");
                         return;
@@ -280,28 +280,28 @@ namespace JalveNor.views
                     {
                         var row = poltronas.Where(a => a.Fileira == i).ToList();
                         var PJE = row.Where(af => af.Lado.ToUpper() == "E" && af.Posicao.ToUpper() == "J").FirstOrDefault() ?? new PoltronaModelo();
-                        var nome1 = op.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == PJE && pop.Ocupada && pop.Passagem.Ativo && !pop.Passagem.Venda.Provisoria) ? op.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == PJE).First().Passagem.NomePassageiro : "";
+                        var nomePJE = op.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == PJE && pop.Ocupada && pop.Passagem.Ativo && !pop.Passagem.Venda.Provisoria) ? op.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == PJE).First().Passagem.NomePassageiro : "";
 
                         var PCE = row.Where(af => af.Lado.ToUpper() == "E" && af.Posicao.ToUpper() == "C").FirstOrDefault() ?? new PoltronaModelo();
-                        var nome2 = op.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == PCE && pop.Ocupada && pop.Passagem.Ativo && !pop.Passagem.Venda.Provisoria) ? op.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == PCE).First().Passagem.NomePassageiro : "";
+                        var nomePCE = op.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == PCE && pop.Ocupada && pop.Passagem.Ativo && !pop.Passagem.Venda.Provisoria) ? op.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == PCE).First().Passagem.NomePassageiro : "";
 
                         var PCD = row.Where(af => af.Lado.ToUpper() == "D" && af.Posicao.ToUpper() == "C").FirstOrDefault() ?? new PoltronaModelo();
-                        var nome3 = op.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == PCD && pop.Ocupada && pop.Passagem.Ativo && !pop.Passagem.Venda.Provisoria) ? op.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == PCD).First().Passagem.NomePassageiro : "";
+                        var nomePCD = op.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == PCD && pop.Ocupada && pop.Passagem.Ativo && !pop.Passagem.Venda.Provisoria) ? op.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == PCD).First().Passagem.NomePassageiro : "";
 
                         var PJD = row.Where(af => af.Lado.ToUpper() == "D" && af.Posicao.ToUpper() == "J").FirstOrDefault() ?? new PoltronaModelo();
-                        var nome4 = op.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == PJD && pop.Ocupada && pop.Passagem.Ativo && !pop.Passagem.Venda.Provisoria) ? op.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == PJD).First().Passagem.NomePassageiro : "";
+                        var nomePJD = op.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == PJD && pop.Ocupada && pop.Passagem.Ativo && !pop.Passagem.Venda.Provisoria) ? op.PoltronasOnibusPacote.Where(pop => pop.PoltronaModelo == PJD).First().Passagem.NomePassageiro : "";
 
                         miolo += "<tr>";
                         miolo += $"<td>{PJE.Numero}</td>";
-                        miolo += $"<td>{nome1}</td>";
+                        miolo += $"<td>{nomePJE}</td>";
                         miolo += $"<td>{PJD.Numero}</td>";
-                        miolo += $"<td>{nome4}</td>";
+                        miolo += $"<td>{nomePJD}</td>";
                         miolo += "</tr>";
                         miolo += "<tr>";
                         miolo += $"<td>{PCE.Numero}</td>";
-                        miolo += $"<td>{nome2}</td>";
+                        miolo += $"<td>{nomePCE}</td>";
                         miolo += $"<td>{PCD.Numero}</td>";
-                        miolo += $"<td>{nome3}</td>";
+                        miolo += $"<td>{nomePCD}</td>";
                         miolo += "</tr>";
                     }
                     miolo += "</table>";
