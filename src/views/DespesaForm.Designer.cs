@@ -94,11 +94,11 @@ namespace JalveNor.views
             nstFatia.Size = new Size(90, 23);
             btnAddRateio.Image = Properties.Resources.add;
             btnAddRateio.Location = new Point(376, 21);
-            btnAdd(btnAddRateio, "btnAddRateio");
+            ConfigurarBotaoRateio(btnAddRateio, "btnAddRateio");
             btnAddRateio.Click += btnAddRateio_Click;
             btnRmvRateio.Image = Properties.Resources.delete;
             btnRmvRateio.Location = new Point(376, 51);
-            btnAdd(btnRmvRateio, "btnRmvRateio");
+            ConfigurarBotaoRateio(btnRmvRateio, "btnRmvRateio");
             btnRmvRateio.Click += btnRmvRateio_Click;
             dgvRateios.AllowUserToAddRows = false;
             dgvRateios.ReadOnly = true;
@@ -137,7 +137,7 @@ namespace JalveNor.views
             PerformLayout();
         }
 
-        private static void btnAdd(Button b, string nome)
+        private static void ConfigurarBotaoRateio(Button b, string nome)
         {
             b.Name = nome;
             b.Size = new Size(26, 24);
