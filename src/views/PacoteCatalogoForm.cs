@@ -190,7 +190,7 @@ namespace JalveNor.views {
         private void MontarMapa() {
             if (dgvBus.CurrentRow == null) return;
             OnibusPacote onibPac = (OnibusPacote)dgvBus.CurrentRow.DataBoundItem;
-            var list = onibPac.ModeloOnibus.PoltronasModelo;
+            var poltronas = onibPac.ModeloOnibus.PoltronasModelo;
             var antigos = pnlOnibus.Controls.Cast<Control>().ToList();
             pnlOnibus.Controls.Clear();
             foreach (Control c in antigos) {
@@ -198,7 +198,7 @@ namespace JalveNor.views {
                 c.Dispose();
                 fonte.Dispose();
             }
-            foreach (var pol in list) {
+            foreach (var pol in poltronas) {
                 var btn = new Button();
                 btn.Font = new Font(btn.Font, FontStyle.Bold);
                 btn.Text = pol.Numero.ToString();
@@ -282,9 +282,9 @@ namespace JalveNor.views {
         private void picFoto1_Click(object sender, EventArgs e) {
             try {
                 if (dgvBus.CurrentRow == null) return;
-                OnibusPacote pac = (OnibusPacote) dgvBus.CurrentRow.DataBoundItem;
-                if (pac.ModeloOnibus.Fotos.Count < 1) return;
-                Utils.ViewFile(pac.ModeloOnibus.Fotos[0]);
+                OnibusPacote onibPac = (OnibusPacote) dgvBus.CurrentRow.DataBoundItem;
+                if (onibPac.ModeloOnibus.Fotos.Count < 1) return;
+                Utils.ViewFile(onibPac.ModeloOnibus.Fotos[0]);
             } catch (Exception ex) {
                 Utils.Erro(ex);
             }
@@ -292,9 +292,9 @@ namespace JalveNor.views {
         private void picFoto2_Click(object sender, EventArgs e) {
             try {
                 if (dgvBus.CurrentRow == null) return;
-                OnibusPacote pac = (OnibusPacote) dgvBus.CurrentRow.DataBoundItem;
-                if (pac.ModeloOnibus.Fotos.Count < 2) return;
-                Utils.ViewFile(pac.ModeloOnibus.Fotos[1]);
+                OnibusPacote onibPac = (OnibusPacote) dgvBus.CurrentRow.DataBoundItem;
+                if (onibPac.ModeloOnibus.Fotos.Count < 2) return;
+                Utils.ViewFile(onibPac.ModeloOnibus.Fotos[1]);
             } catch (Exception ex) {
                 Utils.Erro(ex);
             }
@@ -302,9 +302,9 @@ namespace JalveNor.views {
         private void picFoto3_Click(object sender, EventArgs e) {
             try {
                 if (dgvBus.CurrentRow == null) return;
-                OnibusPacote pac = (OnibusPacote) dgvBus.CurrentRow.DataBoundItem;
-                if (pac.ModeloOnibus.Fotos.Count < 3) return;
-                Utils.ViewFile(pac.ModeloOnibus.Fotos[2]);
+                OnibusPacote onibPac = (OnibusPacote) dgvBus.CurrentRow.DataBoundItem;
+                if (onibPac.ModeloOnibus.Fotos.Count < 3) return;
+                Utils.ViewFile(onibPac.ModeloOnibus.Fotos[2]);
             } catch (Exception ex) {
                 Utils.Erro(ex);
             }
@@ -312,9 +312,9 @@ namespace JalveNor.views {
         private void picFoto4_Click(object sender, EventArgs e) {
             try {
                 if (dgvBus.CurrentRow == null) return;
-                OnibusPacote pac = (OnibusPacote) dgvBus.CurrentRow.DataBoundItem;
-                if (pac.ModeloOnibus.Fotos.Count < 4) return;
-                Utils.ViewFile(pac.ModeloOnibus.Fotos[3]);
+                OnibusPacote onibPac = (OnibusPacote) dgvBus.CurrentRow.DataBoundItem;
+                if (onibPac.ModeloOnibus.Fotos.Count < 4) return;
+                Utils.ViewFile(onibPac.ModeloOnibus.Fotos[3]);
             } catch (Exception ex) {
                 Utils.Erro(ex);
             }
@@ -335,36 +335,36 @@ namespace JalveNor.views {
                 picFoto4.Image?.Dispose();
                 picFoto4.Image = null;
                 picFoto4.Refresh();
-                OnibusPacote pac = (OnibusPacote)dgvBus.CurrentRow.DataBoundItem;
-                if (pac.ModeloOnibus.Fotos == null) return;
-                if (pac.ModeloOnibus.Fotos.Count >= 1) {
-                    pac.ModeloOnibus.Fotos[0].Dados = Utils.RetrieveFileAmazon(pac.ModeloOnibus.Fotos[0].Key);
-                    if (pac.ModeloOnibus.Fotos[0].Dados.Length != 0) {
-                        Image img = Image.FromStream(new MemoryStream(pac.ModeloOnibus.Fotos[0].Dados));
+                OnibusPacote onibPac = (OnibusPacote)dgvBus.CurrentRow.DataBoundItem;
+                if (onibPac.ModeloOnibus.Fotos == null) return;
+                if (onibPac.ModeloOnibus.Fotos.Count >= 1) {
+                    onibPac.ModeloOnibus.Fotos[0].Dados = Utils.RetrieveFileAmazon(onibPac.ModeloOnibus.Fotos[0].Key);
+                    if (onibPac.ModeloOnibus.Fotos[0].Dados.Length != 0) {
+                        Image img = Image.FromStream(new MemoryStream(onibPac.ModeloOnibus.Fotos[0].Dados));
                         picFoto1.Image = img;
                     }
                 }
 
-                if (pac.ModeloOnibus.Fotos.Count >= 2) {
-                    pac.ModeloOnibus.Fotos[1].Dados = Utils.RetrieveFileAmazon(pac.ModeloOnibus.Fotos[1].Key);
-                    if (pac.ModeloOnibus.Fotos[1].Dados.Length != 0) {
-                        Image img = Image.FromStream(new MemoryStream(pac.ModeloOnibus.Fotos[1].Dados));
+                if (onibPac.ModeloOnibus.Fotos.Count >= 2) {
+                    onibPac.ModeloOnibus.Fotos[1].Dados = Utils.RetrieveFileAmazon(onibPac.ModeloOnibus.Fotos[1].Key);
+                    if (onibPac.ModeloOnibus.Fotos[1].Dados.Length != 0) {
+                        Image img = Image.FromStream(new MemoryStream(onibPac.ModeloOnibus.Fotos[1].Dados));
                         picFoto2.Image = img;
                     }
                 }
 
-                if (pac.ModeloOnibus.Fotos.Count >= 3) {
-                    pac.ModeloOnibus.Fotos[2].Dados = Utils.RetrieveFileAmazon(pac.ModeloOnibus.Fotos[2].Key);
-                    if (pac.ModeloOnibus.Fotos[2].Dados.Length != 0) {
-                        Image img = Image.FromStream(new MemoryStream(pac.ModeloOnibus.Fotos[2].Dados));
+                if (onibPac.ModeloOnibus.Fotos.Count >= 3) {
+                    onibPac.ModeloOnibus.Fotos[2].Dados = Utils.RetrieveFileAmazon(onibPac.ModeloOnibus.Fotos[2].Key);
+                    if (onibPac.ModeloOnibus.Fotos[2].Dados.Length != 0) {
+                        Image img = Image.FromStream(new MemoryStream(onibPac.ModeloOnibus.Fotos[2].Dados));
                         picFoto3.Image = img;
                     }
                 }
 
-                if (pac.ModeloOnibus.Fotos.Count >= 4) {
-                    pac.ModeloOnibus.Fotos[3].Dados = Utils.RetrieveFileAmazon(pac.ModeloOnibus.Fotos[3].Key);
-                    if (pac.ModeloOnibus.Fotos[3].Dados.Length != 0) {
-                        Image img = Image.FromStream(new MemoryStream(pac.ModeloOnibus.Fotos[3].Dados));
+                if (onibPac.ModeloOnibus.Fotos.Count >= 4) {
+                    onibPac.ModeloOnibus.Fotos[3].Dados = Utils.RetrieveFileAmazon(onibPac.ModeloOnibus.Fotos[3].Key);
+                    if (onibPac.ModeloOnibus.Fotos[3].Dados.Length != 0) {
+                        Image img = Image.FromStream(new MemoryStream(onibPac.ModeloOnibus.Fotos[3].Dados));
                         picFoto4.Image = img;
                     }
                 }
