@@ -70,17 +70,17 @@ namespace JalveNor.views
                     return;
                 }
 
-                OnibusPacote ob2 = (OnibusPacote)lstOnibus.SelectedItem;
-                List<PoltronaModelo> polModelos = ob2.ModeloOnibus.PoltronasModelo;
+                OnibusPacote onibusSelecionado = (OnibusPacote)lstOnibus.SelectedItem;
+                List<PoltronaModelo> polModelos = onibusSelecionado.ModeloOnibus.PoltronasModelo;
 
                 foreach (PoltronaModelo pol in polModelos)
                 {
                     Button btn = new Button();
                     btn.Font = new System.Drawing.Font(btn.Font, System.Drawing.FontStyle.Bold);
                     btn.Text = pol.Numero.ToString();
-                    if (ob2.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == pol && pop.Ocupada))
+                    if (onibusSelecionado.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == pol && pop.Ocupada))
                     {
-                        if (ob2.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == pol && (pop.Passagem.Venda.Provisoria)))
+                        if (onibusSelecionado.PoltronasOnibusPacote.Exists(pop => pop.PoltronaModelo == pol && (pop.Passagem.Venda.Provisoria)))
                         { //provisório
                             btn.BackColor = System.Drawing.Color.Yellow;
                         }
