@@ -76,11 +76,11 @@ namespace JalveNor.views
                 var ops = new List<JalveNor.model.Operadora>();
                 ops.Add(new JalveNor.model.Operadora() { Nome = "Todos" });
 
-                List<JalveNor.model.Operadora> lisOperadora = Utils.GetContext().Operadoras
+                List<JalveNor.model.Operadora> operadoras = Utils.GetContext().Operadoras
                                                     .OrderBy(op => op.Nome)
                                                     .ToList();
 
-                ops.AddRange(lisOperadora);
+                ops.AddRange(operadoras);
 
                 cmbOperadora.DataSource = ops;
 
@@ -102,8 +102,8 @@ namespace JalveNor.views
             {
                 Cursor.Current = Cursors.WaitCursor;
 
-                var usuario = new List<JalveNor.model.User>();
-                usuario.Add(new JalveNor.model.User() { Nome = "Todos" });
+                var usuarios = new List<JalveNor.model.User>();
+                usuarios.Add(new JalveNor.model.User() { Nome = "Todos" });
 
                 var query = Utils.getContext().Users
                     .Where(u => u.Ativo);
@@ -126,9 +126,9 @@ namespace JalveNor.views
                     .OrderBy(u => u.Nome)
                     .ToList();
 
-                usuario.AddRange(vendedores);
+                usuarios.AddRange(vendedores);
 
-                cmbVendedor.DataSource = usuario;
+                cmbVendedor.DataSource = usuarios;
 
                 Cursor.Current = Cursors.Default;
             }
@@ -312,7 +312,7 @@ namespace JalveNor.views
 
                 Cursor.Current = Cursors.WaitCursor;
 
-                string html = HTMLReports.HTML2PDFFile(
+                string arquivoPdf = HTMLReports.HTML2PDFFile(
                     $@"
                                 <!DOCTYPE html>
                                 <html lang='pt-BR'>
@@ -357,7 +357,7 @@ namespace JalveNor.views
                                 ", true
                 );
 
-                Utils.ViewFile(html);
+                Utils.ViewFile(arquivoPdf);
             }
             catch (Exception exc)
             {
@@ -450,15 +450,15 @@ namespace JalveNor.views
                     return;
                 }
 
-                var just = Telas.ShowInputDialog("Justifique:");
-                if (just.Length <= 0)
+                var justificativa = Telas.ShowInputDialog("Justifique:");
+                if (justificativa.Length <= 0)
                 {
                     Utils.Alert("Prrencha a justificativa.");
                     return;
                 }
 
                 Cursor.Current = Cursors.WaitCursor;
-                string cancelamento = $"Cancelada em {DateTime.Now:dd/MM/yyyy HH:mm} por {Utils.UsuarioLogado.Nome} Justificativa: {just}";
+                string cancelamento = $"Cancelada em {DateTime.Now:dd/MM/yyyy HH:mm} por {Utils.UsuarioLogado.Nome} Justificativa: {justificativa}";
                 item.Obs += (item.Obs.Length > 0 ? ", " : "") + cancelamento;
                 item.Status = "Cancelada";
                 Utils.getContext().SaveChanges();
@@ -505,16 +505,16 @@ namespace JalveNor.views
                     return;
                 }
 
-                var just = Telas.ShowInputDialog("Justifique:");
-                if (just.Length <= 0)
+                var justificativa = Telas.ShowInputDialog("Justifique:");
+                if (justificativa.Length <= 0)
                 {
                     Utils.Alert("Prrencha a justificativa.");
                     return;
                 }
 
                 Cursor.Current = Cursors.WaitCursor;
-                string cancelamento = $"Reaberta em {DateTime.Now:dd/MM/yyyy HH:mm} por {Utils.UsuarioLogado.Nome} Justificativa: {just}";
-                item.Obs += (item.Obs.Length > 0 ? ", " : "") + cancelamento;
+                string reabertura = $"Reaberta em {DateTime.Now:dd/MM/yyyy HH:mm} por {Utils.UsuarioLogado.Nome} Justificativa: {justificativa}";
+                item.Obs += (item.Obs.Length > 0 ? ", " : "") + reabertura;
                 item.Status = "Pendente";
                 Utils.getContext().SaveChanges();
 
