@@ -54,29 +54,29 @@ namespace JalveNor.views
         private void CarregarCombos()
         {
             CarregarComboOrganizador();
-            List<Pacote> list = new List<Pacote>()
+            List<Pacote> opcoes = new List<Pacote>()
             {
                 new Pacote()
                 {
                     Titulo = "Todos"
                 }
             };
-            List<Pacote> list2 = Utils.GetContext().Pacotes.OrderByDescending(p => p.Titulo).ToList();
-            list.AddRange(list2);
-            cmbPacote.DataSource = list;
+            List<Pacote> pacotes = Utils.GetContext().Pacotes.OrderByDescending(p => p.Titulo).ToList();
+            opcoes.AddRange(pacotes);
+            cmbPacote.DataSource = opcoes;
         }
         private void CarregarComboOrganizador()
         {
-            List<User> list = new List<User>()
+            List<User> opcoes = new List<User>()
             {
                 new User()
                 {
                     Nome = "Todos"
                 }
             };
-            List<User> list2 = Utils.getContext().Users.Where(u => u.Ativo).Where(v => v.Perfil == "Operacional").OrderBy(u => u.Nome).ToList();
-            list.AddRange(list2);
-            cmbOrganizador.DataSource = list;
+            List<User> organizadores = Utils.getContext().Users.Where(u => u.Ativo).Where(v => v.Perfil == "Operacional").OrderBy(u => u.Nome).ToList();
+            opcoes.AddRange(organizadores);
+            cmbOrganizador.DataSource = opcoes;
         }
 
         private void btnAtualizar_Click(object sender, EventArgs e)
@@ -362,8 +362,8 @@ namespace JalveNor.views
                 }
 
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                string str = $"Cancelada em {DateTime.Now.ToString("dd/MM/yyyy HH:mm")} por {Utils.UsuarioLogado.Nome} Justificativa: {justificativa}";
-                item.Obs = item.Obs + (item.Obs.Length > 0 ? ", " : "") + str;
+                string evento = $"Cancelada em {DateTime.Now.ToString("dd/MM/yyyy HH:mm")} por {Utils.UsuarioLogado.Nome} Justificativa: {justificativa}";
+                item.Obs = item.Obs + (item.Obs.Length > 0 ? ", " : "") + evento;
                 item.Status = "Cancelada";
                 Utils.getContext().SaveChanges();
                 Refresh();
@@ -417,8 +417,8 @@ namespace JalveNor.views
                 }
 
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                string str = $"Reaberta em {DateTime.Now.ToString("dd/MM/yyyy HH:mm")} por {Utils.UsuarioLogado.Nome} Justificativa: {justificativa}";
-                item.Obs = item.Obs + (item.Obs.Length > 0 ? ", " : "") + str;
+                string evento = $"Reaberta em {DateTime.Now.ToString("dd/MM/yyyy HH:mm")} por {Utils.UsuarioLogado.Nome} Justificativa: {justificativa}";
+                item.Obs = item.Obs + (item.Obs.Length > 0 ? ", " : "") + evento;
                 item.Status = "Pendente";
                 Utils.getContext().SaveChanges();
                 Refresh();
@@ -438,20 +438,20 @@ namespace JalveNor.views
             {
                 if (items.Count > 1)
                 {
-                    bool orderBy = true;
+                    bool ordemCrescente = true;
 
                     if (dgv.Columns[e.ColumnIndex].ValueType == typeof(DateTime))
                     {
                         DateTime first = (DateTime)Utils.ObterValorPropriedade(items.First(), dgv.Columns[e.ColumnIndex].DataPropertyName);
                         DateTime last = (DateTime)Utils.ObterValorPropriedade(items.Last(), dgv.Columns[e.ColumnIndex].DataPropertyName);
-                        orderBy = first < last;
+                        ordemCrescente = first < last;
 
                     }
                     else if (dgv.Columns[e.ColumnIndex].ValueType == typeof(decimal) || dgv.Columns[e.ColumnIndex].ValueType == typeof(int))
                     {
                         decimal first = Convert.ToDecimal(Utils.ObterValorPropriedade(items.First(), dgv.Columns[e.ColumnIndex].DataPropertyName));
                         decimal last = Convert.ToDecimal(Utils.ObterValorPropriedade(items.Last(), dgv.Columns[e.ColumnIndex].DataPropertyName));
-                        orderBy = first < last;
+                        ordemCrescente = first < last;
                     }
                     else
                     {
@@ -461,16 +461,16 @@ namespace JalveNor.views
                         {
                             decimal value1 = decimal.Parse(first.Replace("R$", "").Trim().Replace(".", "").Replace(",", ".").Trim());
                             decimal value2 = decimal.Parse(last.Replace("R$", "").Trim().Replace(".", "").Replace(",", ".").Trim());
-                            orderBy = value1 < value2;
+                            ordemCrescente = value1 < value2;
 
                         }
                         else
                         {
-                            orderBy = String.Compare(first, last, StringComparison.OrdinalIgnoreCase) < 0;
+                            ordemCrescente = String.Compare(first, last, StringComparison.OrdinalIgnoreCase) < 0;
                         }
                     }
 
-                    if (orderBy)
+                    if (ordemCrescente)
                     {
                         items = items.OrderByDescending(c => Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
                     }
