@@ -85,7 +85,7 @@ namespace JalveNor.views
 		private void MontarEntidade()
 		{
 			entidade.Data = dtpData.Value;
-			entidade.Status = ("Pendente");
+			entidade.Status = "Pendente";
 			entidade.Pacote = (Pacote)cmbPacote.SelectedItem;
 			entidade.Organizador = (User)cmbOrganizador.SelectedItem;
 			entidade.Valor = nstValor.Value;

@@ -15,7 +15,7 @@ namespace JalveNor.views
 
         public void Selecionar(object e)
         {
-            pacote = ((Pacote)e);
+            pacote = (Pacote)e;
             txtPacote.Text = pacote.Titulo;
             btnGerar.Enabled = false;
         }

@@ -43,7 +43,7 @@ namespace JalveNor.views
                 var ops = Utils.GetContext().Operadoras.OrderBy(p => p.Nome).ToList();
                 operadoras.AddRange(ops);
 
-                cmbOperadora.DataSource = (operadoras);
+                cmbOperadora.DataSource = operadoras;
 
 
             }
@@ -293,8 +293,8 @@ namespace JalveNor.views
                     }
                     else
                     {
-                        var first = (string)Utils.ObterValorPropriedade(items.First(), dgv.Columns[e.ColumnIndex].DataPropertyName).ToString();
-                        var last = (string)Utils.ObterValorPropriedade(items.Last(), dgv.Columns[e.ColumnIndex].DataPropertyName).ToString();
+                        var first = Utils.ObterValorPropriedade(items.First(), dgv.Columns[e.ColumnIndex].DataPropertyName).ToString();
+                        var last = Utils.ObterValorPropriedade(items.Last(), dgv.Columns[e.ColumnIndex].DataPropertyName).ToString();
                         asc = string.Compare(first, last, StringComparison.OrdinalIgnoreCase) < 0;
                     }
 
