@@ -48,7 +48,7 @@ namespace JalveNor.views
                 var comissoes = ctx.Comissoes.Where(c => c.Vendedor.Id == vendedor.Id && c.Venda.DataVenda.Date >= inicio && c.Venda.DataVenda.Date <= fim).OrderBy(c => c.Venda.DataVenda).ToList();
                 foreach( var comissao in comissoes )
                 {
-                    var bdy = "";
+                    var linha = "";
                     if( comissao.Venda.Ativo)
                     {
                         var c0 = "<td>" + Texto(comissao.Venda.Cod) + "</td>";
@@ -57,7 +57,7 @@ namespace JalveNor.views
                         var c3 = $"<td>{Texto(comissao.Venda.DataVenda)}</td>";
                         var c4 = "<td>" + Texto(Utils.FormatarMoeda(comissao.Valor)) + "</td>";
                         var c5 = "<td>" + Texto(comissao.Status) + "</td>";
-                        bdy = "<tr>" + c0 + c1 + c2 + c3 + c4 + c5 + "</tr>";
+                        linha = "<tr>" + c0 + c1 + c2 + c3 + c4 + c5 + "</tr>";
                     }
                     else
                     {
@@ -67,9 +67,9 @@ namespace JalveNor.views
                         var c3 = $"<td><s>{Texto(comissao.Venda.DataVenda)}</s></td>";
                         var c4 = "<td><s>" + Texto(Utils.FormatarMoeda(comissao.Valor)) + "</s></td>";
                         var c5 = "<td><s>" + Texto(comissao.Status) + "</s></td>";
-                        bdy = "<tr style='color:red'>" + c0 + c1 + c2 + c3 + c4 + c5 + "</tr>";
+                        linha = "<tr style='color:red'>" + c0 + c1 + c2 + c3 + c4 + c5 + "</tr>";
                     }
-                    body += bdy;
+                    body += linha;
                 }
                 html = html.Replace("[BODY]", body);
 
