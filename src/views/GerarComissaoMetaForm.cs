@@ -164,9 +164,9 @@ namespace JalveNor.views
                 }
 
                 //Totais por vendedor
-                List<cf<string, decimal>> totalPorVendedor = comissoesNovas
+                List<TotalVendedor<string, decimal>> totalPorVendedor = comissoesNovas
                                                              .GroupBy(c => c.Vendedor.Nome)
-                                                             .Select(g => new cf<string, decimal>(g.Key, g.Sum(c => c.Valor)))
+                                                             .Select(g => new TotalVendedor<string, decimal>(g.Key, g.Sum(c => c.Valor)))
                                                              .ToList();
 
                 decimal totalComissoesMeta = comissoesNovas.Sum(c => c.Valor);

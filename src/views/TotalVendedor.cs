@@ -1,12 +1,12 @@
 namespace JalveNor.views
 {
     // A seller and the total of their new goal commissions (GerarComissaoMetaForm's confirmation).
-    public class cf<TA, TB>
+    public class TotalVendedor<TVendedor, TValor>
     {
-        public TA Vendedor { get; }
-        public TB ValorTotal { get; }
+        public TVendedor Vendedor { get; }
+        public TValor ValorTotal { get; }
 
-        public cf(TA vendedor, TB valorTotal)
+        public TotalVendedor(TVendedor vendedor, TValor valorTotal)
         {
             Vendedor = vendedor;
             ValorTotal = valorTotal;
