@@ -76,18 +76,18 @@ namespace JalveNor.views
 
                     // define os valores da geração dos dados por mês
                     decimal dinheiro = lst.Where(c => c.FormaPagamento.ToUpper() == "DINHEIRO").Sum(c => c.ValorCobrado);
-                    decimal apagar = lst.Where(c => c.FormaPagamento.ToUpper() == "A RECEBER").Sum(c => c.ValorCobrado);
+                    decimal areceber = lst.Where(c => c.FormaPagamento.ToUpper() == "A RECEBER").Sum(c => c.ValorCobrado);
                     decimal pix = lst.Where(c => c.FormaPagamento.ToUpper() == "PIX/DEPÓSITO/TRANSFERÊNCIA").Sum(c => c.ValorCobrado);
                     decimal boleto = lst.Where(c => c.FormaPagamento.ToUpper() == "BOLETO").Sum(c => c.ValorCobrado);
                     decimal ccredito = lst.Where(c => c.FormaPagamento.ToUpper() == "CARTÃO DE CRÉDITO").Sum(c => c.ValorCobrado);
                     decimal cdebito = lst.Where(c => c.FormaPagamento.ToUpper() == "CARTÃO DE DÉBITO").Sum(c => c.ValorCobrado);
-                    decimal total = dinheiro + apagar + boleto + ccredito + cdebito + pix;
+                    decimal total = dinheiro + areceber + boleto + ccredito + cdebito + pix;
 
                     // adiciona a linha do mês com os valores
                     DataRow dataRow = dt.NewRow();
                     dataRow[0] = meses[i - 1];
                     dataRow[1] = Utils.FormatarMoeda(dinheiro);
-                    dataRow[2] = Utils.FormatarMoeda(apagar);
+                    dataRow[2] = Utils.FormatarMoeda(areceber);
                     dataRow[3] = Utils.FormatarMoeda(pix);
                     dataRow[4] = Utils.FormatarMoeda(boleto);
                     dataRow[5] = Utils.FormatarMoeda(ccredito);
@@ -98,18 +98,18 @@ namespace JalveNor.views
 
                 // Geração dos dados do ANO
                 decimal grp_dinheiro = items.Where(c => c.FormaPagamento.ToUpper() == "DINHEIRO").Sum(c => c.ValorCobrado);
-                decimal grp_apagar = items.Where(c => c.FormaPagamento.ToUpper() == "A RECEBER").Sum(c => c.ValorCobrado);
+                decimal grp_areceber = items.Where(c => c.FormaPagamento.ToUpper() == "A RECEBER").Sum(c => c.ValorCobrado);
                 decimal grp_pix = items.Where(c => c.FormaPagamento.ToUpper() == "PIX/DEPÓSITO/TRANSFERÊNCIA").Sum(c => c.ValorCobrado);
                 decimal grp_boleto = items.Where(c => c.FormaPagamento.ToUpper() == "BOLETO").Sum(c => c.ValorCobrado);
                 decimal grp_ccredito = items.Where(c => c.FormaPagamento.ToUpper() == "CARTÃO DE CRÉDITO").Sum(c => c.ValorCobrado);
                 decimal grp_cdebito = items.Where(c => c.FormaPagamento.ToUpper() == "CARTÃO DE DÉBITO").Sum(c => c.ValorCobrado);
-                decimal grp_total = grp_dinheiro + grp_apagar + grp_boleto + grp_ccredito + grp_cdebito + grp_pix;
+                decimal grp_total = grp_dinheiro + grp_areceber + grp_boleto + grp_ccredito + grp_cdebito + grp_pix;
 
                 // adiciona a linha anual com os valores
                 DataRow dr = dt.NewRow();
                 dr[0] = "Anual";
                 dr[1] = Utils.FormatarMoeda(grp_dinheiro);
-                dr[2] = Utils.FormatarMoeda(grp_apagar);
+                dr[2] = Utils.FormatarMoeda(grp_areceber);
                 dr[3] = Utils.FormatarMoeda(grp_pix);
                 dr[4] = Utils.FormatarMoeda(grp_boleto);
                 dr[5] = Utils.FormatarMoeda(grp_ccredito);

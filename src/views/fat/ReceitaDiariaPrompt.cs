@@ -24,7 +24,7 @@ namespace JalveNor.views.fat
             {
                 Cursor.Current = Cursors.WaitCursor;
                 List<model.ContaReceber> lcrs = Utils.GetContext().ContasReceber.Where(cr => cr.DataVencimento.Date == dtpDia.Value.Date && !cr.Cancelada && !cr.Cortesia).OrderBy(d => d.FormaPagamento).ToList();
-                string cos = "<table>"
+                string tabela = "<table>"
                         + "<tr>"
                         + "<th>Data</th>"
                         + "<th>Nome</th>"
@@ -38,7 +38,7 @@ namespace JalveNor.views.fat
                         + "</tr>";
                 foreach (var c in lcrs)
                 {
-                    cos += $"<tr>" +
+                    tabela += $"<tr>" +
                                  $"<td>{c.DataVencimento.ToString("dd/MM/yyyy")}</td>" +
                                  $"<td>{System.Net.WebUtility.HtmlEncode(c.NomeCliente)}{(c.Paga ? $" (Pago em {c.DataPagamento.ToString("dd/MM/yyyy")}" + ")" : "")}</td>" +
                                  $"<td>{(c.FormaPagamento == "Dinheiro" ? c.ValorCobrado.ToString("C2") : "")}</td>" +
@@ -57,7 +57,7 @@ namespace JalveNor.views.fat
                 decimal tDebito = lcrs.Where(c => c.FormaPagamento == "Cartão de débito").Sum(c => c.ValorCobrado);
                 decimal tReceber = lcrs.Where(c => c.FormaPagamento == "A receber").Sum(c => c.ValorCobrado) - lcrs.Where(c => c.FormaPagamento == "A receber").Sum(c => c.ValorRecebido);
                 decimal tTudo = lcrs.Sum(c => c.ValorCobrado);
-                cos += $"<tr>" +
+                tabela += $"<tr>" +
                              $"<td>{dtpDia.Value.Date.ToString("dd/MM/yyyy")}</td>" +
                              $"<td>TOTAL</td>" +
                              $"<td><b>{tDinheiro.ToString("C2")}</b></td>" +
@@ -68,14 +68,14 @@ namespace JalveNor.views.fat
                              $"<td><b>{tReceber.ToString("C2")}</b></td>" +
                              $"<td><b>{tTudo.ToString("C2")}</b></td>" +
                              $"</tr>";
-                cos += "</table>";
+                tabela += "</table>";
                 SaveFileDialog sfdPlanilha = new SaveFileDialog();
                 sfdPlanilha.Filter = "Planilha Excel|*.xls";
                 sfdPlanilha.Title = "Exportar como planilha";
                 sfdPlanilha.FileName = "Receitas " + dtpDia.Value.ToString("dd-MM-yyyy") + ".xls";
                 if (sfdPlanilha.ShowDialog() == DialogResult.OK)
                 {
-                    ExportTools.HtmlTableToExcel(cos, sfdPlanilha.FileName);
+                    ExportTools.HtmlTableToExcel(tabela, sfdPlanilha.FileName);
                     Utils.ViewFile(sfdPlanilha.FileName);
                 }
             }

@@ -51,46 +51,46 @@ public class ReciboAvulsoForm : Form
     {
         try
         {
-            string text = Utils.GetConfig("MODELO_GENERICO_ASSINADO", throwExceptionOnNotFound: false);
-            if (string.IsNullOrEmpty(text))
+            string chaveModelo = Utils.GetConfig("MODELO_GENERICO_ASSINADO", throwExceptionOnNotFound: false);
+            if (string.IsNullOrEmpty(chaveModelo))
             {
                 Utils.Erro("Configuração de recibo avulso não encontrada.");
                 return;
             }
-            string text2 = Utils.RetrieveTxtAmazon(text);
-            string text3 = System.Net.WebUtility.HtmlEncode(txtNome.Text);
-            string text4 = System.Net.WebUtility.HtmlEncode(txtDocumento.Text);
+            string html = Utils.RetrieveTxtAmazon(chaveModelo);
+            string nome = System.Net.WebUtility.HtmlEncode(txtNome.Text);
+            string documento = System.Net.WebUtility.HtmlEncode(txtDocumento.Text);
             decimal valor = nstValor.Value;
             DateTime date = dtpData.Value.Date;
-            string text5 = System.Net.WebUtility.HtmlEncode(txtFormaPagto.Text);
-            string text6 = System.Net.WebUtility.HtmlEncode(txtReferencia.Text);
-            string text7 = "";
-            string text8 = Guid.NewGuid().ToString();
-            string text9 = "RECIBO";
+            string formaPagto = System.Net.WebUtility.HtmlEncode(txtFormaPagto.Text);
+            string referencia = System.Net.WebUtility.HtmlEncode(txtReferencia.Text);
+            string redacao = "";
+            string guid = Guid.NewGuid().ToString();
+            string titulo = "RECIBO";
             if (rbtRecebemos.Checked)
             {
-                text7 = "Recebemos de " + text3;
+                redacao = "Recebemos de " + nome;
             }
             else
             {
-                text7 = "Pagamos para " + text3;
+                redacao = "Pagamos para " + nome;
             }
-            if (text4 != "")
+            if (documento != "")
             {
-                text7 = text7 + ", documento " + text4 + ", ";
+                redacao = redacao + ", documento " + documento + ", ";
             }
-            text7 = text7 + " a importância de R$ " + valor.ToString("N2") + " (" + Utils.EscreverValorPorExtenso(valor) + ")";
-            if (text6 != "")
+            redacao = redacao + " a importância de R$ " + valor.ToString("N2") + " (" + Utils.EscreverValorPorExtenso(valor) + ")";
+            if (referencia != "")
             {
-                text7 = text7 + " referente a " + text6;
+                redacao = redacao + " referente a " + referencia;
             }
-            if (text5 != "")
+            if (formaPagto != "")
             {
-                text7 = text7 + ", pagamento realizado em " + text5;
+                redacao = redacao + ", pagamento realizado em " + formaPagto;
             }
-            text7 = text7 + ".<br><br>Londrina, " + date.ToString("dd/MM/yyyy") + ".";
-            text2 = text2.Replace("[TITULO]", text9).Replace("[REDACAO]", text7).Replace("[GUID]", text8);
-            new ReportBrowser(text2).Show();
+            redacao = redacao + ".<br><br>Londrina, " + date.ToString("dd/MM/yyyy") + ".";
+            html = html.Replace("[TITULO]", titulo).Replace("[REDACAO]", redacao).Replace("[GUID]", guid);
+            new ReportBrowser(html).Show();
         }
         catch (Exception ex)
         {
