@@ -1,4 +1,4 @@
-// Forms that Telas names but the program has no job for: declared with no members.
+// Forms that Telas names but the program does not have: declared with no members.
 namespace JalveNor.views
 {
     public class AniversariantesList : Form { }
