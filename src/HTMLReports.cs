@@ -47,7 +47,7 @@ namespace JalveNor
                 string emailEmpresa = Utils.GetConfig("EMAIL");
                 string logoCabecalho = Utils.GetConfig("ARQ_LOGO_CABECALHO");
 
-                string cabecalho = "   <!DOCTYPE html>\r\n" +
+                return "   <!DOCTYPE html>\r\n" +
                             "                            <meta charset='utf-8'>\r\n" +
                             "                            <html>\r\n" +
                             "                            <head>\r\n" +
@@ -90,29 +90,26 @@ namespace JalveNor
                             "                                    </table>\r\n" +
                             "                                </div>\r\n" +
                             "                                <hr>";
-                return cabecalho;
             }
         }
         public static string CabecalhoMinimoHTML
         {
             get
             {
-                string cabecalho = "   <!DOCTYPE html>\r\n" +
+                return "   <!DOCTYPE html>\r\n" +
                             "                            <meta charset='utf-8'>\r\n" +
                             "                            <html>\r\n" +
                             "                            <head>\r\n" +
                             "                                <title>Sistema CALDEVIA</title>\r\n" +
                             "                            </head>\r\n" +
                             "                            <body>";
-                return cabecalho;
             }
         }
         public static string RodapeBasicoHTML
         {
             get
             {
-                var rodape = "</body></html>";
-                return rodape;
+                return "</body></html>";
             }
         }
 
