@@ -1,4 +1,4 @@
--- Run by the program when it creates a new database (Utils.getContext): the data its jobs need to start.
+-- Run by the program when it creates a new database (Utils.getContext): the users, settings and expense lists it needs to start.
 INSERT INTO Users (Nome, Email, Login, Password, Perfil, Ativo)
 VALUES ('Administrador', 'admin@caldevia.local', 'admin', MD5('caldevia'), 'Administrador', 1),
 -- one user for each other profile the forms compare Perfil with (sellers, external sellers, organisers, finance)
