@@ -84,7 +84,7 @@ namespace JalveNor
                 {
                     var login = txtLogin.Text;
                     var senha = Utils.CalcularMD5(txtSenha.Text);
-                    var usr = Utils.getContext().Users.FirstOrDefault(u => u.Login == login && u.Password == senha && u.Ativo);
+                    var usr = Utils.GetContext().Users.FirstOrDefault(u => u.Login == login && u.Password == senha && u.Ativo);
                     if (usr == null)
                     {
                         Utils.Alert("Acesso negado!");

@@ -270,7 +270,7 @@ namespace JalveNor.views
                     String login = textBox.Text;
                     String senha = Utils.CalcularMD5(txtSenha.Text);
 
-                    User usr = Utils.getContext().Users.Where(u => u.Login == login && u.Password == senha
+                    User usr = Utils.GetContext().Users.Where(u => u.Login == login && u.Password == senha
                                                             && u.Ativo && u.Perfil != "Vendas").FirstOrDefault();
 
                     if (usr == null)

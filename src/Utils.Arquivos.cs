@@ -97,8 +97,6 @@ namespace JalveNor
                 ViewFile(SaveLocalFile(anexo.Dados ?? RetrieveFileAmazon(anexo.Key), Path.GetFileName(anexo.Key)));
         }
 
-        public static void AbrirArquivo(string caminho) => ViewFile(caminho);
-
         // The contract models of setting MODELOS_CONTRATO: "Titulo=template key", separated by ';'.
         public static List<ModeloContrato> GetModelosContrato() =>
             GetConfig("MODELOS_CONTRATO").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)

@@ -19,7 +19,7 @@ namespace JalveNor
 
         // Schema and seed come with a new database.
         // One long-lived tracking context for the whole program: forms edit what the lists loaded and save through it.
-        public static Context getContext()
+        public static Context GetContext()
         {
             if (context == null)
             {
@@ -30,12 +30,10 @@ namespace JalveNor
             return context;
         }
 
-        public static Context GetContext() => getContext();
-
         // Discards pending changes in place, without replacing the context.
         public static void RevertContext()
         {
-            foreach (var entry in getContext().ChangeTracker.Entries().ToList())
+            foreach (var entry in GetContext().ChangeTracker.Entries().ToList())
             {
                 switch (entry.State)
                 {
@@ -68,7 +66,7 @@ namespace JalveNor
 
         public static string GetConfig(string key, bool throwExceptionOnNotFound = true)
         {
-            var meta = getContext().Metadata.FirstOrDefault(m => m.Meta == key);
+            var meta = GetContext().Metadata.FirstOrDefault(m => m.Meta == key);
             if (meta == null && throwExceptionOnNotFound)
                 throw new KeyNotFoundException("Configuração não encontrada: " + key);
             return meta?.Data;

@@ -13,7 +13,7 @@ namespace JalveNor.views
         {
             InitializeComponent();
             parent = parentForm;
-            cmbVendedor.DataSource = Utils.getContext().Users.Where(u => u.Ativo && u.Perfil == "Vendas").OrderBy(u => u.Nome).ToList();
+            cmbVendedor.DataSource = Utils.GetContext().Users.Where(u => u.Ativo && u.Perfil == "Vendas").OrderBy(u => u.Nome).ToList();
         }
 
         private void btnConfirmar_Click(object sender, EventArgs e)

@@ -43,10 +43,10 @@ namespace JalveNor.views
                 Cursor.Current = Cursors.WaitCursor;
                 if (entidade.Id == 0)
                 {
-                    Utils.getContext().Agentes.Add(entidade);
-                    Utils.getContext().SaveChanges();
+                    Utils.GetContext().Agentes.Add(entidade);
+                    Utils.GetContext().SaveChanges();
                 }
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 Cursor.Current = Cursors.Default;
 
                 Utils.Info("Salvo com sucesso!");

@@ -82,7 +82,7 @@ namespace JalveNor.views
 
                 ent.Ativo = false;
                 Cursor.Current = Cursors.WaitCursor;
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 Cursor.Current = Cursors.Default;
             }
             catch (Microsoft.EntityFrameworkCore.DbUpdateException)
@@ -109,7 +109,7 @@ namespace JalveNor.views
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                items = Utils.getContext().Agentes.Where(f => f.Ativo == true).ToList();
+                items = Utils.GetContext().Agentes.Where(f => f.Ativo == true).ToList();
                 dgv.Bind(items, true);
                 Cursor.Current = Cursors.Default;
             }

@@ -23,7 +23,7 @@ namespace JalveNor.views
                 Cursor.Current = Cursors.WaitCursor;
                 var dtInicio = DateTime.Today;
                 var dtFinal = dtInicio.AddDays(3);
-                var contasReceber = Utils.getContext().ContasReceber
+                var contasReceber = Utils.GetContext().ContasReceber
                     .Where(cr => cr.DataVencimento.Date <= dtFinal.Date &&
                         cr.Paga == false && cr.Cortesia == false && cr.Cancelada == false)
                     .OrderByDescending(cr => cr.DataVencimento)

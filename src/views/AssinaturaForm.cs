@@ -61,11 +61,11 @@ namespace JalveNor.views
                 Utils.SaveFileAmazon(entidade.ArquivoAssinar);
                 if (entidade.Id == 0)
                 {
-                    Utils.getContext().Assinaturas.Add(entidade);
-                    Utils.getContext().SaveChanges();
+                    Utils.GetContext().Assinaturas.Add(entidade);
+                    Utils.GetContext().SaveChanges();
                 }
 
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
 
                 var url = Utils.GetConfig("URL_ASSINADOR", false) + "?guid=" + entidade.Guid.ToString();
                 Clipboard.SetText(url);

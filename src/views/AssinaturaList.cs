@@ -20,7 +20,7 @@ namespace JalveNor.views
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                var items = Utils.getContext().Assinaturas.OrderByDescending(a => a.DataSolicitacao).ToList();
+                var items = Utils.GetContext().Assinaturas.OrderByDescending(a => a.DataSolicitacao).ToList();
                 dgv.Bind(items);
                 Telas.OrganizarColunas(dgv, Assinatura.Exibir);
             }

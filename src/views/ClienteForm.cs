@@ -18,7 +18,7 @@ namespace JalveNor.views
             entidade = ent;
             lista = lst;
             cmbAgente.Items.Add("");
-            cmbAgente.Items.AddRange(Utils.getContext().Agentes.Where(a => a.Ativo).OrderBy(a => a.Nome).ToArray());
+            cmbAgente.Items.AddRange(Utils.GetContext().Agentes.Where(a => a.Ativo).OrderBy(a => a.Nome).ToArray());
             if (entidade.Agente != null && !entidade.Agente.Ativo)
                 cmbAgente.Items.Add(entidade.Agente);
             cmbAgente.SelectedItem = entidade.Agente ?? (object)"";
@@ -123,10 +123,10 @@ namespace JalveNor.views
                     Utils.SaveFileAmazon(fotoNova);
                 if (entidade.Id == 0)
                 {
-                    Utils.getContext().Clientes.Add(entidade);
-                    Utils.getContext().SaveChanges();
+                    Utils.GetContext().Clientes.Add(entidade);
+                    Utils.GetContext().SaveChanges();
                 }
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 Cursor.Current = Cursors.Default;
 
                 Utils.Info("Salvo com sucesso!");

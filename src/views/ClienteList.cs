@@ -104,7 +104,7 @@ namespace JalveNor.views
                 Cursor.Current = Cursors.WaitCursor;
 
                 item.Ativo = false;
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
 
                 Refresh();
             }
@@ -145,12 +145,12 @@ namespace JalveNor.views
                 }
 
                 if (limit == 0)
-                    items = Utils.getContext().Clientes.Include("UserCadastro").Include("Foto").Include("UserAlteracao")
+                    items = Utils.GetContext().Clientes.Include("UserCadastro").Include("Foto").Include("UserAlteracao")
                         .Where(c => c.Nome.Contains(buscar) && (!soAtivos || c.Ativo))
                         .OrderBy(c => c.Nome)
                         .ToList();
                 else
-                    items = Utils.getContext().Clientes.Include("UserCadastro").Include("Foto").Include("UserAlteracao")
+                    items = Utils.GetContext().Clientes.Include("UserCadastro").Include("Foto").Include("UserAlteracao")
                         .Where(c => c.Nome.Contains(buscar) && (!soAtivos || c.Ativo))
                         .OrderBy(c => c.Nome)
                         .Take(limit)

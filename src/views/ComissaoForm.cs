@@ -28,9 +28,9 @@ namespace JalveNor.views
             InitializeComponent();
             entidade = ent;
             lista = lst;
-            cmbVendedor.DataSource = Utils.getContext().Users.Where(u => u.Ativo && u.Perfil.Contains("Vendas") || u == entidade.Vendedor).OrderBy(u => u.Nome).ToList();
+            cmbVendedor.DataSource = Utils.GetContext().Users.Where(u => u.Ativo && u.Perfil.Contains("Vendas") || u == entidade.Vendedor).OrderBy(u => u.Nome).ToList();
             cmbVenda.Items.Add("Nenhuma");
-            cmbVenda.Items.AddRange(Utils.getContext().Vendas.Where(v => v.Ativo && !v.Provisoria || v == entidade.Venda).OrderByDescending(v => v.DataVenda).ToArray());
+            cmbVenda.Items.AddRange(Utils.GetContext().Vendas.Where(v => v.Ativo && !v.Provisoria || v == entidade.Venda).OrderByDescending(v => v.DataVenda).ToArray());
             cmbVenda.SelectedIndex = 0;
             cmbTipo.SelectedIndex = 0;
             if (entidade.Id != 0)
@@ -88,9 +88,9 @@ namespace JalveNor.views
                 MontarEntidade();
                 if (entidade.Id == 0)
                 {
-                    Utils.getContext().Comissoes.Add(entidade);
+                    Utils.GetContext().Comissoes.Add(entidade);
                 }
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 Utils.Info("Salvo com sucesso!");
                 if (lista != null)
                 {

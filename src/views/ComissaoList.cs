@@ -129,7 +129,7 @@ namespace JalveNor.views
 
                 vs.Add(t);
 
-                var users = Utils.getContext().Users.Where(u => u.Ativo);
+                var users = Utils.GetContext().Users.Where(u => u.Ativo);
 
                 if (cmbInternaExterna.Text == "Internas")
                 {
@@ -175,7 +175,7 @@ namespace JalveNor.views
 
                 Cursor.Current = Cursors.WaitCursor;
 
-                var selecao = Utils.getContext().Comissoes.Where(c => c.Data.Date >= dtpInicio.Value.Date && c.Data.Date <= dtpFim.Value.Date);
+                var selecao = Utils.GetContext().Comissoes.Where(c => c.Data.Date >= dtpInicio.Value.Date && c.Data.Date <= dtpFim.Value.Date);
 
                 if (cmbStatus.Text != "Todos")
                 {
@@ -304,7 +304,7 @@ namespace JalveNor.views
                 Cursor.Current = Cursors.WaitCursor;
 
                 com.Status = "Paga";
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
 
                 Cursor.Current = Cursors.Default;
 
@@ -519,7 +519,7 @@ namespace JalveNor.views
 
                 c.Obs = c.Obs + (c.Obs?.Length > 0 ? ", " : "") + evento;
                 c.Status = "Cancelada";
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
 
                 Cursor.Current = Cursors.Default;
 
@@ -578,7 +578,7 @@ namespace JalveNor.views
 
                 c.Obs = c.Obs + (c.Obs?.Length > 0 ? ", " : "") + evento;
                 c.Status = "Pendente";
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
 
                 Cursor.Current = Cursors.Default;
 

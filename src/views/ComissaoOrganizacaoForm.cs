@@ -50,7 +50,7 @@ namespace JalveNor.views
 			entidade = ent;
 			lista = lst;
 			cmbOrganizador.DataSource = 
-				(from u in Utils.getContext().Users
+				(from u in Utils.GetContext().Users
 				 where u.Perfil == "Operacional" && u.Ativo
 				 orderby u.Nome
 				 select u).ToList();
@@ -116,10 +116,10 @@ namespace JalveNor.views
 				MontarEntidade();
 				if (entidade.Id == 0)
 				{
-					Utils.getContext().ComissoesOrganizacao.Add(entidade);
-					Utils.getContext().SaveChanges();
+					Utils.GetContext().ComissoesOrganizacao.Add(entidade);
+					Utils.GetContext().SaveChanges();
 				}
-				Utils.getContext().SaveChanges();
+				Utils.GetContext().SaveChanges();
 				Utils.Info("Salvo com sucesso!");
 				if (lista != null)
 				{
@@ -161,7 +161,7 @@ namespace JalveNor.views
 				decimal percent = nstPercentual.Value;
 				decimal valorVendas = 
 					(                        
-							from v in Utils.getContext().Vendas
+							from v in Utils.GetContext().Vendas
 							where v.Provisoria == false
 								&& v.Pacote.Id == ((Pacote)cmbPacote.SelectedItem).Id
 							select v
@@ -222,7 +222,7 @@ namespace JalveNor.views
 				Cursor.Current = Cursors.WaitCursor;
 				cmbPacote.DataSource =
 					(
-						from p in Utils.getContext().Pacotes
+						from p in Utils.GetContext().Pacotes
 						where p.CriadoPor.Id == ((User)cmbOrganizador.SelectedItem).Id
 						orderby p.Titulo
 						select p

@@ -74,7 +74,7 @@ namespace JalveNor.views
                     Nome = "Todos"
                 }
             };
-            List<User> organizadores = Utils.getContext().Users.Where(u => u.Ativo).Where(v => v.Perfil == "Operacional").OrderBy(u => u.Nome).ToList();
+            List<User> organizadores = Utils.GetContext().Users.Where(u => u.Ativo).Where(v => v.Perfil == "Operacional").OrderBy(u => u.Nome).ToList();
             opcoes.AddRange(organizadores);
             cmbOrganizador.DataSource = opcoes;
         }
@@ -89,7 +89,7 @@ namespace JalveNor.views
             try
             {
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                IQueryable<ComissaoOrganizacao> qc = Utils.getContext().ComissoesOrganizacao.Where(c => c.Data.Date >= dtpInicio.Value.Date && c.Data.Date <= dtpFim.Value.Date);
+                IQueryable<ComissaoOrganizacao> qc = Utils.GetContext().ComissoesOrganizacao.Where(c => c.Data.Date >= dtpInicio.Value.Date && c.Data.Date <= dtpFim.Value.Date);
 
                 if (cmbStatus.Text != "Todos")
                 {
@@ -172,7 +172,7 @@ namespace JalveNor.views
 
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 item.Status = "Paga";
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 Refresh();
             }
             catch (Exception ex)
@@ -365,7 +365,7 @@ namespace JalveNor.views
                 string evento = $"Cancelada em {DateTime.Now.ToString("dd/MM/yyyy HH:mm")} por {Utils.UsuarioLogado.Nome} Justificativa: {justificativa}";
                 item.Obs = item.Obs + (item.Obs.Length > 0 ? ", " : "") + evento;
                 item.Status = "Cancelada";
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 Refresh();
             }
             catch (Exception ex)
@@ -420,7 +420,7 @@ namespace JalveNor.views
                 string evento = $"Reaberta em {DateTime.Now.ToString("dd/MM/yyyy HH:mm")} por {Utils.UsuarioLogado.Nome} Justificativa: {justificativa}";
                 item.Obs = item.Obs + (item.Obs.Length > 0 ? ", " : "") + evento;
                 item.Status = "Pendente";
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 Refresh();
             }
             catch (Exception ex)

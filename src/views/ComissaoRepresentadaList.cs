@@ -105,7 +105,7 @@ namespace JalveNor.views
                 var usuarios = new List<JalveNor.model.User>();
                 usuarios.Add(new JalveNor.model.User() { Nome = "Todos" });
 
-                var query = Utils.getContext().Users
+                var query = Utils.GetContext().Users
                     .Where(u => u.Ativo);
 
                 if (cmbInternaExterna.Text == "Internas")
@@ -153,7 +153,7 @@ namespace JalveNor.views
             {
                 Cursor.Current = Cursors.WaitCursor;
 
-                var query = Utils.getContext().ComissoesRepresentadas
+                var query = Utils.GetContext().ComissoesRepresentadas
                                 .Where(c => c.Data.Date >= dtpInicio.Value.Date && c.Data.Date <= dtpFim.Value.Date
                                             && c.VendaRepresentada.DataViagem.Date >= dtpViagemInicio.Value.Date 
                                             && c.VendaRepresentada.DataFimViagem.Date <= dtpViagemFim.Value.Date);
@@ -271,7 +271,7 @@ namespace JalveNor.views
                 Cursor.Current = Cursors.WaitCursor;
 
                 item.Status = "Paga";
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
 
                 Cursor.Current = Cursors.Default;
                 Refresh();
@@ -461,7 +461,7 @@ namespace JalveNor.views
                 string cancelamento = $"Cancelada em {DateTime.Now:dd/MM/yyyy HH:mm} por {Utils.UsuarioLogado.Nome} Justificativa: {justificativa}";
                 item.Obs += (item.Obs.Length > 0 ? ", " : "") + cancelamento;
                 item.Status = "Cancelada";
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
 
                 Cursor.Current = Cursors.Default;
                 Refresh();
@@ -516,7 +516,7 @@ namespace JalveNor.views
                 string reabertura = $"Reaberta em {DateTime.Now:dd/MM/yyyy HH:mm} por {Utils.UsuarioLogado.Nome} Justificativa: {justificativa}";
                 item.Obs += (item.Obs.Length > 0 ? ", " : "") + reabertura;
                 item.Status = "Pendente";
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
 
                 Cursor.Current = Cursors.Default;
                 Refresh();

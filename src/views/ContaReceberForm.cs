@@ -33,7 +33,7 @@ namespace JalveNor.views
             if (entidade.Id == 0)
             {
                 var cod = txtVenda.Text.Trim();
-                entidade.Venda = Utils.getContext().Vendas.Where(v => v.Ativo).ToList().FirstOrDefault(v => v.Cod == cod);
+                entidade.Venda = Utils.GetContext().Vendas.Where(v => v.Ativo).ToList().FirstOrDefault(v => v.Cod == cod);
                 if (entidade.Venda == null)
                 {
                     Utils.Alert("Venda não encontrada.");
@@ -70,9 +70,9 @@ namespace JalveNor.views
                 {
                     entidade.Guid = Guid.NewGuid();
                     entidade.DataLancamento = DateTime.Now;
-                    Utils.getContext().ContasReceber.Add(entidade);
+                    Utils.GetContext().ContasReceber.Add(entidade);
                 }
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 Cursor.Current = Cursors.Default;
 
                 Utils.Info("Salvo com sucesso!");

@@ -577,7 +577,7 @@ namespace JalveNor.views {
                 Cursor.Current = Cursors.WaitCursor;
                 List<model.User> vendedores = new();
                 vendedores.Add(new() { Nome = "Todos" });
-                var users = Utils.getContext().Users
+                var users = Utils.GetContext().Users
                     .Where(u => u.Ativo == true && u.Perfil.Contains("Vendas"))
                     .OrderBy(u => u.Nome).ToList();
                 vendedores.AddRange(users);
@@ -607,7 +607,7 @@ namespace JalveNor.views {
         public void Refresh() {
             try {
                 Cursor.Current = Cursors.WaitCursor;
-                var query = Utils.getContext().ContasReceber.Where(c => c.Cortesia == false
+                var query = Utils.GetContext().ContasReceber.Where(c => c.Cortesia == false
                 && c.DataVencimento.Date >= dtpInicio.Value.Date && c.DataVencimento.Date <= dtpFim.Value.Date);
                 if (cmbStatus.Text == "Paga")
                     query = query.Where(c => c.Paga == true);
@@ -688,7 +688,7 @@ namespace JalveNor.views {
                     Utils.Alert("Conta cancelada não pode ser baixada.");
                     return;
                 }
-                conta = Utils.getContext().ContasReceber.Find(conta.Id);
+                conta = Utils.GetContext().ContasReceber.Find(conta.Id);
                 if (!Utils.Confirm("Confirma a baixa dessa conta?")) {
                     return;
                 }
@@ -708,7 +708,7 @@ namespace JalveNor.views {
                 conta.ValorRecebido = valorRecebido;
                 conta.DataPagamento = DateTime.Now;
                 conta.Obs += $"Liquidada por {Utils.UsuarioLogado!.Nome} em {DateTime.Now.ToString("dd/MM/yyyy HH:mm")} ";
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 Cursor.Current = Cursors.Default;
                 Refresh();
             }
@@ -744,7 +744,7 @@ namespace JalveNor.views {
                 try {
                     Cursor.Current = Cursors.WaitCursor;
                     conta.Recibo = HelperContaReceber.GerarRecibo(conta);
-                    Utils.getContext().SaveChanges();
+                    Utils.GetContext().SaveChanges();
                     Utils.SaveFileAmazon(conta.Recibo);
                     Cursor.Current = Cursors.Default;
                 }
@@ -819,7 +819,7 @@ namespace JalveNor.views {
 
                 conta.Obs += $"Cancelada em {DateTime.Now.ToString("dd/MM/yyyy HH:mm")} por {Utils.UsuarioLogado!.Nome} Justificativa: {justificativa} ";
                 conta.Cancelada = true;
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 Cursor.Current = Cursors.Default;
                 Refresh();
             }
@@ -860,7 +860,7 @@ namespace JalveNor.views {
                 conta.ValorRecebido = 0;
                 conta.DataPagamento = DateTime.MinValue;
                 conta.Cancelada = false;
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 Cursor.Current = Cursors.Default;
                 Refresh();
             }
@@ -1090,7 +1090,7 @@ namespace JalveNor.views {
                     return;
                 }
                 Cursor.Current = Cursors.WaitCursor;
-                Utils.getContext().Remove(conta);
+                Utils.GetContext().Remove(conta);
                 Utils.GetContext().SaveChanges();
                 Cursor.Current = Cursors.Default;
                 Refresh();

@@ -51,7 +51,7 @@ public partial class CortesiaList : Form, ILista
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            var registros = from v in Utils.getContext().ContasReceber
+            var registros = from v in Utils.GetContext().ContasReceber
                 where v.Cortesia && v.DataVencimento.Date >= dtpInicio.Value.Date &&
                       v.DataVencimento.Date <= dtpFim.Value.Date && v.Venda.Ativo
                 select v;

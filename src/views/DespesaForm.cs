@@ -16,7 +16,7 @@ namespace JalveNor.views
             entidade = ent;
             lista = lst;
             parentPacoteForm = parent;
-            var db = Utils.getContext();
+            var db = Utils.GetContext();
             cmbCategoria.DataSource = db.Categorias.Where(c => c.Ativo).OrderBy(c => c.Nome).ToList();
             cmbNatureza.DataSource = db.Naturezas.Where(n => n.Ativo).OrderBy(n => n.Nome).ToList();
             cmbCentroDeCusto.DataSource = db.CentrosDeCusto.Where(c => c.Ativo).OrderBy(c => c.Nome).ToList();
@@ -40,13 +40,13 @@ namespace JalveNor.views
             if (rbPF.Checked)
             {
                 cmbCredor.DisplayMember = "Nome";
-                cmbCredor.DataSource = Utils.getContext().Clientes.Where(c => c.Ativo).OrderBy(c => c.Nome).ToList();
+                cmbCredor.DataSource = Utils.GetContext().Clientes.Where(c => c.Ativo).OrderBy(c => c.Nome).ToList();
                 cmbCredor.SelectedItem = entidade.CredorPF;
             }
             else
             {
                 cmbCredor.DisplayMember = "Nome";
-                cmbCredor.DataSource = Utils.getContext().PessoasJuridicas.Where(pj => pj.Ativo != false).OrderBy(pj => pj.Nome).ToList();
+                cmbCredor.DataSource = Utils.GetContext().PessoasJuridicas.Where(pj => pj.Ativo != false).OrderBy(pj => pj.Nome).ToList();
                 cmbCredor.SelectedItem = entidade.CredorPJ;
             }
         }
@@ -126,8 +126,8 @@ namespace JalveNor.views
                 }
                 Cursor.Current = Cursors.WaitCursor;
                 if (entidade.Id == 0)
-                    Utils.getContext().Despesas.Add(entidade);
-                Utils.getContext().SaveChanges();
+                    Utils.GetContext().Despesas.Add(entidade);
+                Utils.GetContext().SaveChanges();
                 Cursor.Current = Cursors.Default;
                 Utils.Info("Salvo com sucesso!");
                 if (lista != null)

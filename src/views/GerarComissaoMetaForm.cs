@@ -52,7 +52,7 @@ namespace JalveNor.views
                 dados += "Porgentagem da meta alcançada: " + porcentagemOcupada.ToString("F2") + "%\r\n";
 
 
-                List<Comissao> comissoes = Utils.getContext().Comissoes.Where(c => c.Venda.Pacote.Id == pacote.Id).ToList();
+                List<Comissao> comissoes = Utils.GetContext().Comissoes.Where(c => c.Venda.Pacote.Id == pacote.Id).ToList();
                 List<Comissao> comissoesNormais = comissoes.Where(c => c.Externa == false).ToList();
                 List<Comissao> comissoesExternas = comissoes.Where(c => c.Externa == true).ToList();
 
@@ -181,8 +181,8 @@ namespace JalveNor.views
                     return;
                 }
 
-                Utils.getContext().AddRange(comissoesNovas);
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().AddRange(comissoesNovas);
+                Utils.GetContext().SaveChanges();
                 Utils.Info("Comissões geradas com sucesso!");
 
                 Cursor.Current = Cursors.Default;

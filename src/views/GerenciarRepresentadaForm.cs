@@ -39,7 +39,7 @@ namespace JalveNor.views
             entidade.Comissoes ??= new List<ComissaoRepresentada>();
             entidade.Anexos ??= new List<Anexo>();
 
-            var ctx = Utils.getContext();
+            var ctx = Utils.GetContext();
             cmbCliente.DataSource = ctx.Clientes.Where(c => c.Ativo || c.Id == entidade.Cliente.Id).OrderBy(c => c.Nome).ToList();
             cmbOperadora.DataSource = ctx.Operadoras.Where(o => o.Ativo || o.Id == entidade.Operadora.Id).OrderBy(o => o.Nome).ToList();
             cmbVendedor.DataSource = ctx.Users.Where(u => u.Ativo && u.Perfil.Contains("Vendas") || u == entidade.VendedorResponsavel).OrderBy(u => u.Nome).ToList();
@@ -106,7 +106,7 @@ namespace JalveNor.views
                 if (comissao != null)
                 {
                     entidade.Comissoes.Remove(comissao);
-                    Utils.getContext().ComissoesRepresentadas.Remove(comissao);
+                    Utils.GetContext().ComissoesRepresentadas.Remove(comissao);
                 }
                 return;
             }
@@ -125,7 +125,7 @@ namespace JalveNor.views
             {
                 Cursor.Current = Cursors.WaitCursor;
                 MontarEntidade();
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 foreach (var anexo in entidade.Anexos.Where(a => a.Dados != null))
                 {
                     Utils.SaveFileAmazon(anexo);
@@ -192,7 +192,7 @@ namespace JalveNor.views
             entidade.Anexos.Remove(anexo);
             if (anexo.Id > 0)
             {
-                Utils.getContext().Anexos.Remove(anexo);
+                Utils.GetContext().Anexos.Remove(anexo);
                 removidos.Add(anexo);
             }
             MostrarAnexos();

@@ -156,7 +156,7 @@ namespace JalveNor.views
                 /* Retirar a % de comissão se tiver vendedor Externo */
                 if (entidade.Comissoes == null) { entidade.Comissoes = new List<Comissao>(); }
                 /* Descartar as comissões de uma tentativa anterior que não foi salva */
-                foreach (Comissao c in entidade.Comissoes.Where(x => x.Id == 0).ToList()) { entidade.Comissoes.Remove(c); Utils.getContext().Entry(c).State = EntityState.Detached; }
+                foreach (Comissao c in entidade.Comissoes.Where(x => x.Id == 0).ToList()) { entidade.Comissoes.Remove(c); Utils.GetContext().Entry(c).State = EntityState.Detached; }
                 if (cmbVendedorExterno.Text != "Nenhum")
                 {
                     decimal pcExt = entidade.Pacote.ComissaoVendaExternaPorcentagem;
@@ -190,7 +190,7 @@ namespace JalveNor.views
                 }
                 entidade.Carne = HelperContaReceber.GerarCarne(entidade.ContasReceber);
                 entidade.Contrato = HelperVenda.GerarContratoCompleto(entidade);
-                Utils.getContext().SaveChanges();//Salvar em definitivo o nro da venda
+                Utils.GetContext().SaveChanges();//Salvar em definitivo o nro da venda
                 Utils.Info("Venda registrada com sucesso!");
                 GerenciarVendaForm gvf = new GerenciarVendaForm(this.entidade, null);
                 gvf.Show();
@@ -670,7 +670,7 @@ namespace JalveNor.views
                     if (metodo == 1)
                     {
                         String codigoColocado = Telas.ShowInputDialog("Código de autorização:");
-                        Autorizacao aut = Utils.getContext().Autorizacoes.Where(a => a.Codigo == codigoColocado && !a.Utilizado).FirstOrDefault();
+                        Autorizacao aut = Utils.GetContext().Autorizacoes.Where(a => a.Codigo == codigoColocado && !a.Utilizado).FirstOrDefault();
                         if (aut == null)
                         {
                             Utils.Alert("Autorização não encontrada.");

@@ -20,7 +20,7 @@ namespace JalveNor.views
         {
             InitializeComponent();
             entidade = ent;
-            entidade.PoltronasModelo = Utils.getContext().PoltronasModelo.Where(pm => pm.ModeloOnibus == ent).ToList();
+            entidade.PoltronasModelo = Utils.GetContext().PoltronasModelo.Where(pm => pm.ModeloOnibus == ent).ToList();
             lista = lst;
 
             if (entidade.PoltronasModelo == null)
@@ -218,10 +218,10 @@ namespace JalveNor.views
 
                 if (entidade.Id == 0)
                 {
-                    Utils.getContext().ModelosOnibus.Add(entidade);
+                    Utils.GetContext().ModelosOnibus.Add(entidade);
                 }
 
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
 
                 Utils.Info("Salvo com sucesso!");
             }

@@ -66,8 +66,8 @@ public class ModeloOnibusList : Form, ILista
             item.Ativo = false;
             var fotos = item.Fotos?.ToList();
             if (item.Fotos != null)
-                Utils.getContext().Anexos.RemoveRange(item.Fotos);
-            Utils.getContext().SaveChanges();
+                Utils.GetContext().Anexos.RemoveRange(item.Fotos);
+            Utils.GetContext().SaveChanges();
             if (fotos != null)
             {
                 foreach(Anexo a in fotos) 
@@ -86,7 +86,7 @@ public class ModeloOnibusList : Form, ILista
     {
         try {
             Cursor.Current = Cursors.WaitCursor;
-            var query = Utils.getContext().ModelosOnibus.Where(e => e.Ativo == true);
+            var query = Utils.GetContext().ModelosOnibus.Where(e => e.Ativo == true);
             items = query.ToList();
             dgv.Bind(items);
         }

@@ -200,8 +200,8 @@ namespace JalveNor.views
                 entidade.Ativo = true;
                 entidade.VendedorResponsavel = Utils.UsuarioLogado;
                 entidade.Guid = Guid.NewGuid();
-                Utils.getContext().Vendas.Add(entidade);
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().Vendas.Add(entidade);
+                Utils.GetContext().SaveChanges();
                 Utils.Info("Reserva " + entidade.Cod + " registrada com sucesso!");
                 if (Telas.reservaList != null && !Telas.reservaList.IsDisposed)
                 {

@@ -6,7 +6,7 @@ namespace JalveNor.views
     public class OperadorasList : ListaCadastro<Operadora>
     {
         public OperadorasList() : base("Operadoras",
-            () => Utils.getContext().Operadoras.Where(o => o.Ativo).OrderBy(o => o.Nome).ToList(),
+            () => Utils.GetContext().Operadoras.Where(o => o.Ativo).OrderBy(o => o.Nome).ToList(),
             (o, lista) => new OperadoraForm(o, lista), Operadora.Exibir) { }
     }
 }

@@ -67,7 +67,7 @@ namespace JalveNor.views
                     filtroInicio = DateTime.MinValue;
                     filtroFim = DateTime.MaxValue;
                     cmbStatus.Text = "Ativo";
-                    items = Utils.getContext().Pacotes.Where(p => p.Status == cmbStatus.Text).ToList();
+                    items = Utils.GetContext().Pacotes.Where(p => p.Status == cmbStatus.Text).ToList();
                     DataGridViewExtensions.Bind<Pacote>(dgv, items, true);
                 }
             }
@@ -160,7 +160,7 @@ namespace JalveNor.views
 
                 if (cmbStatus.Text == "Todos")
                 {
-                    items = Utils.getContext().Pacotes
+                    items = Utils.GetContext().Pacotes
                         .Where(p => p.Titulo.Contains(txtTitulo.Text)
                         && p.DataPartida.Date >= filtroInicio.Date
                         && p.DataPartida.Date <= filtroFim.Date)
@@ -168,7 +168,7 @@ namespace JalveNor.views
                 }
                 else
                 {
-                    items = Utils.getContext().Pacotes
+                    items = Utils.GetContext().Pacotes
                         .Where(p => p.Titulo.Contains(txtTitulo.Text)
                         && p.DataPartida.Date >= filtroInicio.Date
                         && p.DataPartida.Date <= filtroFim.Date

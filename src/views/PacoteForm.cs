@@ -214,7 +214,7 @@ namespace JalveNor.views
             var status = Utils.StringToLista(Utils.GetConfig("STATUS_PACOTE"));
             cmbStatus.DataSource = status.ToArray();
 
-            cmbTipoDestino.DataSource = Utils.getContext().TipoDestinos.Where(td => td.Ativo).OrderBy(td => td.Titulo).ToList();
+            cmbTipoDestino.DataSource = Utils.GetContext().TipoDestinos.Where(td => td.Ativo).OrderBy(td => td.Titulo).ToList();
 
             cmbModeloContrato.DataSource = Utils.GetModelosContrato();
         }
@@ -471,8 +471,8 @@ namespace JalveNor.views
                 }
 
                 Cursor.Current = Cursors.WaitCursor;
-                entidade.CriadoPor = Utils.getContext().Users.Where(u => u.Id == entidade.CriadoPor.Id).First();
-                entidade.AlteradoPor = Utils.getContext().Users.Where(u => u.Id == entidade.AlteradoPor.Id).First();
+                entidade.CriadoPor = Utils.GetContext().Users.Where(u => u.Id == entidade.CriadoPor.Id).First();
+                entidade.AlteradoPor = Utils.GetContext().Users.Where(u => u.Id == entidade.AlteradoPor.Id).First();
 
                 if (entidade.ProgramacaoPDF != null && entidade.ProgramacaoPDF.Dados != null)
                 {
@@ -485,9 +485,9 @@ namespace JalveNor.views
 
                 if (entidade.Id == 0)
                 {
-                    Utils.getContext().Pacotes.Add(entidade);
+                    Utils.GetContext().Pacotes.Add(entidade);
                 }
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
 
                 Utils.Info("Salvo com sucesso!");
 

@@ -87,7 +87,7 @@ namespace JalveNor.views
                 }
 
                 p.Status = "Apagado";
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
             }
             catch (DbUpdateException)
             {
@@ -122,7 +122,7 @@ namespace JalveNor.views
                     dtpFim.Value = new DateTime(DateTime.Now.Year + 1, 12, 31);
                     cmbStatus.Text = "Ativo";
 
-                    items = Utils.getContext().Pacotes.Where(p => p.Status == cmbStatus.Text).ToList();
+                    items = Utils.GetContext().Pacotes.Where(p => p.Status == cmbStatus.Text).ToList();
 
                     BindingSource bs = new BindingSource();
                     bs.DataSource = new BindingList<Pacote>(items);
@@ -153,7 +153,7 @@ namespace JalveNor.views
 
                 if (cmbStatus.Text == "Todos")
                 {
-                    items = Utils.getContext().Pacotes
+                    items = Utils.GetContext().Pacotes
                     .Where(p => p.Titulo.Contains(txtTitulo.Text)
                         && (p.DataPartida.Date >= dtpInicio.Value.Date)
                         && (p.DataPartida.Date <= dtpFim.Value.Date))
@@ -161,7 +161,7 @@ namespace JalveNor.views
                 }
                 else
                 {
-                    items = Utils.getContext().Pacotes
+                    items = Utils.GetContext().Pacotes
                     .Where(p => p.Titulo.Contains(txtTitulo.Text)
                         && (p.DataPartida.Date >= dtpInicio.Value.Date)
                         && (p.DataPartida.Date <= dtpFim.Value)

@@ -70,7 +70,7 @@ namespace JalveNor.views
                 return;
             }
             if (((CALDEVIAEntity)bs.Current).Id != 0)
-                Utils.getContext().Remove(bs.Current);
+                Utils.GetContext().Remove(bs.Current);
             bs.RemoveCurrent();
             MostrarValores(null, null);
         }
@@ -117,14 +117,14 @@ namespace JalveNor.views
                 {
                     entidade.CriadoPor = Utils.UsuarioLogado;
                     entidade.CriadoEm = DateTime.Now;
-                    Utils.getContext().PlanilhasCustos.Add(entidade);
+                    Utils.GetContext().PlanilhasCustos.Add(entidade);
                 }
                 else
                 {
                     entidade.AlteradoPor = Utils.UsuarioLogado;
                     entidade.AlteradoEm = DateTime.Now;
                 }
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 restaurar = null;
                 Cursor.Current = Cursors.Default;
 

@@ -92,7 +92,7 @@ public class PlanilhaCustoList : Form, ILista
             }
             item.Ativo = false;
             Cursor.Current = Cursors.WaitCursor;
-            Utils.getContext().SaveChanges();
+            Utils.GetContext().SaveChanges();
             Cursor.Current = Cursors.Default;
         }
         catch (DbUpdateException)
@@ -121,7 +121,7 @@ public class PlanilhaCustoList : Form, ILista
         try
         {
             Cursor.Current = Cursors.WaitCursor;
-            this.items = Utils.getContext().PlanilhasCustos.Where(f => f.Ativo == true).ToList();
+            this.items = Utils.GetContext().PlanilhasCustos.Where(f => f.Ativo == true).ToList();
             dgv.Bind(items, true);
             Telas.OrganizarColunas(dgv, PlanilhaCusto.Exibir, true, false);
             Cursor.Current = Cursors.Default;

@@ -12,7 +12,7 @@ namespace JalveNor.views
             InitializeComponent();
             entidade = ent;
             var fornecedores = new List<PessoaJuridica> { new PessoaJuridica { Nome = "" } };
-            fornecedores.AddRange(Utils.getContext().PessoasJuridicas.Where(pj => pj.Ativo != false).OrderBy(pj => pj.Nome).ToList());
+            fornecedores.AddRange(Utils.GetContext().PessoasJuridicas.Where(pj => pj.Ativo != false).OrderBy(pj => pj.Nome).ToList());
             cmbFornecedor.DataSource = fornecedores;
             cmbFornecedor.DisplayMember = "Nome";
             txtDescricao.Text = entidade.Descricao;

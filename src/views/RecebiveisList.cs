@@ -55,7 +55,7 @@ namespace JalveNor.views
 
                 int anoSelecionado = (int)nstAno.Value;
 
-                items = Utils.getContext().ContasReceber.Where(
+                items = Utils.GetContext().ContasReceber.Where(
                     c => c.DataVencimento.Year == anoSelecionado
                     && c.Paga == false
                     && c.Cancelada == false

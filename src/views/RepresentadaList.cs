@@ -33,7 +33,7 @@ namespace JalveNor.views
                 Cursor.Current = Cursors.WaitCursor;
                 var vendedores = new List<User>();
                 vendedores.Add(new User { Nome = "Todos" });
-                var sellers = Utils.getContext().Users.Where(u => u.Ativo && u.Perfil.Contains("Vendas")).OrderBy(u => u.Nome).ToList();
+                var sellers = Utils.GetContext().Users.Where(u => u.Ativo && u.Perfil.Contains("Vendas")).OrderBy(u => u.Nome).ToList();
                 vendedores.AddRange(sellers);
 
                 cmbVendedor.DataSource = vendedores;
@@ -64,7 +64,7 @@ namespace JalveNor.views
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                var lista = Utils.getContext().Representadas.Where(v => v.DataVenda.Date >= dtpInicio.Value.Date && v.DataVenda.Date <= dtpFim.Value.Date && v.DataViagem.Date >= dtpViagemInicio.Value.Date && v.DataFimViagem.Date <= dtpViagemFim.Value.Date);
+                var lista = Utils.GetContext().Representadas.Where(v => v.DataVenda.Date >= dtpInicio.Value.Date && v.DataVenda.Date <= dtpFim.Value.Date && v.DataViagem.Date >= dtpViagemInicio.Value.Date && v.DataFimViagem.Date <= dtpViagemFim.Value.Date);
 
                 if (cmbStatus.Text != "Todos")
                 {

@@ -29,7 +29,7 @@ namespace JalveNor.views
                 Cursor.Current = Cursors.WaitCursor;
                 List<User> listaVendedor = new List<User>();
                 listaVendedor.Add(new User() { Nome = "Todos" });
-                var Userbanco = Utils.getContext().Users.Where(u => u.Ativo)
+                var Userbanco = Utils.GetContext().Users.Where(u => u.Ativo)
                                                         .Where(v => v.Perfil.Contains("Vendas"))
                                                         .OrderBy(u => u.Nome).ToList();
                 listaVendedor.AddRange(Userbanco);
@@ -60,7 +60,7 @@ namespace JalveNor.views
             {
                 Cursor.Current = Cursors.WaitCursor;
 
-                var query = Utils.getContext().Vendas.Where(v=> v.Provisoria && v.DataVenda.Date >= dtpInicio.Value.Date && v.DataVenda.Date <= dtpFim.Value.Date);
+                var query = Utils.GetContext().Vendas.Where(v=> v.Provisoria && v.DataVenda.Date >= dtpInicio.Value.Date && v.DataVenda.Date <= dtpFim.Value.Date);
 
                 if (cmbStatus.Text == "Ativa")
                 {

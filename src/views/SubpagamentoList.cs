@@ -37,7 +37,7 @@ namespace JalveNor.views
                 conta.DataPagamento = DateTime.Now;
                 toolStrip1.Enabled = false;
             }
-            Utils.getContext().SaveChanges();
+            Utils.GetContext().SaveChanges();
             Carregar();
         }
 
@@ -75,7 +75,7 @@ namespace JalveNor.views
                     return;
                 var sub = (Subpagamento)dgv.CurrentRow.DataBoundItem;
                 conta.Subpagamentos.Remove(sub);
-                Utils.getContext().Remove(sub);
+                Utils.GetContext().Remove(sub);
                 Salvar();
             }
             catch (Exception ex)

@@ -48,12 +48,12 @@ namespace JalveNor.views
 
                 if (entidade.Id == 0)
                 {
-                    Utils.getContext().TipoDestinos.Add(entidade);
+                    Utils.GetContext().TipoDestinos.Add(entidade);
                     Cursor.Current = Cursors.WaitCursor;
-                    Utils.getContext().SaveChanges();
+                    Utils.GetContext().SaveChanges();
                 }
 
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
 
                 Cursor.Current = Cursors.Default;
 

@@ -6,7 +6,7 @@ namespace JalveNor.views
     public class TipoDestinoList : ListaCadastro<TipoDestino>
     {
         public TipoDestinoList() : base("Tipos de destino",
-            () => Utils.getContext().TipoDestinos.Where(t => t.Ativo).OrderBy(t => t.Titulo).ToList(),
+            () => Utils.GetContext().TipoDestinos.Where(t => t.Ativo).OrderBy(t => t.Titulo).ToList(),
             (t, lista) => Telas.tipoDestinoForm = new TipoDestinoForm(t, lista), TipoDestino.Exibir) { }
     }
 }

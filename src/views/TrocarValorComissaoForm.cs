@@ -34,7 +34,7 @@ namespace JalveNor.views
                 string evento = "Valor alterado de " + Utils.FormatarMoeda(entidade.Valor) + " para " + Utils.FormatarMoeda(nstValor.Value) + " em " + DateTime.Now.ToString("dd/MM/yyyy HH:mm") + " por " + Utils.UsuarioLogado.Nome + " Justificativa: " + txtJustificativa.Text;
                 entidade.Obs = entidade.Obs + (entidade.Obs?.Length > 0 ? ", " : "") + evento;
                 entidade.Valor = nstValor.Value;
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
                 Utils.Info("Salvo com sucesso!");
                 Close();
             }

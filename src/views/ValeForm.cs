@@ -58,10 +58,10 @@ public partial class ValeForm : Form, ISelector
             Cursor.Current = Cursors.WaitCursor;
             if (entidade.Id == 0)
             {
-                Utils.getContext().Vales.Add(entidade);
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().Vales.Add(entidade);
+                Utils.GetContext().SaveChanges();
             }
-            Utils.getContext().SaveChanges();
+            Utils.GetContext().SaveChanges();
             Cursor.Current = Cursors.Default;
 
             Utils.Info("Salvo com sucesso!");

@@ -30,7 +30,7 @@ public partial class ValeList : Form, ILista
         try
         {
             Cursor.Current = Cursors.WaitCursor;
-            var baseQuery = Utils.getContext().Vales.Where(v => v.Data.Date >= dtpInicio.Value.Date && v.Data.Date <= dtpFim.Value.Date);
+            var baseQuery = Utils.GetContext().Vales.Where(v => v.Data.Date >= dtpInicio.Value.Date && v.Data.Date <= dtpFim.Value.Date);
             if (cmbStatus.Text != "Todos")
             {
                 if (cmbStatus.Text == "Disponível") baseQuery = baseQuery.Where(c => c.Ativo && !c.Usado);
@@ -113,7 +113,7 @@ public partial class ValeList : Form, ILista
             {
                 obj.Ativo = false;
 
-                Utils.getContext().SaveChanges();
+                Utils.GetContext().SaveChanges();
 
                 Refresh();
             }
@@ -194,11 +194,11 @@ public partial class ValeList : Form, ILista
             anexo.Key = key;
             anexo.Dados = File.ReadAllBytes(filePath);
 
-            Utils.getContext().Anexos.Add(anexo);
+            Utils.GetContext().Anexos.Add(anexo);
             Utils.SaveFileAmazon(anexo);
-            Utils.getContext().SaveChanges();
+            Utils.GetContext().SaveChanges();
 
-            Utils.AbrirArquivo(filePath);
+            Utils.ViewFile(filePath);
 
             Cursor.Current = Cursors.Default;
         }

@@ -19,7 +19,7 @@ namespace JalveNor.views
             try
             {
                 List<User> listaVendedor = new List<User> { new User() { Nome = "Todos" } };
-                listaVendedor.AddRange(Utils.getContext().Users.Where(u => u.Ativo && u.Perfil.Contains("Vendas")).OrderBy(u => u.Nome).ToList());
+                listaVendedor.AddRange(Utils.GetContext().Users.Where(u => u.Ativo && u.Perfil.Contains("Vendas")).OrderBy(u => u.Nome).ToList());
                 cmbVendedor.DataSource = listaVendedor;
                 List<Pacote> listaPacotes = new List<Pacote> { new Pacote() { Titulo = "Todos" } };
                 listaPacotes.AddRange(Utils.GetContext().Pacotes.OrderByDescending(p => p.Titulo).ToList());
@@ -44,7 +44,7 @@ namespace JalveNor.views
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                var query = Utils.getContext().Vendas.Where(v => !v.Provisoria && v.DataVenda.Date >= dtpInicio.Value.Date && v.DataVenda.Date <= dtpFim.Value.Date);
+                var query = Utils.GetContext().Vendas.Where(v => !v.Provisoria && v.DataVenda.Date >= dtpInicio.Value.Date && v.DataVenda.Date <= dtpFim.Value.Date);
                 if (cmbStatus.Text != "Todos")
                 {
                     bool ativa = cmbStatus.Text == "Ativa";

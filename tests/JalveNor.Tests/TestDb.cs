@@ -11,9 +11,9 @@ namespace JalveNor.Tests
         {
             using (var c = new Context())
                 c.Database.EnsureDeleted();
-            Utils.UsuarioLogado = Utils.getContext().Users.First(u => u.Login == "admin");
+            Utils.UsuarioLogado = Utils.GetContext().Users.First(u => u.Login == "admin");
         }
 
-        public static Context Context => Utils.getContext();
+        public static Context Context => Utils.GetContext();
     }
 }
