@@ -358,11 +358,5 @@ namespace JalveNor.views
         }
 
 
-
-        public static Object GetPropertyValue(Object obj, String propertyName)
-        {
-            return obj.GetType().GetProperty(propertyName)?.GetValue(obj, null);
-        }
-
     }
 }

@@ -272,11 +272,11 @@ namespace JalveNor.views
 
                     if (ordemCrescente)
                     {
-                        items = items.OrderByDescending(c => Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
+                        items = items.OrderByDescending(c => Utils.ObterValorPropriedade(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
                     }
                     else
                     {
-                        items = items.OrderBy(c => Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
+                        items = items.OrderBy(c => Utils.ObterValorPropriedade(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
                     }
 
                     // Efetua a troca das posições na DataGridView

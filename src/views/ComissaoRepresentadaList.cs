@@ -571,12 +571,12 @@ namespace JalveNor.views
                     if (ordenarAscendente)
                     {
                         items =
-                            items.OrderByDescending(c => Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
+                            items.OrderByDescending(c => Utils.ObterValorPropriedade(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
                     }
                     else
                     {
                         items =
-                            items.OrderBy(c => Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
+                            items.OrderBy(c => Utils.ObterValorPropriedade(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
                     }
 
                     dgv.Bind(items, true);

@@ -181,9 +181,9 @@ public partial class CortesiaList : Form, ILista
                 }
 
                 if (asc)
-                    items = items.OrderByDescending(c => Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
+                    items = items.OrderByDescending(c => Utils.ObterValorPropriedade(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
                 else
-                    items = items.OrderBy(c => Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
+                    items = items.OrderBy(c => Utils.ObterValorPropriedade(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
 
                 dgv.Bind(items);
                 Telas.OrganizarColunas(dgv, ContaReceber.ExibirCortesias);

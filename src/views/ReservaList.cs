@@ -268,9 +268,9 @@ namespace JalveNor.views
                     }
 
                     if (crescente)
-                        items = items.OrderByDescending(c => Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
+                        items = items.OrderByDescending(c => Utils.ObterValorPropriedade(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
                     else
-                        items = items.OrderBy(c => Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
+                        items = items.OrderBy(c => Utils.ObterValorPropriedade(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
 
                     dgv.Bind(items, true);
                     Telas.OrganizarColunas(dgv, Venda.ExibirListaReserva, true, false);

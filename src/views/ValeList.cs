@@ -279,10 +279,10 @@ public partial class ValeList : Form, ILista
 
                 if (ordemCrescente)
                     items = items.OrderByDescending(c =>
-                        Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
+                        Utils.ObterValorPropriedade(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
                 else
                     items = items.OrderBy(c =>
-                        Telas.GetPropertyValue(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
+                        Utils.ObterValorPropriedade(c, dgv.Columns[e.ColumnIndex].DataPropertyName)).ToList();
                 dgv.Bind(items, true);
                 Telas.OrganizarColunas(dgv, Vale.Exibir, true);
             }
