@@ -13,11 +13,17 @@ if [ -z "${DISPLAY:-}" ]; then
   XVFB=$!; export DISPLAY=:97; sleep 1
 fi
 LOG=$(mktemp)
+# The host may also, rarely, abort in Mono's native code mid-run (once in CI: "double free or corruption", with no
+# managed stack; none of 7 local runs); the suite is then run once more, from the start.
 # A test host idle for 5 minutes (no test starts or ends: a test never takes that long) is stopped, and the run then
 # fails as aborted instead of waiting for it (once seen: idle for 25 minutes after the last test).
-DOTNET_CLI_UI_LANGUAGE=en dotnet test tests/JalveNor.Tests/JalveNor.Tests.csproj -nologo \
-  --blame-hang-timeout 5m --blame-hang-dump-type none "$@" 2>&1 | tee "$LOG"
-rc=${PIPESTATUS[0]}
+for vez in 1 2; do
+  DOTNET_CLI_UI_LANGUAGE=en dotnet test tests/JalveNor.Tests/JalveNor.Tests.csproj -nologo \
+    --blame-hang-timeout 5m --blame-hang-dump-type none "$@" 2>&1 | tee "$LOG"
+  rc=${PIPESTATUS[0]}
+  grep -q "Test host process crashed" "$LOG" || break
+  [ "$vez" = 1 ] && echo "The test host crashed in native code; running the suite again."
+done
 [ -n "${XVFB:-}" ] && kill "$XVFB" 2>/dev/null
 line=$(grep -E "(Passed|Failed)! +- +Failed: +[0-9]+, +Passed: +[0-9]+" "$LOG" | tail -1)
 failed=$(echo "$line" | sed -nE 's/.*Failed: +([0-9]+),.*/\1/p'); passed=$(echo "$line" | sed -nE 's/.*Passed: +([0-9]+),.*/\1/p')
